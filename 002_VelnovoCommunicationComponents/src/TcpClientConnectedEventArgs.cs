@@ -1,0 +1,7 @@
+namespace Velnovo.CommunicationComponents
+{
+    /// <summary>
+    /// Signature for handlers raised when a network client connects.
+    /// </summary>
+    public delegate void TcpClientConnectedEventhandler(object sender, TcpClientConnectedEventArgs e);
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Net;
+
+namespace TPort.DA.Contracts.Interfaces
+{
+    public interface ITPortUtilsDA
+    {
+        /// <summary>
+        /// Takes a parsed IPAddress, not the string from TCPConnectionInfoDAO.
+        /// </summary>
+        Boolean IsTPortReachable(IPAddress ipAddress);
+    }
+}
