@@ -22,6 +22,7 @@ namespace Velnovo.CommunicationComponents
         /// <summary> Buffer too small </summary>
         BufferTooSmall = 6, 
         /// <summary> unknown </summary>
-        Unknown = 7
+        Unknown = 7,
+        DataReceived = Completed
     };
 }

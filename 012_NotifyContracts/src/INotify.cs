@@ -12,7 +12,11 @@ namespace Notify.Contracts
         /// </summary>
         Error = 1,
         Warning = 2,
-        Info = 3
+        Info = 3,
+        Information = Info,
+        INFORMATIONAL = Info,
+        ERROR = Error,
+        WARNING = Warning
     }
     public interface INotify
     {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using TAS.Logger.Contracts;
+using Velnovo.TAS.Logger.Contracts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.LookAndFeel;

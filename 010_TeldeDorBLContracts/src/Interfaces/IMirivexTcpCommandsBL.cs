@@ -12,7 +12,15 @@ namespace TeldeDor.BL.Contracts.Interfaces
         R125K = 1,
         R1356M = 2,
         HYBRID = 3,
-        UNKNOWN = 4
+        UNKNOWN = 4,
+        RF_GATE = 5,
+        RF_masterGATE = 6,
+
+        NOT_DEFINED = NONE,
+        Low_Frequency = R125K,
+        High_Frequency = R1356M,
+        Dual_Frequency = HYBRID,
+        Undefined = UNKNOWN
     }
 
     /// <summary>

@@ -13,7 +13,8 @@ namespace TPort.BL.Contracts.Interfaces
         READED,
         TPORT_FIRMWARE_TOO_LOW,
         PING_FAILED,
-        TPORT_SERVER_ERROR
+        TPORT_SERVER_ERROR,
+        DeviceNotResponding
     }
 
     public interface ITPortDeviceDataBL

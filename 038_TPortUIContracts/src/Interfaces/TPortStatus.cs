@@ -12,6 +12,16 @@ namespace TPort.UI.Contracts.Interfaces
         ONLINE,
         BOOTLOADER,
         NEW,
-        NOTREACHABLE
+        NOTREACHABLE,
+        Active,
+        NotActive,
+        Disconnected,
+        Connected,
+        ServerConnected,
+        Connecting,
+        Error,
+
+        New = NEW,
+        NotReachable = NOTREACHABLE
     }
 }

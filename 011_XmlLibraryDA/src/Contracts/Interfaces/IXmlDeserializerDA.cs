@@ -1,0 +1,9 @@
+using System;
+
+namespace XmlLibrary.DA.Contracts.Interfaces
+{
+    public interface IXmlDeserializerDA
+    {
+        object Deserialize(string path, Type type);
+    }
+}

@@ -1,0 +1,8 @@
+namespace UDS.BL.Contracts.Interfaces
+{
+    public interface IReadDataByIdentifierService
+    {
+        byte[] RequestReadDataByIdentifier(int Identifier);
+        byte[] ParseResponseReadDataByIdentifier(int Identifier, byte[] Response);
+    }
+}
