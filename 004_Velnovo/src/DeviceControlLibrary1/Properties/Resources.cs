@@ -1,0 +1,11 @@
+// The images this part's designers and views read. The original art is not in the tree, so each
+// one is a blank 16x16 placeholder.
+using System.Drawing;
+
+namespace DeviceControlLibrary1.Properties
+{
+    internal static class Resources
+    {
+        internal static Bitmap edit => new Bitmap(16, 16);
+    }
+}

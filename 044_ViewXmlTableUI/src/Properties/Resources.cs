@@ -1,0 +1,12 @@
+// The images this part's designers and views read. The original art is not in the tree, so each
+// one is a blank 16x16 placeholder.
+using System.Drawing;
+
+namespace ViewXmlTable.UI.Properties
+{
+    internal static class Resources
+    {
+        internal static Bitmap delete => new Bitmap(16, 16);
+        internal static Bitmap table_column => new Bitmap(16, 16);
+    }
+}
