@@ -75,12 +75,12 @@ namespace XmlLibrary.BL
             var ListOfDevices = _daXmlDeserializer.Deserialize(Path, typeof(List<SystemDeviceList>)) as List<SystemDeviceList>;
             if (ListOfDevices != null)
             {
-                var d = ListOfDevices.Find(x => x != null && x.MacAddress != null && x.MacAddress == device.MacAddress);
-                ListOfDevices.Remove(d);
+                // Devices behind a gateway have no MAC address, so the serial number is matched too.
+                var d = ListOfDevices.Find(x => x != null && x.MacAddress == device.MacAddress && x.SerialNo == device.SerialNo);
                 // A null entry takes the place of the removed device, so the list keeps its length
-                // and SaveDevices can later reuse the slot. If no match is found, Remove does
-                // nothing and a null is still appended.
-                ListOfDevices.Add(null);
+                // and SaveDevices can later reuse the slot.
+                if (ListOfDevices.Remove(d))
+                    ListOfDevices.Add(null);
                 _daXmlSerializer.Serialize(typeof(List<SystemDeviceList>), ListOfDevices, Path);
             }
         }
@@ -90,7 +90,7 @@ namespace XmlLibrary.BL
         /// </summary>
         public void SaveDevices(string Path, List<SystemDeviceList> ListOfDevices, bool BUSDevices)
         {
-            var oldListOfDevices = _daXmlDeserializer.Deserialize(Path, typeof(List<SystemDeviceList>)) as List<SystemDeviceList>;
+            var oldListOfDevices = System.IO.File.Exists(Path) ? _daXmlDeserializer.Deserialize(Path, typeof(List<SystemDeviceList>)) as List<SystemDeviceList> : new List<SystemDeviceList>();
 
             // If the file does not deserialize to a list, nothing is written and the incoming
             // devices are dropped.
@@ -131,6 +131,7 @@ namespace XmlLibrary.BL
                         s.SystemName = sdl.SystemName;
                         s.Type = sdl.Type;
                         s.Version = sdl.Version;
+                        s.XPortFWV = sdl.XPortFWV;
                     }
                     else if (oldListOfDevices.Any(x => x == null))
                     {
