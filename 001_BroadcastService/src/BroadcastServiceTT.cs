@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Threading;
 using BroadcastService.Contracts.Interfaces;
 using System.Collections.Generic;
+using System.Configuration;
 
 namespace BroadcastService {
     
@@ -77,7 +78,8 @@ namespace BroadcastService {
         //-----------------------------------------------------------------------------------------
         //ENTRY POINT FOR BROADCAST/RECEIVE THREAD
         private void sendReceive() {
-            IPEndPoint endPoint = new IPEndPoint(IPAddress.Broadcast, 7777);
+            // The target comes from the TPortBroadcastAddress setting (on a LAN 255.255.255.255).
+            IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["TPortBroadcastAddress"]), 7777);
             // The local address is read once here, so SetLocalIPAddress must be called before
             // Start to take effect.
             UdpStateDAO udpState = new UdpStateDAO(_localIPAddress, 7777);

@@ -279,8 +279,6 @@ namespace DevExpress.XtraGrid.Views.Base
             Grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
 
             object shown = Filter(data);
-            if (Grid.DataSource == null)
-                Grid.DataSource = gridControl.Source;
             if (gridControl.Source.DataSource == shown)
                 gridControl.Source.ResetBindings(false);
             else
@@ -290,6 +288,9 @@ namespace DevExpress.XtraGrid.Views.Base
                     gridControl.Source.DataSource = null;
                 gridControl.Source.DataSource = shown;
             }
+            // Mono's grid maps its columns to the fields when it is bound, so only once there is data.
+            if (Grid.DataSource == null)
+                Grid.DataSource = gridControl.Source;
             if (Grid.CurrentCell == null)
                 FocusedRowHandle = Grid.Rows.GetFirstRow(DataGridViewElementStates.Visible);
             binding = false;

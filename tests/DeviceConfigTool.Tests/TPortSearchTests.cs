@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using BroadcastService;
+using DevExpress.XtraEditors;
+using FormatterService;
+using TcpClientService;
+using TeldeDor.BL;
+using TPort.BL;
+using TPort.DA;
+using TPort.UI;
+using TPort.UI.Contracts.Interfaces;
+using TPort.UI.Contracts.POCOs;
+using TPort.UI.Controller;
+using TPortGateway;
+using TPortRecords.BL;
+using UDS.BL;
+using Utils.BL;
+using Velnovo.TAS.Logger.Implementation;
+using XmlLibrary.BL;
+using XmlLibrary.BL.Contracts.POCOs;
+using XmlLibrary.DA;
+using Xunit;
+
+namespace DeviceConfigTool.Tests
+{
+    /// <summary>
+    /// Jobs T1-T3 against the gateway stand-in (127.0.0.31 firmware 2.07, 127.0.0.32 firmware 3.01),
+    /// which hears the broadcast address of the tests' App.config. Classes that start the stand-in
+    /// share this collection, so they do not run at the same time.
+    /// </summary>
+    [Collection("TPort gateway stand-in")]
+    public class TPortSearchTests : IDisposable
+    {
+        readonly List<Gateway> _gateways = TPortGateway.Program.StartGateways(IPAddress.Parse("127.255.255.255"));
+        readonly string _xmlPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+        // Not the program's local address, so a main window another test opened keeps its replies.
+        static readonly IPAddress LocalAddress = IPAddress.Parse("127.0.0.30");
+
+        public void Dispose()
+        {
+            TPortGateway.Program.Stop(_gateways);
+            File.Delete(_xmlPath);
+        }
+
+        [Fact]
+        public void SearchListsBothGatewaysWritesTheDeviceListAndClearEmptiesTheList()
+        {
+            TPortInfoUIO focused = null, afterClear = null;
+            RunListView(true, list =>
+            {
+                focused = list.GetSelectedTPortNetworkConfiguration();
+                list.Controls.Find("standaloneBarDockControl1", true).Single().Controls.OfType<ToolStrip>()
+                    .SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "barBtnClear").PerformClick();
+                afterClear = list.GetSelectedTPortNetworkConfiguration();
+            });
+
+            // The device list file did not exist before the search.
+            var saved = new XmlDeserializerDA().Deserialize(_xmlPath, typeof(List<SystemDeviceList>)) as List<SystemDeviceList>;
+            SystemDeviceList records = saved.Single(d => d.MacAddress == "40-D8-55-00-00-31");
+            Assert.Equal(new[] { "127.0.0.31", "255.0.0.0", "127.0.0.1", "127.0.0.41", "4001", "1001", "310001", "04.10" },
+                new[] { records.IP, records.SubnetMask, records.Gateway, records.RemoteServerIP, records.RemoteServerPort, records.ID, records.SerialNo, records.Version });
+            SystemDeviceList uds = saved.Single(d => d.MacAddress == "40-D8-55-00-00-32");
+            Assert.Equal(new[] { "127.0.0.32", "255.0.0.0", "127.0.0.1", "127.0.0.42", "4002", "1002", "320001", "04.49", "MLR Gateway" },
+                new[] { uds.IP, uds.SubnetMask, uds.Gateway, uds.RemoteServerIP, uds.RemoteServerPort, uds.ID, uds.SerialNo, uds.Version, uds.DeviceName });
+            Assert.Equal(2, saved.Count);
+
+            Assert.Contains(focused.MacAddress, new[] { "40:D8:55:00:00:31", "40:D8:55:00:00:32" });
+            Assert.Equal(TPortStatus.New, focused.Status);
+            Assert.StartsWith("fe80::42d8:55ff:fe00:3", focused.LinkLocalAddress);
+            Assert.Null(afterClear);
+        }
+
+        [Fact]
+        public void WithoutLicenceTheSearchFindsAndSendsNothing()
+        {
+            TPortInfoUIO focused = null;
+            RunListView(false, list => focused = list.GetSelectedTPortNetworkConfiguration());
+
+            Assert.Null(focused);
+            Assert.All(_gateways, g => Assert.Equal(0, g.Requests));
+            Assert.False(File.Exists(_xmlPath));
+        }
+
+        [Fact]
+        public async Task SetIPConfigurationMovesTheGatewayToTheNewAddress()
+        {
+            var broadcast = new TPortBroadcastService(new BroadcastServiceTT());
+            await broadcast.StartCommunication(LocalAddress);
+            try
+            {
+                Assert.True(await broadcast.SetIPConfiguration("127.0.0.33", "255.255.0.0", "127.0.0.1", "40:D8:55:00:00:31", 3));
+
+                Assert.Equal(IPAddress.Parse("127.0.0.33"), _gateways[0].Ip);
+                Assert.Equal(IPAddress.Parse("255.255.0.0"), _gateways[0].SubnetMask);
+                var found = (await broadcast.SearchTPorts(1)).Single(t => t.MacAddress == "40:D8:55:00:00:31");
+                Assert.Equal("127.0.0.33", found.IPv4Address);
+                Assert.Equal("255.255.0.0", found.Subnetmask);
+            }
+            finally
+            {
+                await broadcast.StopCommunication();
+            }
+        }
+
+        /// <summary>
+        /// Hosts the list view with the controller built as the program builds it; the view starts
+        /// a search when it loads. Once no search runs, then(view) runs and the window closes.
+        /// </summary>
+        void RunListView(bool license, Action<XUCTPortList> then)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    var logger = new ConsoleLogger();
+                    var broadcast = new TPortBroadcastService(new BroadcastServiceTT());
+                    broadcast.StartCommunication(LocalAddress).Wait();
+                    var tpUtils = new TPortUtilsBL(new TPortUtilsDA());
+                    var notifier = new Form1NotifierUIO();
+                    var list = new XUCTPortList { Dock = DockStyle.Fill };
+                    new TPortUIController(logger, list, _xmlPath, notifier,
+                        new TPortDeviceDataBL(new TPortTCPClientDA(), new MirivexTcpCommandsBL(new MirivexDeviceTypes()), tpUtils),
+                        new XFDeviceData(), new NoGatewayView(), new XFTPortNetworkConfiguration(), new CommonsBL(),
+                        new XmlHandlerBL(new XmlDeserializerDA(), new XmlSerializerDA(), logger), license, new MirivexDeviceTypes(),
+                        broadcast, tpUtils,
+                        new UdsClientTCP(new TcpClientTT(), new SecurityAccessService(null), new ReadDataByIdentifierService(), new WriteDataByIdentifierService(), new TesterPresentService(), new ECUResetService()),
+                        new FormatterServiceTT(), new TPortRecordsBL(new TcpClientTT()), null);
+                    using (var form = new Form { Width = 900, Height = 400 })
+                    {
+                        SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                        timer.Tick += (s, e) =>
+                        {
+                            // A message the controller shows is a failure; closing it lets the search end.
+                            var box = Application.OpenForms.OfType<XtraMessageBoxForm>().FirstOrDefault(f => !f.InvokeRequired);
+                            if (box != null)
+                            {
+                                failure = failure ?? new Exception("message: " + box.Controls[0].Controls.OfType<Label>().First().Text);
+                                box.Close();
+                            }
+                            else if (!notifier.IsActive)
+                            {
+                                timer.Stop();
+                                try { then(list); }
+                                catch (Exception ex) { failure = failure ?? ex; }
+                                form.Close();
+                            }
+                        };
+                        form.Controls.Add(list);
+                        form.Shown += (s, e) => timer.Start();
+                        Application.Run(form);
+                    }
+                    broadcast.StopCommunication().Wait();
+                }
+                catch (Exception ex) { failure = failure ?? ex; }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the search did not end");
+            if (failure != null)
+                throw new Exception("UI thread failed", failure);
+        }
+
+        /// <summary>
+        /// Mono's WinForms context posts to the first UI thread of the process, which an earlier
+        /// test may have ended; the controller's awaits go on on this window's thread instead.
+        /// </summary>
+        class FormContext : SynchronizationContext
+        {
+            readonly Control _form;
+            public FormContext(Control form) { _form = form; }
+            public override void Post(SendOrPostCallback d, object state) { _form.BeginInvoke(d, state); }
+        }
+
+        /// <summary>
+        /// The gateway view (job T7) has no form yet; the search does not reach it.
+        /// </summary>
+        class NoGatewayView : IGatewayDataUI
+        {
+            public event EventHandler<DeviceParametersUIO> RefreshClick, EditClick, CloseClick;
+            public void StartProcess() { }
+            public void StopProcess() { }
+            public void SetGWIpAddress(string ip) { }
+            public void SetGWFW(string fw) { }
+            public void ShowGatewayData(DeviceParametersUIO dParams) { }
+            public void FillGridViewWithFoundDevicesBehindGateway(List<DeviceParametersUIO> foundDeviceList) { }
+            public string GetIPAddress() { return null; }
+            public void EnableDisableRefreshAndEditButtons(bool enable) { }
+            public void UpdateNumberOfFoundDevicesBehindGateway(string Number) { }
+            public void UpdateMarqueeTextWithNumber(string Text) { }
+            public void UpdateMarqueeText(string Text) { }
+            public void RefreshDeviceInList(DeviceParametersUIO dParams) { }
+            public void CloseForm() { }
+            public void Notify(string msg, string msgCaption, Notify.Contracts.NotifyLevel notifyLev) { }
+            public bool NotifyWithInteraction(string msg, string msgCaption, Notify.Contracts.NotifyLevel notifyLev) { return false; }
+            public bool NotifyYesNoInteraction(string msg, string msgCaption, Notify.Contracts.NotifyLevel notifyLev) { return false; }
+        }
+    }
+}
