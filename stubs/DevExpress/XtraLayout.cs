@@ -138,6 +138,7 @@ namespace DevExpress.XtraLayout
     public class LayoutControlItem : BaseLayoutItem
     {
         Label caption;
+        bool placedEnabled = true;
 
         public Control Control { get; set; }
         public Locations TextLocation { get; set; }
@@ -177,7 +178,10 @@ namespace DevExpress.XtraLayout
             }
             Control.Bounds = r;
             Control.Visible = visible;
-            Control.Enabled = enabled;
+            // Only a change of the item's state reaches the control, so code may enable or disable
+            // the control itself in between.
+            if (enabled != placedEnabled)
+                Control.Enabled = placedEnabled = enabled;
             if (caption != null)
             {
                 // A caption on the left lines up with the control, which may be shorter than the item.

@@ -6,6 +6,7 @@
 //   firmware 3 and above (UdsClientTCP); UDS services are looked up in Gateway.UdsServices.
 // - DeviceServer.cs: TCP 10001, the device telegrams (MirivexTcpCommandsBL); looked up in
 //   Gateway.DeviceTelegrams and answered by the Device behind the gateway.
+// - Diagnose.cs: the UDS services and identifiers of the sample diagnose template (firmware 3 and above).
 // Start: mono TPortGateway.exe [broadcast address] (default 127.255.255.255, what the program's
 //        TPortBroadcastAddress setting names); gateways 127.0.0.31 (firmware 2.07, a reader
 //        behind it) and 127.0.0.32 (firmware 3.01, a type 0x51 gateway behind it). It runs until

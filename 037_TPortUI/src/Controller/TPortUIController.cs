@@ -516,11 +516,11 @@ namespace TPort.UI.Controller
                     this._ctrlTPortParmFact.LoadTPortParametersUI(netConfig.IPAddress, 6000, false, double.Parse(tpInfo.TPortSoftwareVersion, CultureInfo.InvariantCulture));
                 }
             }
-            catch (TPortDataLoginExceptionBL)
+            catch (TPortRecords.BL.Contracts.Exceptions.TPortRecordsLoginException)
             {
                 this._uiTPortNetConfig.Notify(Resources.GetString("S00379", "TPort Login failed"), Application.ProductName, Notify.Contracts.NotifyLevel.Warning);
             }
-            catch (TPortDataReadExceptionBL)
+            catch (TPortRecords.BL.Contracts.Exceptions.TPortRecordsReadException)
             {
                 this._uiTPortNetConfig.Notify(Resources.GetString("S00380", "Read TPort parameters failed"), Application.ProductName, Notify.Contracts.NotifyLevel.Warning);
             }
@@ -1128,7 +1128,7 @@ namespace TPort.UI.Controller
 
                             if (tpRecrods != null)
                             {
-                                tPortParams.RemoteIPAddress = this._formatterService.FormatTo(FormatterService.Contracts.Interfaces.FormatType.DWORD, tpRecrods.RemoteIPAddressA, 4);
+                                tPortParams.RemoteIPAddress = string.Join(".", tpRecrods.RemoteIPAddressA);
                                 tPortParams.RemotePort = this._formatterService.FormatTo(FormatterService.Contracts.Interfaces.FormatType.WORD, tpRecrods.RemotePortA, 2, string.Empty, 1);
                             }
                             else

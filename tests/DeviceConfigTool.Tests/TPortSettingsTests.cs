@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DiagnoseTemplate.UI;
+using DiagnoseTemplate.UI.Contracts.POCOs;
+using TPortGateway;
+using TPortParametersFactory.UI;
+using TPortRecords.BL.Contracts.Exceptions;
+using TPortRecords.UI;
+using TPortRecords.UI.Contracts.Interfaces;
+using TPortRecords.UI.Contracts.POCOs;
+using Velnovo.TAS.Logger.Implementation;
+using Xunit;
+
+namespace DeviceConfigTool.Tests
+{
+    /// <summary>
+    /// Jobs T4/T5: the "TPort settings" dialog, opened through the factory as TPortUIController
+    /// opens it, against the gateway stand-in (127.0.0.31 records, 127.0.0.32 UDS). The diagnose
+    /// template screen finds the sample template through the path it remembers.
+    /// </summary>
+    [Collection("TPort gateway stand-in")]
+    public class TPortSettingsTests : IDisposable
+    {
+        readonly List<Gateway> _gateways = TPortGateway.Program.StartGateways(IPAddress.Parse("127.255.255.255"));
+        readonly List<string> _messages = new List<string>();
+        readonly string _templatePathConfig = Path.GetDirectoryName(Application.CommonAppDataPath) + @"\TTTempPath.config";
+        readonly string _rememberedTemplate;
+
+        public TPortSettingsTests()
+        {
+            _rememberedTemplate = File.Exists(_templatePathConfig) ? File.ReadAllText(_templatePathConfig) : null;
+            File.WriteAllText(_templatePathConfig, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample.tttemp"));
+        }
+
+        public void Dispose()
+        {
+            TPortGateway.Program.Stop(_gateways);
+            if (_rememberedTemplate != null)
+                File.WriteAllText(_templatePathConfig, _rememberedTemplate);
+            else
+                File.Delete(_templatePathConfig);
+        }
+
+        [Fact]
+        public void TheFactoryShowsTheRecordsBelowFirmware3AndTheDiagnoseTemplateFrom3On()
+        {
+            Control below3 = null, from3 = null;
+            OpenSettings("127.0.0.31", 2.07, dialog => (below3 = dialog.Controls[0]) != null);
+            OpenSettings("127.0.0.32", 3.01, dialog => (from3 = dialog.Controls[0]) != null && Button(dialog, "btnReadParameters").Enabled);
+
+            Assert.IsType<XUCTPortRecords>(below3);
+            Assert.IsType<XUCDiagnoseTemplate>(from3);
+        }
+
+        [Fact]
+        public void TheRecordsScreenReadsTheRecordAndWritesAChangedValue()
+        {
+            List<TPortRecordsUIO> records = null;
+            OpenSettings("127.0.0.31", 2.07,
+                dialog =>
+                {
+                    records = ((XUCTPortRecords)dialog.Controls[0]).GetTPortRecordsList();
+                    TPortRecordsUIO port = records.Single(r => r.RecordNumber == TPortRecordNumber.RemotePortA);
+                    port.FormattedValue = "4005";
+                    port.IsValueChanged = true;
+                    Button(dialog, "btnWriteRecords").PerformClick();
+                    return true;
+                },
+                dialog => Button(dialog, "btnWriteRecords").Enabled);
+
+            Assert.Equal(new[] { "127.0.0.31", "127.0.0.41", "4005", "02", "6000", "1", "10001" }, new[] { TPortRecordNumber.IPAddress,
+                TPortRecordNumber.RemoteIPAddressA, TPortRecordNumber.RemotePortA, TPortRecordNumber.StartCharacter,
+                TPortRecordNumber.ConfigurationServerPort, TPortRecordNumber.ConnectOnData, TPortRecordNumber.TPortServerPort }
+                .Select(n => records.Single(r => r.RecordNumber == n).FormattedValue));
+            Assert.Equal(new[] { "Parameter erfolgreich übernommen" }, _messages);
+            Assert.Equal(new byte[] { 0x0F, 0xA5 }, _gateways[0].Record.Skip(24).Take(2));
+            Assert.Equal((byte)'1', _gateways[0].Record[46]);
+        }
+
+        [Fact]
+        public void WithoutALoginTheRecordsScreenIsNotShownAndTheCallerLearnsWhy()
+        {
+            var failure = Assert.Throws<Exception>(() => OpenSettings("127.0.0.39", 2.07));
+
+            Assert.IsType<TPortRecordsLoginException>(failure.InnerException);
+        }
+
+        [Fact]
+        public void TheDiagnoseTemplateReadsThroughSecurityAccessWritesAChangedValueAndResets()
+        {
+            List<TemplateItemUIO> items = null;
+            OpenSettings("127.0.0.32", 3.01,
+                dialog =>
+                {
+                    if (!Button(dialog, "btnWriteParameters").Enabled)
+                        return false;
+                    items = ((XUCDiagnoseTemplate)dialog.Controls[0]).GetTemplateItems();
+                    TemplateItemUIO port = items.Single(i => i.Id == "0121");
+                    port.FormattedValue = "4012";
+                    port.IsValueChanged = true;
+                    Button(dialog, "btnWriteParameters").PerformClick();
+                    return true;
+                },
+                dialog => Button(dialog, "btnWriteParameters").Enabled);
+
+            Assert.Equal(new[] { "3.05", "127.0.0.42", "4012", "10", "8760" }, items.Select(i => i.FormattedValue));
+            Assert.Equal("R", items.Single(i => i.Id == "F195").Access);
+            Assert.Equal(new[] { "Parameter erfolgreich übernommen" }, _messages);
+            Assert.Equal(new byte[] { 0x0F, 0xAC }, _gateways[1].Identifiers[0x0121]);
+            Assert.Equal(1, _gateways[1].EcuResets);
+        }
+
+        [Fact]
+        public void AnIdentifierTheTPortDoesNotKnowFailsTheReadWithAMessage()
+        {
+            _gateways[1].Identifiers.Remove(0x0122);
+
+            OpenSettings("127.0.0.32", 3.01, dialog => Button(dialog, "btnReadParameters").Enabled);
+
+            Assert.Equal(new[] { "Read Data by Identifier Request Failed" }, _messages);
+        }
+
+        static Button Button(Control dialog, string name) => (Button)dialog.Controls.Find(name, true).Single();
+
+        /// <summary>
+        /// Opens the settings dialog on a UI thread of its own. A timer closes each message box
+        /// (its text goes to _messages) and runs the steps in turn on the dialog, each until it
+        /// returns true; after the last the dialog closes.
+        /// </summary>
+        void OpenSettings(string ipAddress, double softwareVersion, params Func<Form, bool>[] steps)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                // Mono's WindowsFormsSynchronizationContext posts through a control of the first UI
+                // thread, which an earlier test may have ended: the screens' awaits come back here.
+                var postTo = new Control();
+                postTo.CreateControl();
+                FieldInfo invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+                object firstThreads = invokeControl?.GetValue(null);
+                invokeControl?.SetValue(null, postTo);
+                int step = 0;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var boxes = Application.OpenForms.OfType<XtraMessageBoxForm>().Where(f => !f.InvokeRequired).ToList();
+                    foreach (XtraMessageBoxForm box in boxes)
+                    {
+                        _messages.Add(Texts(box).Single());
+                        box.DialogResult = DialogResult.OK;
+                    }
+                    Form dialog = Application.OpenForms.OfType<XFTPortParameters>().FirstOrDefault(f => !f.InvokeRequired && f.Visible);
+                    if (boxes.Count > 0 || dialog == null)
+                        return;
+                    try
+                    {
+                        if (step < steps.Length && steps[step](dialog))
+                            step++;
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                        step = steps.Length;
+                    }
+                    if (step == steps.Length)
+                        dialog.Close();
+                };
+                timer.Start();
+                try { new TPortParametersFactoryController(new ConsoleLogger()).LoadTPortParametersUI(ipAddress, 6000, false, softwareVersion); }
+                catch (Exception ex) { failure = ex; }
+                timer.Dispose();
+                invokeControl?.SetValue(null, firstThreads);
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(30000), "the settings dialog did not close");
+            if (failure != null)
+                throw new Exception("UI thread failed", failure);
+        }
+
+        static IEnumerable<string> Texts(Control control)
+            => control.Controls.Cast<Control>().SelectMany(c => c is Label ? new[] { c.Text } : Texts(c));
+    }
+}
