@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Configuration;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
@@ -271,7 +272,7 @@ namespace Velnovo.Devices
 
         /// <summary>
         /// Diese Methode sucht die Xport Geraete im Netz.
-        /// Hierfür wird ein Broadcast an die 255.255.255.255 mit dem erforderlichen Echo
+        /// Hierfür wird ein Broadcast an die 255.255.255.255 (Einstellung XPortBroadcastAddress) mit dem erforderlichen Echo
         /// gesendet.<P>
         /// Nachdem der Sendevorgang abgeschlossen ist, werden alle gefunden Xports in der
         /// ArrayList mit den Geraetedaten-Objekten zurueckgegeben.  <P>
@@ -301,7 +302,7 @@ namespace Velnovo.Devices
                     bool boSendOk = true;
                     byte[] data = new byte[4] { 0, 1, 0, 0xf6 };
 
-                    IPEndPoint testVerbindungseinrichtung = new IPEndPoint(IPAddress.Parse("255.255.255.255"), 30718);
+                    IPEndPoint testVerbindungseinrichtung = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["XPortBroadcastAddress"]), 30718);
                     IPEndPoint empfangsQuelle = new IPEndPoint(IPAddress.Any, 0);
                     IPEndPoint empfangsKopie = new IPEndPoint(IPAddress.Any, 0);
                     EndPoint tmpRemote = (EndPoint)empfangsQuelle;

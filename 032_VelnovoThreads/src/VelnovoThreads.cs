@@ -142,8 +142,9 @@ namespace Velnovo.Threads
 
         static public void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-
-
+            ProgressBar.Visible = false;
+            ToolStripStatusLabel.Text = (WorkingResult == 0) ? WorkTextReady : WorkTextReadyNIO;
+            DoAfterWork();
         }
 
 

@@ -72,6 +72,7 @@ namespace DeviceControlLibrary1
             tbl = Load_DeviceList();
             gridControl1.DataSource = tbl;
             GridColumnsVisible();
+            Load_DataGridHeader();
             SetLanguage();            
         }
 
@@ -342,7 +343,7 @@ namespace DeviceControlLibrary1
 
         public void ReadXportConfigNow()
         {
-            Devices.ReadXPortConfig(Devices.ChoosedDevice, ProjectData.IpAdresse);
+            VelnovoThreads.WorkingResult = Devices.ReadXPortConfig(Devices.ChoosedDevice, ProjectData.IpAdresse) ? 0 : -1;
         }
 
         public void ShowXportConfig()

@@ -2,21 +2,21 @@ namespace DeviceControlLibrary1
 {
     /// <summary>
     /// Holds one title per device-table column; the static ColumnsNames instance is the shared set,
-    /// and every field starts null until assigned.
+    /// and every field starts with its column title until assigned.
     /// </summary>
     public class NameDefinition
     {
-        private string deviceNr;
-        private string devicename;
-        private string deviceSWV;
-        private string devicezylid;
-        private string manufacturer;
-        private string serialnumber;
-        private string macAdresse;
-        private string xportSoftwareVersion;
-        private string xportDeviceName;
-        private string xportIPAdr;
-        private string xportReachable;
+        private string deviceNr = "No.";
+        private string devicename = "Device Name";
+        private string deviceSWV = "Device SWV";
+        private string devicezylid = "Device ID";
+        private string manufacturer = "Manufacturer";
+        private string serialnumber = "Serial Number";
+        private string macAdresse = "MAC Adresse";
+        private string xportSoftwareVersion = "XPort SWV";
+        private string xportDeviceName = "XPort Device Name";
+        private string xportIPAdr = "IP Adresse";
+        private string xportReachable = "Reachable";
 
         /// <summary>
         /// Created once when the type initializes, so ColumnsNames is never null unless a caller

@@ -24,7 +24,7 @@ namespace Velnovo.TAS.DeviceConfiguration
         /// Text shown when the device and server addresses are equal. It is static so that the
         /// static WriteEthernetCfg can use it without an instance.
         /// </summary>
-        private static string equalIPAdress;
+        private static string equalIPAdress = "Geräte-IP-Adresse und Server-IP-Adresse müssen verschieden sein!";
 
         public static string EqualIPAdress
         {
@@ -86,15 +86,15 @@ namespace Velnovo.TAS.DeviceConfiguration
                 lXportDeviceName.Visible = true;
                 cbXportDeviceName.Visible = true;
 
-                // Tries every byte code from 0 to 255 and skips names reported as "unknown
-                // device". So cbxIndex is a position among the listed names, not the code. If the
+                // Tries every byte code from 0 to 255 and skips names reported as "Unknown
+                // Device Type". So cbxIndex is a position among the listed names, not the code. If the
                 // current name is not listed, the first entry is selected.
                 for (i = 0; i < 256; i++)
                 {
                     deviceName = Devices.Devices.GetDeviceCode(Convert.ToByte(i));
 
                     // test auf unknown
-                    if (deviceName.CompareTo("unknown device") != 0)
+                    if (deviceName.CompareTo("Unknown Device Type") != 0)
                     {
                         cbXportDeviceName.Items.Add(deviceName);
                         if (Devices.Devices.ChoosedDevice.Devicename.CompareTo(deviceName) == 0)
@@ -167,7 +167,7 @@ namespace Velnovo.TAS.DeviceConfiguration
             }
             catch
             {
-                aadr.CopyTo(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.XPortIPAddress, 0);
+                Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.XPortIPAddress.CopyTo(aadr, 0);
             }
             try
             {
@@ -175,7 +175,7 @@ namespace Velnovo.TAS.DeviceConfiguration
             }
             catch
             {
-                badr.CopyTo(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteIPAddress, 0);
+                Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteIPAddress.CopyTo(badr, 0);
             }
             if ((aadr[0] == badr[0]) && (aadr[1] == badr[1]) && (aadr[2] == badr[2]) && (aadr[3] == badr[3]))
             {

@@ -87,6 +87,8 @@ namespace Velnovo.TAS.DeviceConfiguration
             this.mtbDAPort.Location = new System.Drawing.Point(19, 68);
             this.mtbDAPort.Mask = "00000";
             this.mtbDAPort.Name = "mtbDAPort";
+            // Mono hands TextChanged the shown text; a blank prompt keeps a four-digit port a number.
+            this.mtbDAPort.PromptChar = ' ';
             this.mtbDAPort.Size = new System.Drawing.Size(89, 20);
             this.mtbDAPort.TabIndex = 10;
             this.mtbDAPort.TextChanged += new System.EventHandler(this.mtbDAPort_TextChanged);

@@ -55,6 +55,8 @@ namespace Velnovo.TAS.DeviceConfiguration
             this.mtbServerPort.Location = new System.Drawing.Point(17, 68);
             this.mtbServerPort.Mask = "00000";
             this.mtbServerPort.Name = "mtbServerPort";
+            // Mono hands TextChanged the shown text; a blank prompt keeps a four-digit port a number.
+            this.mtbServerPort.PromptChar = ' ';
             this.mtbServerPort.Size = new System.Drawing.Size(89, 20);
             this.mtbServerPort.TabIndex = 5;
             this.mtbServerPort.TextChanged += new System.EventHandler(this.mtbServerPort_TextChanged);
