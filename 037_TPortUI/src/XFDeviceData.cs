@@ -828,12 +828,9 @@ namespace TPort.UI
             // Type.
             int funcType = (int)lueRelayFunctions.EditValue;
             // The data source is a list only after FillRelayFunction has run. Otherwise the 'as'
-            // cast yields null and RelayFunction is left as the new object has it.
+            // cast yields null and RelayFunction keeps the Type that was shown.
             List<RelayFunctionUIO> relayFct = lueRelayFunctions.Properties.DataSource as List<RelayFunctionUIO>;
-            if (relayFct != null)
-            {
-                dp.RelayFunction = relayFct.FirstOrDefault(x => x.Type == funcType);
-            }
+            dp.RelayFunction = relayFct != null ? relayFct.FirstOrDefault(x => x.Type == funcType) : new RelayFunctionUIO { Type = funcType };
             dp.IsBusDevice = this._isBUSDevice;
 
             return dp;

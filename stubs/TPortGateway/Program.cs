@@ -7,6 +7,8 @@
 // - DeviceServer.cs: TCP 10001, the device telegrams (MirivexTcpCommandsBL); looked up in
 //   Gateway.DeviceTelegrams and answered by the Device behind the gateway.
 // - Diagnose.cs: the UDS services and identifiers of the sample diagnose template (firmware 3 and above).
+// - DeviceSettings.cs: the device settings telegrams, and two devices on the RS485 bus of the type
+//   0x51 gateway.
 // Start: mono TPortGateway.exe [broadcast address] (default 127.255.255.255, what the program's
 //        TPortBroadcastAddress setting names); gateways 127.0.0.31 (firmware 2.07, a reader
 //        behind it) and 127.0.0.32 (firmware 3.01, a type 0x51 gateway behind it). It runs until

@@ -35,6 +35,9 @@ namespace TPort.UI.Contracts.POCOs
             OpenDuration = dParams.OpenDuration;
             IsMasterCardBehaviorStandard = dParams.IsMasterCardBehaviorStandard;
             TTK_SK_1 = dParams.TTK_SK_1;
+            TTK_CC = dParams.TTK_CC;
+            IsBusDevice = dParams.IsBusDevice;
+            HandleSerialNumber = dParams.HandleSerialNumber;
             // The backlight values are copied one by one into this object's own instance, created
             // by the property initializer. The copy therefore never shares its BacklightBehavior
             // object with dParams, and later changes to dParams do not show up here.
