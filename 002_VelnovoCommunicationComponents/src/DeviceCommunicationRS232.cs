@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -40,9 +39,8 @@ namespace Velnovo.CommunicationComponents
                 serialPort.ReadTimeout = 100; // short, so Receive notices a Close
                 serialPort.Open();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                Trace.WriteLine(PortName + ": " + ex.Message);
                 return -1;
             }
             new Thread(Receive) { IsBackground = true }.Start();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -38,9 +37,8 @@ namespace Velnovo.CommunicationComponents
                 listener = new TcpListener(IPAddress.Any, Port);
                 listener.Start();
             }
-            catch (SocketException ex)
+            catch (SocketException)
             {
-                Trace.WriteLine("TCP " + Port + ": " + ex.Message);
                 listener = null;
                 return -1;
             }

@@ -147,7 +147,8 @@ namespace VelnoVo.DeviceConfigTool
 
 		private void rbOnlineMode_CheckedChanged(object sender, EventArgs e)
 		{
-			Run(() => Check(usbDeviceService.SetDeviceInOnlineMode(deviceSignature, (byte)(rbOnlineMode.Checked ? 0x01 : 0x00), out bool success), success));
+			if (rbOnlineMode.Checked)
+				Run(() => Check(usbDeviceService.SetDeviceInOnlineMode(deviceSignature, 0x01, out bool success), success));
 		}
 
 		private void rbWiegandMode_CheckedChanged(object sender, EventArgs e)
@@ -261,8 +262,7 @@ namespace VelnoVo.DeviceConfigTool
 
 		private void bDatenReset_Click_1(object sender, EventArgs e)
 		{
-			if (Run(() => Check(usbDeviceService.DatenReset(deviceSignature, out bool success), success)))
-				COMConfigForm_Load(sender, e);
+			Run(() => Check(usbDeviceService.DatenReset(deviceSignature, out bool success), success));
 		}
 
 		/// <summary>
@@ -270,7 +270,7 @@ namespace VelnoVo.DeviceConfigTool
 		/// </summary>
 		private void bNewDeviceIdOK_Click_1(object sender, EventArgs e)
 		{
-			bool written = Run(() =>
+			if (Run(() =>
 			{
 				bool success;
 				byte[] newDeviceId = ucDeviceParameter1.DeviceId;
@@ -295,17 +295,12 @@ namespace VelnoVo.DeviceConfigTool
 				Check(usbDeviceService.SetOsdpAddress(deviceSignature, Convert.ToByte(teOsdpAddress.Text, 16), out success), success);
 				Check(usbDeviceService.SetOsdpBaudrate(deviceSignature, (byte)cbOsdpBaudrate.SelectedIndex, out success), success);
 				Check(usbDeviceService.WriteDeviceUID(newDeviceId[0], newDeviceId[1], newDeviceId[2], out success, out deviceSignature), success);
-			});
-			if (written)
-			{
-				DialogResult = DialogResult.OK;
+			}))
 				Close();
-			}
 		}
 
 		private void bNewDeviceIdCancel_Click_1(object sender, EventArgs e)
 		{
-			DialogResult = DialogResult.Cancel;
 			Close();
 		}
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
+using TPort;
 using TeldeDor.BL.Contracts.Interfaces;
 using TeldeDor.BL.Contracts.POCOs;
 
@@ -9,10 +9,11 @@ namespace TeldeDor.BL
 {
     /// <summary>
     /// Device telegrams sent through a TPort's server port. The login is the plain frame the
-    /// configuration server takes (see TPortRecordsBL), acknowledged with 02 06 03. Every other telegram travels ASCII-coded:
-    /// 02, the telegram bytes as uppercase hex digits, 03. A telegram starts with its command byte,
-    /// and the reply starts with the same command byte. Numbers are sent high byte first, software
-    /// versions as two bytes shown in hex ("04.10").
+    /// configuration server takes (see TPortRecordsBL), acknowledged with 02 06 03. Every other
+    /// telegram travels ASCII-coded (TPort_Utils): 02, the telegram bytes as uppercase hex digits,
+    /// 03. A telegram starts with its command byte, and the reply starts with the same command
+    /// byte. Numbers are sent high byte first, software versions as two bytes shown in hex
+    /// ("04.10").
     /// Mode request (0x10): 10. Reply: 10, repeat, receive timeout, bootloader start, heartbeat
     /// time, anti-collision, max. anti-collision time, radio diagnosis mode, error LED threshold,
     /// radio channel, relay status, serial number (4), manufacturer, device identification,
@@ -75,9 +76,7 @@ namespace TeldeDor.BL
         private bool _eepromWriteResponse;
         private bool _deleteAllKeysResponse;
         private int _handleSerialNumberResponse;
-        private DataTXRequestDataBLO _dataTXResponse;
         private DataTXRequestDataBLO _searchRndResponse;
-        private DataTXRequestDataBLO _searchSilenceResponse;
         private Wake2RequestDataBLO _wake2Response;
         private readonly List<byte[]> _foundDevices = new List<byte[]>();
 
@@ -156,7 +155,6 @@ namespace TeldeDor.BL
 
         public byte[] GetDataTX_SEARCH_MODE_START_Request(int Satznummer)
         {
-            _dataTXResponse = null;
             return dataTX(Satznummer, SEARCH_MODE_START);
         }
 
@@ -168,13 +166,11 @@ namespace TeldeDor.BL
 
         public byte[] GetDataTX_SEARCH_SILENCE_Request(int satznummer, byte[] serial)
         {
-            _searchSilenceResponse = null;
             return dataTX(satznummer, SEARCH_SILENCE, serial);
         }
 
         public byte[] GetDataTX_SEARCH_MODE_END_Request(int Satznummer)
         {
-            _dataTXResponse = null;
             return dataTX(Satznummer, SEARCH_MODE_END);
         }
 
@@ -224,19 +220,9 @@ namespace TeldeDor.BL
             return _handleSerialNumberResponse;
         }
 
-        public DataTXRequestDataBLO GetDataTXRequestResponse()
-        {
-            return _dataTXResponse;
-        }
-
         public DataTXRequestDataBLO GetDataTX_SEARCH_RND_RequestResponse()
         {
             return _searchRndResponse;
-        }
-
-        public DataTXRequestDataBLO GetDataTX_SEARCH_SILENCE_Response()
-        {
-            return _searchSilenceResponse;
         }
 
         public Wake2RequestDataBLO Get_WAKE_2_Response()
@@ -281,7 +267,7 @@ namespace TeldeDor.BL
                     }
                     else if (frame.Length > 1)
                     {
-                        parseTelegram(decode(frame));
+                        parseTelegram(TPort_Utils.AsciiToHex(frame));
                     }
                     _waitingForResponse = false;
                 }
@@ -399,9 +385,6 @@ namespace TeldeDor.BL
                     }
                     _searchRndResponse = dataTX;
                     break;
-                case SEARCH_SILENCE:
-                    _searchSilenceResponse = dataTX;
-                    break;
                 case WAKE_REQUEST_SNR:
                     _wake2Response = answer.Length < 24 ? null : new Wake2RequestDataBLO
                     {
@@ -414,9 +397,6 @@ namespace TeldeDor.BL
                         DeviceIdentifier = answer[18],
                         DateTime = dateTime(answer, 19)
                     };
-                    break;
-                default:
-                    _dataTXResponse = dataTX;
                     break;
             }
         }
@@ -466,19 +446,15 @@ namespace TeldeDor.BL
 
         private static byte[] encode(params byte[] telegram)
         {
-            return new byte[] { STX }.Concat(Encoding.ASCII.GetBytes(string.Concat(telegram.Select(b => b.ToString("X2"))))).Concat(new byte[] { ETX }).ToArray();
-        }
-
-        private static byte[] decode(byte[] asciiCoded)
-        {
-            string hex = Encoding.ASCII.GetString(asciiCoded);
-            return Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
+            return new byte[] { STX }.Concat(TPort_Utils.HexToAscii(telegram)).Concat(new byte[] { ETX }).ToArray();
         }
 
         #region Not called (NotSupportedException)
 
         public byte[] IOMemoryParameter(MemoryWriteDataBLO memWriteData) { throw new NotSupportedException(); }
+        public DataTXRequestDataBLO GetDataTXRequestResponse() { throw new NotSupportedException(); }
         public DataTXRequestDataBLO GetDataTX_SEARCH_MODE_TIMEOUT_RequestResponse() { throw new NotSupportedException(); }
+        public DataTXRequestDataBLO GetDataTX_SEARCH_SILENCE_Response() { throw new NotSupportedException(); }
 
         #endregion
     }

@@ -12,11 +12,12 @@ using TPort.BL.Contracts.POCOs;
 namespace TPort.BL
 {
     /// <summary>
-    /// The TPort broadcast protocol over IBroadcastServiceTT (UDP 7777). Frames are ASCII text:
-    /// 8 token characters, 2 command characters (TPortBroadcastCommandBL as hex), then the fields,
-    /// IPv4 addresses as 8 hex characters and the MAC as 12. Replies are either 26 characters
-    /// (token, command, MAC, 4-digit version "0207" = 2.07) or 52 characters (token, command, IP,
-    /// subnet mask, gateway, DHCP flag "30" = off, MAC, version).
+    /// The TPort broadcast protocol of 033 TPort_Broadcast over IBroadcastServiceTT (UDP 7777),
+    /// converted with TPort_Utils. Frames are ASCII text: 8 token characters, 2 command characters
+    /// (TPortBroadcastCommandBL as hex), then the fields, IPv4 addresses as 8 hex characters and
+    /// the MAC as 12. Replies are either 26 characters (token, command, MAC, 4-digit version
+    /// "0207" = 2.07) or 52 characters (token, command, IP, subnet mask, gateway, DHCP flag "30" =
+    /// off, MAC, version).
     /// </summary>
     public class TPortBroadcastService : ITPortBroadcastService
     {
@@ -190,7 +191,7 @@ namespace TPort.BL
         /// </summary>
         private static TPortBroadcastBLO parseResponse(string tokenAndCommand, string ip, string subnetMask, string gateway, string dhcp, string mac, string version)
         {
-            byte[] macBytes = hexToBytes(mac);
+            byte[] macBytes = TPort_Utils.asciiStringToHex(mac);
             byte[] linkLocal = { 0xFE, 0x80, 0, 0, 0, 0, 0, 0, (byte)(macBytes[0] ^ 0x02), macBytes[1], macBytes[2], 0xFF, 0xFE, macBytes[3], macBytes[4], macBytes[5] };
             return new TPortBroadcastBLO
             {
@@ -206,24 +207,19 @@ namespace TPort.BL
             };
         }
 
-        private static byte[] hexToBytes(string hex)
-        {
-            return Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
-        }
-
         private static string hexToIP(string hex)
         {
-            return new IPAddress(hexToBytes(hex)).ToString();
+            return TPort_Utils.IPHexToIPString(TPort_Utils.asciiStringToHex(hex));
         }
 
         private static string ipToHex(IPAddress ip)
         {
-            return string.Concat(ip.GetAddressBytes().Select(b => b.ToString("X2")));
+            return Encoding.ASCII.GetString(TPort_Utils.IPStringToAscii(ip.ToString()));
         }
 
         private static string macToHex(string macAddress)
         {
-            return macAddress.Replace(":", string.Empty).Replace("-", string.Empty);
+            return macAddress.Replace(":", string.Empty);
         }
     }
 }

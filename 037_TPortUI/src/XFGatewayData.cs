@@ -8,6 +8,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Notify.Contracts;
+using Notify.UI;
 using TPort.UI.Contracts.Interfaces;
 using TPort.UI.Contracts.POCOs;
 
@@ -30,6 +31,7 @@ namespace TPort.UI
         private List<DeviceParametersUIO> _foundDevices = new List<DeviceParametersUIO>();
         private string _gwIpAddress;
         private string _gwFW;
+        private readonly NotifyUI _notify = new NotifyUI();
 
         #region Controls
         private LabelControl lcGateway;
@@ -144,37 +146,17 @@ namespace TPort.UI
         #region INotify
         public void Notify(string msg, string msgCaption, NotifyLevel notifyLev)
         {
-            showMessage(msg, msgCaption, notifyLev, DialogResult.OK);
+            _notify.Notify(msg, msgCaption, notifyLev);
         }
 
         public bool NotifyWithInteraction(string msg, string msgCaption, NotifyLevel notifyLev)
         {
-            return showMessage(msg, msgCaption, notifyLev, DialogResult.OK, DialogResult.Cancel) == DialogResult.OK;
+            return _notify.NotifyWithInteraction(msg, msgCaption, notifyLev);
         }
 
         public bool NotifyYesNoInteraction(string msg, string msgCaption, NotifyLevel notifyLev)
         {
-            return showMessage(msg, msgCaption, notifyLev, DialogResult.Yes, DialogResult.No) == DialogResult.Yes;
-        }
-
-        private DialogResult showMessage(string msg, string msgCaption, NotifyLevel notifyLev, params DialogResult[] buttons)
-        {
-            XtraMessageBoxForm msgBox = new XtraMessageBoxForm();
-            msgBox.StartPosition = FormStartPosition.CenterParent;
-            XtraMessageBoxArgs xtraMsgArg = new XtraMessageBoxArgs { Text = msg, Caption = msgCaption, Buttons = buttons, Owner = this };
-            switch (notifyLev)
-            {
-                case NotifyLevel.Error:
-                    xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Error);
-                    break;
-                case NotifyLevel.Warning:
-                    xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Warning);
-                    break;
-                case NotifyLevel.Information:
-                    xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Information);
-                    break;
-            }
-            return msgBox.ShowMessageBoxDialog(xtraMsgArg);
+            return _notify.NotifyYesNoInteraction(msg, msgCaption, notifyLev);
         }
         #endregion
 

@@ -10,7 +10,7 @@ namespace DevExpress.Utils
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top }
     public enum WordWrap { Default, Wrap }
-    public enum Locations { Default, Left, Top }
+    public enum Locations { Default, Top }
     public enum MessageBeepSound { None }
 
     /// <summary>

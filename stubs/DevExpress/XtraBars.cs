@@ -14,11 +14,7 @@ namespace DevExpress.XtraBars
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public class ItemClickEventArgs : System.EventArgs
-    {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; }
-    }
+    public class ItemClickEventArgs : System.EventArgs { }
 
     public class BarManager : Component, ISupportInitialize
     {
@@ -107,7 +103,7 @@ namespace DevExpress.XtraBars
         {
             ToolItem = toolItem;
             ImageOptions = new BarItemImageOptions(toolItem);
-            toolItem.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+            toolItem.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs());
         }
 
         public string Caption { get => ToolItem.Text; set => ToolItem.Text = value; }
@@ -134,7 +130,7 @@ namespace DevExpress.XtraBars
     {
         public BarCheckItem() : base(new ToolStripMenuItem { CheckOnClick = true })
         {
-            MenuItem.CheckedChanged += (s, e) => CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
+            MenuItem.CheckedChanged += (s, e) => CheckedChanged?.Invoke(this, new ItemClickEventArgs());
         }
 
         ToolStripMenuItem MenuItem => (ToolStripMenuItem)ToolItem;

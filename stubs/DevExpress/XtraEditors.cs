@@ -80,7 +80,7 @@ namespace DevExpress.XtraEditors
                 table.Controls.Add(new PictureBox { Image = args.Icon.ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize }, 0, 0);
             table.Controls.Add(new Label { Text = args.Text, AutoSize = true, MaximumSize = new Size(420, 0), Margin = new Padding(8) }, 1, 0);
             var row = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Dock = DockStyle.Fill };
-            foreach (DialogResult result in (args.Buttons ?? new[] { DialogResult.OK }).Reverse())
+            foreach (DialogResult result in args.Buttons.Reverse())
                 row.Controls.Add(new Button { Text = result.ToString(), DialogResult = result });
             table.Controls.Add(row, 0, 1);
             table.SetColumnSpan(row, 2);
@@ -222,7 +222,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public object GetSelectedDataRow() => SelectedIndex >= 0 ? Items[SelectedIndex] : null;
+        public object GetSelectedDataRow() => SelectedItem;
 
         internal void Reload()
         {
@@ -370,11 +370,10 @@ namespace DevExpress.XtraEditors.Controls
     public enum BorderStyles { Default, NoBorder }
     public enum CameraMenuItemVisibility { Auto }
 
-    /// <summary>The editors show their own drop-down and spin buttons; these are only kept.</summary>
+    /// <summary>The editors show their own drop-down and spin buttons; these are not used.</summary>
     public class EditorButton
     {
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     public class RadioGroupItem
@@ -530,8 +529,7 @@ namespace DevExpress.XtraEditors.Repository
             set
             {
                 glyphAlignment = value;
-                owner.CheckAlign = value == HorzAlignment.Far ? ContentAlignment.MiddleRight
-                    : value == HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
+                owner.CheckAlign = value == HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
             }
         }
     }

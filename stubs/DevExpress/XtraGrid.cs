@@ -163,7 +163,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 grid.CellValueChanged += (s, e) =>
                 {
                     if (e.RowIndex >= 0)
-                        CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, ColumnAt(e.ColumnIndex), grid[e.ColumnIndex, e.RowIndex].Value));
+                        CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex));
                 };
                 grid.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));
                 grid.Click += (s, e) => Click?.Invoke(this, e);
@@ -303,7 +303,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// </summary>
         object Filter(object data)
         {
-            if (CustomRowFilter == null || !(data is IList list) || data.GetType().GetConstructor(Type.EmptyTypes) == null)
+            if (CustomRowFilter == null || !(data is IList list))
                 return data;
             var shown = (IList)Activator.CreateInstance(data.GetType());
             for (int i = 0; i < list.Count; i++)
@@ -320,15 +320,17 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (binding)
                 return;
-            int row = FocusedRowHandle, previousRow = focusedRow;
-            GridColumn column = ColumnAt(Grid.CurrentCell?.ColumnIndex ?? -1), previousColumn = focusedColumn;
-            focusedRow = row;
-            if (row != previousRow)
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previousRow, row));
-            if (column != null && column != previousColumn)
+            int row = FocusedRowHandle;
+            GridColumn column = ColumnAt(Grid.CurrentCell?.ColumnIndex ?? -1);
+            if (row != focusedRow)
+            {
+                focusedRow = row;
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(row));
+            }
+            if (column != null && column != focusedColumn)
             {
                 focusedColumn = column;
-                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(previousColumn, column));
+                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(column));
             }
         }
 
@@ -338,7 +340,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             var row = new RowStyleEventArgs(e.RowIndex);
             RowStyle?.Invoke(this, row);
-            var cell = new RowCellCustomDrawEventArgs(e.RowIndex, ColumnAt(e.ColumnIndex), e.Value);
+            var cell = new RowCellCustomDrawEventArgs(ColumnAt(e.ColumnIndex), e.Value);
             CustomDrawCell?.Invoke(this, cell);
             Color back = cell.Appearance.BackColor.IsEmpty ? row.Appearance.BackColor : cell.Appearance.BackColor;
             if (!back.IsEmpty)
@@ -349,39 +351,22 @@ namespace DevExpress.XtraGrid.Views.Base
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; }
     }
 
     public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
-        {
-            PrevFocusedColumn = prevFocusedColumn;
-            FocusedColumn = focusedColumn;
-        }
-        public GridColumn PrevFocusedColumn { get; }
+        public FocusedColumnChangedEventArgs(GridColumn focusedColumn) { FocusedColumn = focusedColumn; }
         public GridColumn FocusedColumn { get; }
     }
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
-        {
-            RowHandle = rowHandle;
-            Column = column;
-            Value = value;
-        }
+        public CellValueChangedEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object Value { get; }
     }
 
     public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
@@ -396,13 +381,11 @@ namespace DevExpress.XtraGrid.Views.Base
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, object cellValue)
+        public RowCellCustomDrawEventArgs(GridColumn column, object cellValue)
         {
-            RowHandle = rowHandle;
             Column = column;
             CellValue = cellValue;
         }
-        public int RowHandle { get; }
         public GridColumn Column { get; }
         public object CellValue { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();

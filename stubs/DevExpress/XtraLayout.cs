@@ -221,7 +221,7 @@ namespace DevExpress.XtraLayout
                 item.Scale(factor);
         }
 
-        bool Framed => Parent != null && !(Parent is TabbedControlGroup) && GroupBordersVisible;
+        bool Framed => Parent != null && GroupBordersVisible;
 
         internal override int ActualHeight => !Framed ? Size.Height : Expanded ? Header + ItemsHeight + Side : Collapsed;
 
@@ -303,22 +303,11 @@ namespace DevExpress.XtraLayout
         }
     }
 
-    /// <summary>Shows the selected page only.</summary>
+    /// <summary>The program's only tabbed group is in no layout, so it is never shown.</summary>
     public class TabbedControlGroup : LayoutControlGroup
     {
         public LayoutControlGroup SelectedTabPage { get; set; }
         public List<BaseLayoutItem> TabPages => Items;
-
-        internal override int ActualHeight => Size.Height;
-
-        internal override void Place(LayoutControl layout, Rectangle r, bool visible, bool enabled)
-        {
-            foreach (BaseLayoutItem page in TabPages)
-            {
-                page.Parent = this;
-                page.Place(layout, r, visible && page == SelectedTabPage, enabled && Enabled);
-            }
-        }
     }
 
     public class OptionsItemText

@@ -14,19 +14,14 @@ namespace HeartbeatSender
 {
     public static class Heartbeat
     {
-        public static byte[] Telegram(uint serial, ushort version)
-        {
-            return new byte[] { 0x00, 0x08, (byte)(serial >> 24), (byte)(serial >> 16), (byte)(serial >> 8), (byte)serial,
-                                (byte)(version >> 8), (byte)version };
-        }
-
         /// <summary>Connects from the module address to the server and sends count heartbeats, one each interval.</summary>
         public static void Send(IPAddress module, IPEndPoint server, uint serial, ushort version, int count, TimeSpan interval)
         {
             using (TcpClient client = new TcpClient(new IPEndPoint(module, 0)))
             {
                 client.Connect(server);
-                byte[] telegram = Telegram(serial, version);
+                byte[] telegram = { 0x00, 0x08, (byte)(serial >> 24), (byte)(serial >> 16), (byte)(serial >> 8), (byte)serial,
+                                    (byte)(version >> 8), (byte)version };
                 for (int i = 0; i < count; i++)
                 {
                     if (i > 0) Thread.Sleep(interval);

@@ -14,13 +14,6 @@ namespace SerialDevice
 {
     public static class Device
     {
-        public const byte ZylinderIdRequest = 0xA6;
-
-        public static byte[] ZylinderId(byte deviceType)
-        {
-            return new byte[] { 0x00, 0x12, 0x34, 0x02, 0x00, 0x01, 0xE2, 0x40, 0x02, 0x07, deviceType, 0, 0, 0, 0, 0, 0x5A, 0xA5 };
-        }
-
         /// <summary>Answers ZylinderID requests on the device end until the line closes.</summary>
         public static void Run(string deviceEnd, byte deviceType)
         {
@@ -34,9 +27,9 @@ namespace SerialDevice
                     byte[] block = new byte[length];
                     for (int i = 0; i < length; i++) block[i] = (byte)line.ReadByte();
                     Console.WriteLine("request {0}", BitConverter.ToString(block));
-                    if (length > 0 && block[0] == ZylinderIdRequest)
+                    if (length > 0 && block[0] == 0xA6)
                     {
-                        byte[] answer = ZylinderId(deviceType);
+                        byte[] answer = { 0x00, 0x12, 0x34, 0x02, 0x00, 0x01, 0xE2, 0x40, 0x02, 0x07, deviceType, 0, 0, 0, 0, 0, 0x5A, 0xA5 };
                         answers.WriteByte((byte)answer.Length);
                         answers.Write(answer, 0, answer.Length);
                         answers.Flush();

@@ -60,7 +60,7 @@ namespace UsbLibrary
 
     public class SpecifiedDevice : IDisposable
     {
-        public const int ReportLength = 65;
+        const int ReportLength = 65;
         readonly TcpClient client;
 
         internal SpecifiedDevice(TcpClient client, Action<byte[]> received, Action removed)

@@ -33,8 +33,6 @@ namespace UsbLockDevice
         public byte[] Signature { get; } = { 0x5A, 0xC3 };
         public byte[] SerialNumber { get; } = { 0x00, 0x01, 0xE2, 0x40 };
         public byte[] Firmware { get; } = { 0x04, 0x10 };
-        public byte Activation { get; private set; }
-        public int UserKeys { get; private set; } = 3;
 
         /// <summary>
         /// Memory banks 0xD0 (cards), 0xD1 (settings), 0xD2 (company code), 0x100 + address for the
@@ -67,7 +65,6 @@ namespace UsbLockDevice
             settings[0x14] = 5;    // open duration
             settings[0x29] = 0x12; // backlight
             settings[0x66] = 0x01; // OSDP address
-            UserKeys = 3;
         }
 
         public void Start()
@@ -170,17 +167,14 @@ namespace UsbLockDevice
                     else
                         Buffer.BlockCopy(Banks[bank], t[3], r, 4, Math.Min(count, 10));
                     break;
-                case 0x03: // keys: command 3 deletes all user keys
-                    if (t[1] == 3)
-                        UserKeys = 0;
-                    else
+                case 0x03: // keys: command 3 deletes all user keys (the stand-in holds none)
+                    if (t[1] != 3)
                         r[1] = 0x81;
                     break;
                 case 0x04: // data reset
                     Reset();
                     break;
-                case 0x05: // activate
-                    Activation = t[1];
+                case 0x05: // activate: accepted
                     break;
                 case 0x06: // bootloader start: handle software version
                     Buffer.BlockCopy(Firmware, 0, r, 5, 2);

@@ -3,7 +3,7 @@
 // - UDP 30718: a search query 00 01 00 F6 sent to the discovery address (what the program's
 //   XPortBroadcastAddress setting names in place of 255.255.255.255) is answered by every module,
 //   each from its own address, with the 30-byte reply (F7, version, MAC) to the sender's address
-//   and port. A query sent to a module's own address is answered by that module alone.
+//   and port.
 // - TCP 30718: E0/E2/E3/E4 read records 0/2/3/4 (answered with header D0/D2/D3/D4); C4/C1/C2/C3
 //   and FD write records 4/1/2/3/0 (acked B4/B1/B2/B3/FB). What is written is kept, so a second
 //   read shows it. The IP-SETUP reset (00 00 00 FC "IP-SETUP" 00 00, two MAC bytes, new address)
@@ -47,7 +47,6 @@ namespace XPortDevice
         }
 
         public string Name => Encoding.ASCII.GetString(Records[4], 37, 31).TrimEnd('\0');
-        public IPAddress DeviceIp => new IPAddress(Records[0].Skip(4).Take(4).ToArray());
         public IPAddress ServerIp => new IPAddress(Records[0].Skip(28).Take(4).ToArray());
         public int ServerPort => Records[0][26] | Records[0][27] << 8;
 
@@ -82,7 +81,7 @@ namespace XPortDevice
                 Modules.Add(new XPortModule(addresses[i], names[i % names.Length]));
             discoverySocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             discoverySocket.Bind(new IPEndPoint(discovery, Port));
-            Listen(discoverySocket, null);
+            Listen();
             foreach (XPortModule module in Modules)
                 Open(module);
         }
@@ -96,7 +95,6 @@ namespace XPortDevice
             module.Tcp = new TcpListener(module.Address, Port);
             module.Tcp.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             module.Tcp.Start();
-            Listen(module.Udp, module);
             TcpListener listener = module.Tcp;
             Start(() =>
             {
@@ -119,8 +117,8 @@ namespace XPortDevice
 
         static void Start(ThreadStart body) => new Thread(body) { IsBackground = true }.Start();
 
-        /// <summary>Search queries: on the discovery socket every module answers, on a module's own only that one.</summary>
-        void Listen(Socket socket, XPortModule own)
+        /// <summary>Search queries: every module answers, from its own address.</summary>
+        void Listen()
         {
             Start(() =>
             {
@@ -129,11 +127,11 @@ namespace XPortDevice
                 {
                     EndPoint sender = new IPEndPoint(IPAddress.Any, 0);
                     int length;
-                    try { length = socket.ReceiveFrom(query, ref sender); }
+                    try { length = discoverySocket.ReceiveFrom(query, ref sender); }
                     catch (Exception) { return; }
                     if (length != 4 || query[0] != 0 || query[1] != 1 || query[2] != 0 || query[3] != 0xF6)
                         continue;
-                    foreach (XPortModule module in own == null ? Modules.ToArray() : new[] { own })
+                    foreach (XPortModule module in Modules.ToArray())
                     {
                         try { module.Udp.SendTo(module.SearchReply(), sender); }
                         catch (Exception e) { Log("search reply failed: " + e.Message); }

@@ -3,27 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using BroadcastService;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using FormatterService;
-using TcpClientService;
-using TeldeDor.BL;
-using TPort.BL;
-using TPort.DA;
 using TPort.UI;
 using TPort.UI.Contracts.POCOs;
-using TPort.UI.Controller;
 using TPortGateway;
-using TPortRecords.BL;
-using UDS.BL;
-using Utils.BL;
-using Velnovo.TAS.Logger.Implementation;
-using XmlLibrary.BL;
 using XmlLibrary.BL.Contracts.POCOs;
 using XmlLibrary.DA;
 using Xunit;
@@ -158,59 +145,13 @@ namespace DeviceConfigTool.Tests
         }
 
         /// <summary>
-        /// Hosts the list view with the controller built as the program builds it (licence true);
-        /// once the search that starts on load has ended, then(view) runs and the window closes.
+        /// The list view as in TPortSearchTests (licence true), failing also on a dialog step.
         /// </summary>
         void RunListView(Action<XUCTPortList> then)
         {
-            Exception failure = null;
-            var thread = new Thread(() =>
-            {
-                try
-                {
-                    var logger = new ConsoleLogger();
-                    var broadcast = new TPortBroadcastService(new BroadcastServiceTT());
-                    broadcast.StartCommunication(IPAddress.Loopback).Wait();
-                    var tpUtils = new TPortUtilsBL(new TPortUtilsDA());
-                    var list = new XUCTPortList { Dock = DockStyle.Fill };
-                    new TPortUIController(logger, list, _xmlPath, _notifier,
-                        new TPortDeviceDataBL(new TPortTCPClientDA(), new MirivexTcpCommandsBL(new MirivexDeviceTypes()), tpUtils),
-                        new XFDeviceData(), new XFGatewayData(), new XFTPortNetworkConfiguration(), new CommonsBL(),
-                        new XmlHandlerBL(new XmlDeserializerDA(), new XmlSerializerDA(), logger), true, new MirivexDeviceTypes(),
-                        broadcast, tpUtils,
-                        new UdsClientTCP(new TcpClientTT(), new SecurityAccessService(null), new ReadDataByIdentifierService(), new WriteDataByIdentifierService(), new TesterPresentService(), new ECUResetService()),
-                        new FormatterServiceTT(), new TPortRecordsBL(new TcpClientTT()), null);
-                    using (var form = new Form { Width = 900, Height = 400 })
-                    {
-                        // Mono's WindowsFormsSynchronizationContext posts through one control, made on
-                        // the first UI thread of the process, which an earlier test may have ended:
-                        // the controller's awaits come back to this window's thread instead.
-                        typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, form);
-                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                        var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                        timer.Tick += (s, e) =>
-                        {
-                            if (!_notifier.IsActive)
-                            {
-                                timer.Stop();
-                                try { then(list); }
-                                catch (Exception ex) { failure = ex; }
-                                form.Close();
-                            }
-                        };
-                        form.Controls.Add(list);
-                        form.Shown += (s, e) => timer.Start();
-                        Application.Run(form);
-                    }
-                    broadcast.StopCommunication().Wait();
-                }
-                catch (Exception ex) { failure = failure ?? ex; }
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "the window hangs (a dialog stayed open?)");
-            if (failure != null || _dialogFailure != null)
-                throw new Exception("UI thread failed", failure ?? _dialogFailure);
+            TPortSearchTests.RunListView(_xmlPath, _notifier, true, then);
+            if (_dialogFailure != null)
+                throw new Exception("UI thread failed", _dialogFailure);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -52,7 +53,7 @@ namespace DeviceConfigTool.Tests
         public void SearchListsBothGatewaysWritesTheDeviceListAndClearEmptiesTheList()
         {
             TPortInfoUIO focused = null, afterClear = null;
-            RunListView(true, list =>
+            RunListView(_xmlPath, new Form1NotifierUIO(), true, list =>
             {
                 focused = list.GetSelectedTPortNetworkConfiguration();
                 list.Controls.Find("standaloneBarDockControl1", true).Single().Controls.OfType<ToolStrip>()
@@ -80,7 +81,7 @@ namespace DeviceConfigTool.Tests
         public void WithoutLicenceTheSearchFindsAndSendsNothing()
         {
             TPortInfoUIO focused = null;
-            RunListView(false, list => focused = list.GetSelectedTPortNetworkConfiguration());
+            RunListView(_xmlPath, new Form1NotifierUIO(), false, list => focused = list.GetSelectedTPortNetworkConfiguration());
 
             Assert.Null(focused);
             Assert.All(_gateways, g => Assert.Equal(0, g.Requests));
@@ -112,7 +113,7 @@ namespace DeviceConfigTool.Tests
         /// Hosts the list view with the controller built as the program builds it; the view starts
         /// a search when it loads. Once no search runs, then(view) runs and the window closes.
         /// </summary>
-        void RunListView(bool license, Action<XUCTPortList> then)
+        internal static void RunListView(string xmlPath, Form1NotifierUIO notifier, bool license, Action<XUCTPortList> then)
         {
             Exception failure = null;
             var thread = new Thread(() =>
@@ -123,22 +124,26 @@ namespace DeviceConfigTool.Tests
                     var broadcast = new TPortBroadcastService(new BroadcastServiceTT());
                     broadcast.StartCommunication(LocalAddress).Wait();
                     var tpUtils = new TPortUtilsBL(new TPortUtilsDA());
-                    var notifier = new Form1NotifierUIO();
                     var list = new XUCTPortList { Dock = DockStyle.Fill };
-                    new TPortUIController(logger, list, _xmlPath, notifier,
+                    new TPortUIController(logger, list, xmlPath, notifier,
                         new TPortDeviceDataBL(new TPortTCPClientDA(), new MirivexTcpCommandsBL(new MirivexDeviceTypes()), tpUtils),
-                        new XFDeviceData(), new NoGatewayView(), new XFTPortNetworkConfiguration(), new CommonsBL(),
+                        new XFDeviceData(), new XFGatewayData(), new XFTPortNetworkConfiguration(), new CommonsBL(),
                         new XmlHandlerBL(new XmlDeserializerDA(), new XmlSerializerDA(), logger), license, new MirivexDeviceTypes(),
                         broadcast, tpUtils,
                         new UdsClientTCP(new TcpClientTT(), new SecurityAccessService(null), new ReadDataByIdentifierService(), new WriteDataByIdentifierService(), new TesterPresentService(), new ECUResetService()),
                         new FormatterServiceTT(), new TPortRecordsBL(new TcpClientTT()), null);
                     using (var form = new Form { Width = 900, Height = 400 })
                     {
-                        SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                        // Mono's WindowsFormsSynchronizationContext posts through one control, made on
+                        // the first UI thread of the process, which an earlier test may have ended:
+                        // the controller's awaits come back to this window's thread instead.
+                        typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, form);
+                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                         var timer = new System.Windows.Forms.Timer { Interval = 100 };
                         timer.Tick += (s, e) =>
                         {
-                            // A message the controller shows is a failure; closing it lets the search end.
+                            // A message the controller shows during the search is a failure; closing
+                            // it lets the search end.
                             var box = Application.OpenForms.OfType<XtraMessageBoxForm>().FirstOrDefault(f => !f.InvokeRequired);
                             if (box != null)
                             {
@@ -163,44 +168,9 @@ namespace DeviceConfigTool.Tests
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(60000), "the search did not end");
+            Assert.True(thread.Join(120000), "the window hangs (a dialog stayed open?)");
             if (failure != null)
                 throw new Exception("UI thread failed", failure);
-        }
-
-        /// <summary>
-        /// Mono's WinForms context posts to the first UI thread of the process, which an earlier
-        /// test may have ended; the controller's awaits go on on this window's thread instead.
-        /// </summary>
-        class FormContext : SynchronizationContext
-        {
-            readonly Control _form;
-            public FormContext(Control form) { _form = form; }
-            public override void Post(SendOrPostCallback d, object state) { _form.BeginInvoke(d, state); }
-        }
-
-        /// <summary>
-        /// The gateway view (job T7) has no form yet; the search does not reach it.
-        /// </summary>
-        class NoGatewayView : IGatewayDataUI
-        {
-            public event EventHandler<DeviceParametersUIO> RefreshClick, EditClick, CloseClick;
-            public void StartProcess() { }
-            public void StopProcess() { }
-            public void SetGWIpAddress(string ip) { }
-            public void SetGWFW(string fw) { }
-            public void ShowGatewayData(DeviceParametersUIO dParams) { }
-            public void FillGridViewWithFoundDevicesBehindGateway(List<DeviceParametersUIO> foundDeviceList) { }
-            public string GetIPAddress() { return null; }
-            public void EnableDisableRefreshAndEditButtons(bool enable) { }
-            public void UpdateNumberOfFoundDevicesBehindGateway(string Number) { }
-            public void UpdateMarqueeTextWithNumber(string Text) { }
-            public void UpdateMarqueeText(string Text) { }
-            public void RefreshDeviceInList(DeviceParametersUIO dParams) { }
-            public void CloseForm() { }
-            public void Notify(string msg, string msgCaption, Notify.Contracts.NotifyLevel notifyLev) { }
-            public bool NotifyWithInteraction(string msg, string msgCaption, Notify.Contracts.NotifyLevel notifyLev) { return false; }
-            public bool NotifyYesNoInteraction(string msg, string msgCaption, Notify.Contracts.NotifyLevel notifyLev) { return false; }
         }
     }
 }

@@ -23,7 +23,7 @@ using Xunit;
 namespace DeviceConfigTool.Tests
 {
     /// <summary>
-    /// Jobs X1-X5 from the main window, against the XPort stand-in started in-process: search
+    /// Jobs X1-X6 from the main window, against the XPort stand-in started in-process: search
     /// queries go to XPortBroadcastAddress of the tests' App.config, the two modules answer from
     /// the next two addresses. route/arp/telnet are the stand-ins in stubs/bin. Each test runs
     /// the window on a thread of its own; a timer serves the dialogs while they are open.
@@ -304,6 +304,29 @@ namespace DeviceConfigTool.Tests
                 Assert.Equal(assigned, window.Lan.Modules[1].Address);
                 Assert.Equal("True", window.Cell(window.Row(assigned), "dgcXportReachable"));
             });
+        }
+
+        [Fact]
+        public void RawViewWritesAStringFieldBack()
+        {
+            // The program never sets DebugMode 1 (the raw view); the test does.
+            ProjectData.DebugMode = 1;
+            try
+            {
+                OnUiThread(window =>
+                {
+                    OnDialog<fXportCfgData>(form =>
+                    {
+                        Find<TextBox>(form, "tbOEMString1").Text = "Lobby";
+                        Find<Button>(form, "bWriteConfuguration").PerformClick();
+                        form.Close();
+                    });
+                    window.ClickRow(window.Row(Loopback(1)), "OnDoubleClick");
+                    Until(() => !VelnovoThreads.ProgressbarWorker.IsBusy && !Application.OpenForms.OfType<fXportCfgData>().Any(), 30);
+                    Assert.Equal("Lobby", window.Lan.Modules[0].Name);
+                });
+            }
+            finally { ProjectData.DebugMode = 0; }
         }
     }
 }

@@ -1,5 +1,3 @@
-using System.IO;
-using System.Xml.Serialization;
 using Security.Contracts.Interfaces.XML;
 using XmlLibrary.DA;
 
@@ -9,11 +7,8 @@ namespace VelnoVo.DeviceConfigTool.Password
     {
         public void WriteToXmlFile<T>(string filePath, T objectToWrite, bool append) where T : new()
         {
-            XmlSerializer serializer = new XmlSerializer(typeof(T));
-            using (StreamWriter writer = new StreamWriter(filePath, append))
-            {
-                serializer.Serialize(writer, objectToWrite);
-            }
+            // The file holds one XML document, written whole: append (false at the one caller) has no use.
+            new XmlSerializerDA().Serialize(typeof(T), objectToWrite, filePath);
         }
 
         public T ReadFromXmlFile<T>(string filePath) where T : new()

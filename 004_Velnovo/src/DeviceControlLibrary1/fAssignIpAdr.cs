@@ -12,25 +12,9 @@ namespace DeviceControlLibrary1
     /// </summary>
     public partial class fAssignIpAdr : Form
     {
-        private static string assignIpAdr;
-        private static string assignGateway;
-        private static string assignSubNetMask;
-
-        public static string AssignIpAdr
-        {
-            get { return assignIpAdr; }
-            set { assignIpAdr = value; }
-        }
-        public static string AssignGateway
-        {
-            get { return assignGateway; }
-            set { assignGateway = value; }
-        }
-        public static string AssignSubNetMask
-        {
-            get { return assignSubNetMask; }
-            set { assignSubNetMask = value; }
-        }
+        public static string AssignIpAdr { get; private set; }
+        public static string AssignGateway { get; private set; }
+        public static string AssignSubNetMask { get; private set; }
 
         public fAssignIpAdr()
         {

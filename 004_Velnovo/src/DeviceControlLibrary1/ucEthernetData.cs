@@ -13,18 +13,12 @@ namespace DeviceControlLibrary1
 
         /// <summary>
         /// Shows the MAC address and XPort software version of ChoosedDevice, as the search
-        /// reported them. Both fields are read-only; an exception leaves the old text.
+        /// reported them. Both fields are read-only.
         /// </summary>
         public void ShowValues()
         {
-            try
-            {
-                tbMacAdresse.Text = Velnovo.Devices.Devices.ChoosedDevice.MacAdresse;
-                tbXportSWV.Text = Velnovo.Devices.Devices.ChoosedDevice.XportSoftwareVersion;
-            }
-            catch
-            {
-            }
+            tbMacAdresse.Text = Velnovo.Devices.Devices.ChoosedDevice.MacAdresse;
+            tbXportSWV.Text = Velnovo.Devices.Devices.ChoosedDevice.XportSoftwareVersion;
         }
     }
 }

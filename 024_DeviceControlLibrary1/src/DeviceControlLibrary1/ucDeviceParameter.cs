@@ -43,7 +43,7 @@ namespace DeviceControlLibrary1
             tbUid.Text = (deviceId[0] << 8 | deviceId[1]).ToString();
             tbManufacturer.Text = deviceId[2].ToString();
             tbDeviceType.Text = deviceIdentifier.ToString("X2");
-            tbSignature.Text = BitConverter.ToString(deviceSignature).Replace('-', ':');
+            tbSignature.Text = Velnovo.Toolbox.Tools.ByteArrayToHexString(deviceSignature, ':', true);
             tbSoftwareVersion.Text = softwareVersion;
         }
 

@@ -18,7 +18,7 @@ namespace Utils.BL
         {
             string[] parts = IPAddress.Split('.');
             byte part;
-            return parts.Length == 4 && Array.TrueForAll(parts, p => p.Length > 0 && p.Length <= 3 && byte.TryParse(p, System.Globalization.NumberStyles.None, null, out part));
+            return parts.Length == 4 && Array.TrueForAll(parts, p => p.Length <= 3 && byte.TryParse(p, System.Globalization.NumberStyles.None, null, out part));
         }
 
         /// <summary>
