@@ -47,24 +47,14 @@ namespace DeviceConfigTool.Tests
 
         static void OnMainWindow(Action<Form1> body)
         {
-            Exception failure = null;
-            var thread = new Thread(() =>
+            UiThread.Run(() =>
             {
-                try
+                using (var form = new Form1(new LogContext2()))
                 {
-                    using (var form = new Form1(new LogContext2()))
-                    {
-                        form.Show();
-                        body(form);
-                    }
+                    form.Show();
+                    body(form);
                 }
-                catch (Exception e) { failure = e; }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-                throw new Exception("UI thread failed", failure);
         }
 
         /// <summary>An XPort as the search lists it: its address in record 0.</summary>

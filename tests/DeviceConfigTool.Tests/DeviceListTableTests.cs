@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -23,10 +22,9 @@ namespace DeviceConfigTool.Tests
         static void WithTable(Action<XmlHandlerBL, string, Func<ViewXmlTableController>, XUCViewXmlTable, GridView> body)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
-            Exception failure = null;
-            var thread = new Thread(() =>
+            try
             {
-                try
+                UiThread.Run(() =>
                 {
                     var xmlHandler = new XmlHandlerBL(new XmlDeserializerDA(), new XmlSerializerDA(), null);
                     var table = new XUCViewXmlTable { Dock = DockStyle.Fill };
@@ -37,15 +35,9 @@ namespace DeviceConfigTool.Tests
                         form.Show();
                         body(xmlHandler, path, () => new ViewXmlTableController(table, xmlHandler, path), table, view);
                     }
-                }
-                catch (Exception e) { failure = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            File.Delete(path);
-            if (failure != null)
-                throw new Exception("UI thread failed", failure);
+                });
+            }
+            finally { File.Delete(path); }
         }
 
         [Fact]

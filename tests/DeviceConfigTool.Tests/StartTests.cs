@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using DeviceControlLibrary1;
 using TPort.UI;
@@ -19,29 +18,19 @@ namespace DeviceConfigTool.Tests
         [Fact]
         public void MainWindowHostsTheXPortGridTheTPortListAndTheDeviceList()
         {
-            Exception failure = null;
-            var thread = new Thread(() =>
+            UiThread.Run(() =>
             {
-                try
+                using (var form = new Form1(new LogContext2()))
                 {
-                    using (var form = new Form1(new LogContext2()))
-                    {
-                        form.Show();
-                        Control[] parts = form.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>()
-                            .SelectMany(page => page.Controls.Cast<Control>()).ToArray();
-                        Assert.Same(UserControlDevice.UcDevices1, parts.OfType<UserControlDevice>().Single());
-                        Assert.Single(parts.OfType<XUCTPortList>());
-                        Assert.Single(parts.OfType<XUCViewXmlTable>());
-                        Assert.Equal("127.0.0.1", Globals.IpAdressAsString);
-                    }
+                    form.Show();
+                    Control[] parts = form.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>()
+                        .SelectMany(page => page.Controls.Cast<Control>()).ToArray();
+                    Assert.Same(UserControlDevice.UcDevices1, parts.OfType<UserControlDevice>().Single());
+                    Assert.Single(parts.OfType<XUCTPortList>());
+                    Assert.Single(parts.OfType<XUCViewXmlTable>());
+                    Assert.Equal("127.0.0.1", Globals.IpAdressAsString);
                 }
-                catch (Exception e) { failure = e; }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-                throw new Exception("UI thread failed", failure);
         }
 
         [Fact]

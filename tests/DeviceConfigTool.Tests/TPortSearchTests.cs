@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using BroadcastService;
@@ -116,59 +114,48 @@ namespace DeviceConfigTool.Tests
         internal static void RunListView(string xmlPath, Form1NotifierUIO notifier, bool license, Action<XUCTPortList> then)
         {
             Exception failure = null;
-            var thread = new Thread(() =>
+            UiThread.Run(() =>
             {
-                try
+                var logger = new ConsoleLogger();
+                var broadcast = new TPortBroadcastService(new BroadcastServiceTT());
+                broadcast.StartCommunication(LocalAddress).Wait();
+                var tpUtils = new TPortUtilsBL(new TPortUtilsDA());
+                var list = new XUCTPortList { Dock = DockStyle.Fill };
+                new TPortUIController(logger, list, xmlPath, notifier,
+                    new TPortDeviceDataBL(new TPortTCPClientDA(), new MirivexTcpCommandsBL(new MirivexDeviceTypes()), tpUtils),
+                    new XFDeviceData(), new XFGatewayData(), new XFTPortNetworkConfiguration(), new CommonsBL(),
+                    new XmlHandlerBL(new XmlDeserializerDA(), new XmlSerializerDA(), logger), license, new MirivexDeviceTypes(),
+                    broadcast, tpUtils,
+                    new UdsClientTCP(new TcpClientTT(), new SecurityAccessService(null), new ReadDataByIdentifierService(), new WriteDataByIdentifierService(), new TesterPresentService(), new ECUResetService()),
+                    new FormatterServiceTT(), new TPortRecordsBL(new TcpClientTT()), null);
+                using (var form = new Form { Width = 900, Height = 400 })
                 {
-                    var logger = new ConsoleLogger();
-                    var broadcast = new TPortBroadcastService(new BroadcastServiceTT());
-                    broadcast.StartCommunication(LocalAddress).Wait();
-                    var tpUtils = new TPortUtilsBL(new TPortUtilsDA());
-                    var list = new XUCTPortList { Dock = DockStyle.Fill };
-                    new TPortUIController(logger, list, xmlPath, notifier,
-                        new TPortDeviceDataBL(new TPortTCPClientDA(), new MirivexTcpCommandsBL(new MirivexDeviceTypes()), tpUtils),
-                        new XFDeviceData(), new XFGatewayData(), new XFTPortNetworkConfiguration(), new CommonsBL(),
-                        new XmlHandlerBL(new XmlDeserializerDA(), new XmlSerializerDA(), logger), license, new MirivexDeviceTypes(),
-                        broadcast, tpUtils,
-                        new UdsClientTCP(new TcpClientTT(), new SecurityAccessService(null), new ReadDataByIdentifierService(), new WriteDataByIdentifierService(), new TesterPresentService(), new ECUResetService()),
-                        new FormatterServiceTT(), new TPortRecordsBL(new TcpClientTT()), null);
-                    using (var form = new Form { Width = 900, Height = 400 })
+                    UiThread.PostThrough(form);
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
                     {
-                        // Mono's WindowsFormsSynchronizationContext posts through one control, made on
-                        // the first UI thread of the process, which an earlier test may have ended:
-                        // the controller's awaits come back to this window's thread instead.
-                        typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, form);
-                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                        var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                        timer.Tick += (s, e) =>
+                        // A message the controller shows during the search is a failure; closing
+                        // it lets the search end.
+                        var box = Application.OpenForms.OfType<XtraMessageBoxForm>().FirstOrDefault(f => !f.InvokeRequired);
+                        if (box != null)
                         {
-                            // A message the controller shows during the search is a failure; closing
-                            // it lets the search end.
-                            var box = Application.OpenForms.OfType<XtraMessageBoxForm>().FirstOrDefault(f => !f.InvokeRequired);
-                            if (box != null)
-                            {
-                                failure = failure ?? new Exception("message: " + box.Controls[0].Controls.OfType<Label>().First().Text);
-                                box.Close();
-                            }
-                            else if (!notifier.IsActive)
-                            {
-                                timer.Stop();
-                                try { then(list); }
-                                catch (Exception ex) { failure = failure ?? ex; }
-                                form.Close();
-                            }
-                        };
-                        form.Controls.Add(list);
-                        form.Shown += (s, e) => timer.Start();
-                        Application.Run(form);
-                    }
-                    broadcast.StopCommunication().Wait();
+                            failure = failure ?? new Exception("message: " + box.Controls[0].Controls.OfType<Label>().First().Text);
+                            box.Close();
+                        }
+                        else if (!notifier.IsActive)
+                        {
+                            timer.Stop();
+                            try { then(list); }
+                            catch (Exception ex) { failure = failure ?? ex; }
+                            form.Close();
+                        }
+                    };
+                    form.Controls.Add(list);
+                    form.Shown += (s, e) => timer.Start();
+                    Application.Run(form);
                 }
-                catch (Exception ex) { failure = failure ?? ex; }
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "the window hangs (a dialog stayed open?)");
+                broadcast.StopCommunication().Wait();
+            }, 120);
             if (failure != null)
                 throw new Exception("UI thread failed", failure);
         }

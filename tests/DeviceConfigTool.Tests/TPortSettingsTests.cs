@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DiagnoseTemplate.UI;
@@ -137,15 +135,11 @@ namespace DeviceConfigTool.Tests
         void OpenSettings(string ipAddress, double softwareVersion, params Func<Form, bool>[] steps)
         {
             Exception failure = null;
-            var thread = new Thread(() =>
+            UiThread.Run(() =>
             {
-                // Mono's WindowsFormsSynchronizationContext posts through a control of the first UI
-                // thread, which an earlier test may have ended: the screens' awaits come back here.
                 var postTo = new Control();
                 postTo.CreateControl();
-                FieldInfo invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
-                object firstThreads = invokeControl?.GetValue(null);
-                invokeControl?.SetValue(null, postTo);
+                UiThread.PostThrough(postTo);
                 int step = 0;
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
@@ -173,14 +167,9 @@ namespace DeviceConfigTool.Tests
                         dialog.Close();
                 };
                 timer.Start();
-                try { new TPortParametersFactoryController(new ConsoleLogger()).LoadTPortParametersUI(ipAddress, 6000, false, softwareVersion); }
-                catch (Exception ex) { failure = ex; }
+                new TPortParametersFactoryController(new ConsoleLogger()).LoadTPortParametersUI(ipAddress, 6000, false, softwareVersion);
                 timer.Dispose();
-                invokeControl?.SetValue(null, firstThreads);
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(30000), "the settings dialog did not close");
+            }, 30);
             if (failure != null)
                 throw new Exception("UI thread failed", failure);
         }

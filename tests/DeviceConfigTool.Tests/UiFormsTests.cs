@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Notify.UI.Model;
 using Notify.UI.View;
@@ -18,25 +17,10 @@ namespace DeviceConfigTool.Tests
     /// </summary>
     public class UiFormsTests
     {
-        static void OnUiThread(Action body)
-        {
-            Exception failure = null;
-            var thread = new Thread(() =>
-            {
-                try { body(); }
-                catch (Exception e) { failure = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-                throw new Exception("UI thread failed", failure);
-        }
-
         [Fact]
         public void RowsBoundThroughTheListViewsComeBackFromTheFocusedRow()
         {
-            OnUiThread(() =>
+            UiThread.Run(() =>
             {
                 var ports = new List<TPortInfoUIO> { new TPortInfoUIO { UID = "1001", Name = "Gate A" }, new TPortInfoUIO { UID = "1002" } };
                 var portList = new XUCTPortList { Dock = DockStyle.Top };
@@ -68,7 +52,7 @@ namespace DeviceConfigTool.Tests
         [Fact]
         public void DeviceDataDialogSavesTheValuesItWasOpenedWith()
         {
-            OnUiThread(() =>
+            UiThread.Run(() =>
             {
                 DeviceParametersUIO saved = null;
                 var dialog = new XFDeviceData();
@@ -104,7 +88,7 @@ namespace DeviceConfigTool.Tests
         [Fact]
         public void ProgressViewStartsItsJobWhenShownAndClosesWhenDone()
         {
-            OnUiThread(() =>
+            UiThread.Run(() =>
             {
                 var view = new XFProgress();
                 int steps = 0;

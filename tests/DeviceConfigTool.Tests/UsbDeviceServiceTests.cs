@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Threading;
 using System.Windows.Forms;
 using Crypting;
 using SystemKey.Service;
@@ -93,24 +92,15 @@ namespace DeviceConfigTool.Tests
         [Fact]
         public void TheFormReadsTheDeviceIntoItsTabs()
         {
-            Exception failure = null;
             // An error box would block the form's thread: a background thread that the test leaves.
-            Thread thread = new Thread(() =>
+            UiThread.Run(() =>
             {
-                try
-                {
-                    COMConfigForm form = new COMConfigForm(new ConsoleLogger());
-                    form.Show();
-                    Assert.True(((RadioButton)form.Controls.Find("rbStandaloneMode", true)[0]).Checked);
-                    Assert.Equal("01", form.Controls.Find("teOsdpAddress", true)[0].Text);
-                    form.Close();
-                }
-                catch (Exception e) { failure = e; }
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(20000), "the form shows an error");
-            Assert.Null(failure);
+                COMConfigForm form = new COMConfigForm(new ConsoleLogger());
+                form.Show();
+                Assert.True(((RadioButton)form.Controls.Find("rbStandaloneMode", true)[0]).Checked);
+                Assert.Equal("01", form.Controls.Find("teOsdpAddress", true)[0].Text);
+                form.Close();
+            }, 20);
         }
 
         [Fact]

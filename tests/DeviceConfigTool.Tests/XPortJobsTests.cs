@@ -66,10 +66,7 @@ namespace DeviceConfigTool.Tests
             public MainWindow()
             {
                 Form.Show();
-                // Mono's WindowsFormsSynchronizationContext posts through one control, made on the
-                // process's first UI thread; each test's window stands in for it.
-                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, Form);
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                UiThread.PostThrough(Form);
                 // Form1 takes the ini beside the exe, which here is the test host's.
                 IniFileContainer.setIniFile(new IniFile(Path.GetDirectoryName(typeof(IniFile).Assembly.Location) + "\\XPORT.ini"));
             }
@@ -165,8 +162,8 @@ namespace DeviceConfigTool.Tests
 
         static void OnUiThread(Action<MainWindow> body)
         {
-            Exception failure = null;
-            var thread = new Thread(() =>
+            dialogFailure = null;
+            UiThread.Run(() =>
             {
                 MainWindow window = null;
                 try
@@ -175,17 +172,8 @@ namespace DeviceConfigTool.Tests
                     window.Search();
                     body(window);
                 }
-                catch (Exception e) { failure = e; }
                 finally { window?.Close(); }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            dialogFailure = null;
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromSeconds(90)))
-                throw new TimeoutException("the window hangs (a dialog stayed open?)");
-            if (failure != null)
-                throw new Exception("UI thread failed", failure);
+            }, 90);
         }
 
         [Fact]
