@@ -64,6 +64,10 @@ namespace VelnoVo.DeviceConfigTool
                 : IPAddress.Parse(localIpAddress);
             Globals.IpAdressAsString = Globals.IpAddress.ToString();
             ProjectData.IpAdresse = Globals.IpAdressAsString;
+            // DebugMode 1: "Read Device" opens the raw view of the records (fXportCfgData) instead of "Device Data".
+            ProjectData.DebugMode = byte.Parse(ConfigurationManager.AppSettings["DebugMode"]);
+            // ConfigMode bit 0: "Default Values" asks for the server address of a module it does not know by name.
+            ProjectData.ConfigMode = byte.Parse(ConfigurationManager.AppSettings["ConfigMode"]);
             // The XPort parts (031, 049, 004) log through ServiceTraceListener.
             ServiceTraceListener._Logger = logger;
             // A full path: IniFile takes a name without a backslash as one beside the exe, found

@@ -297,24 +297,45 @@ namespace DeviceConfigTool.Tests
         [Fact]
         public void RawViewWritesAStringFieldBack()
         {
-            // The program never sets DebugMode 1 (the raw view); the test does.
-            ProjectData.DebugMode = 1;
-            try
+            OnUiThread(window =>
             {
-                OnUiThread(window =>
+                // As DebugMode 1 in the program's config sets it (Form1 takes the tests' 0).
+                ProjectData.DebugMode = 1;
+                OnDialog<fXportCfgData>(form =>
                 {
-                    OnDialog<fXportCfgData>(form =>
-                    {
-                        Find<TextBox>(form, "tbOEMString1").Text = "Lobby";
-                        Find<Button>(form, "bWriteConfuguration").PerformClick();
-                        form.Close();
-                    });
-                    window.ClickRow(window.Row(Loopback(1)), "OnDoubleClick");
-                    Until(() => !VelnovoThreads.ProgressbarWorker.IsBusy && !Application.OpenForms.OfType<fXportCfgData>().Any(), 30);
-                    Assert.Equal("Lobby", window.Lan.Modules[0].Name);
+                    Find<TextBox>(form, "tbOEMString1").Text = "Lobby";
+                    Find<Button>(form, "bWriteConfuguration").PerformClick();
+                    form.Close();
                 });
-            }
-            finally { ProjectData.DebugMode = 0; }
+                window.ClickRow(window.Row(Loopback(1)), "OnDoubleClick");
+                Until(() => !VelnovoThreads.ProgressbarWorker.IsBusy && !Application.OpenForms.OfType<fXportCfgData>().Any(), 30);
+                Assert.Equal("Lobby", window.Lan.Modules[0].Name);
+            });
+        }
+
+        [Fact]
+        public void DefaultValuesAskForTheServerAddressInConfigMode()
+        {
+            OnUiThread(window =>
+            {
+                // As ConfigMode 1 in the program's config sets it; the stand-in's module names are none of the five known ones.
+                ProjectData.ConfigMode = 1;
+                IPAddress server = Loopback(8);
+                string serverIp = null;
+                window.Read(Loopback(1), dialog =>
+                {
+                    OnDialog<fServerIPPort>(ask =>
+                    {
+                        Find<MaskedTextBox>(ask, "mtbServerAdr").Text = Masked(server);
+                        Find<Button>(ask, "bOK").PerformClick();
+                    });
+                    Find<Button>(dialog, "bXportDefaultValues").PerformClick();
+                    serverIp = Find<MaskedTextBox>(dialog, "mtbServerAdr").Text;
+                    Find<Button>(dialog, "bWriteEthernetCfg").PerformClick();
+                });
+                Assert.Equal(server.ToString(), Short(serverIp));
+                Assert.Equal(server, window.Lan.Modules[0].ServerIp);
+            });
         }
     }
 }
