@@ -436,6 +436,67 @@ namespace Velnovo.CommunicationComponents
         }
 
         /// <summary>
+        /// Reads the one-byte register at a 16-bit address (bank, offset), as MemoryParameterType
+        /// names them, for the registers that have no call of their own; the value is reply byte 4.
+        /// </summary>
+        public DataReceivedStatus GetMemory(byte[] DeviceSignature, int Address, out byte Value)
+        {
+            DataReceivedStatus results = DataReceivedStatus.Unknown;
+            TransmitData _data = new TransmitData();
+            Value = 0x00;
+
+            byte[] systemKey = new byte[18];
+            byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory((byte)(Address >> 8), (byte)Address, 0x01, new byte[10], DeviceSignature);
+
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+
+            if (_usbDeviceCommunication.IsOpen) {
+                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+
+                if (results == DataReceivedStatus.DataReceived) {
+                    byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
+
+                    if (response[1] < 128) {
+                        Value = response[4];
+                    }
+                }
+            }
+            return results;
+        }
+
+        /// <summary>
+        /// Writes the one-byte register at a 16-bit address with command 0x11; success when the
+        /// status is below 128.
+        /// </summary>
+        public DataReceivedStatus SetMemory(byte[] DeviceSignature, int Address, byte Value, out bool success)
+        {
+            DataReceivedStatus results = DataReceivedStatus.Unknown;
+            TransmitData _data = new TransmitData();
+            success = false;
+
+            byte[] systemKey = new byte[18];
+            byte[] data = new byte[10];
+            data[0] = Value;
+
+            byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory((byte)(Address >> 8), (byte)Address, 0x11, data, DeviceSignature);
+
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+
+            if (_usbDeviceCommunication.IsOpen) {
+                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+
+                if (results == DataReceivedStatus.DataReceived) {
+                    byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
+
+                    if (response[1] < 128) {
+                        success = true;
+                    }
+                }
+            }
+            return results;
+        }
+
+        /// <summary>
         /// Success is judged by the device echoing 0x11 in byte 1. An echo of 0x01 or any other
         /// value leaves write_success false.
         /// </summary>

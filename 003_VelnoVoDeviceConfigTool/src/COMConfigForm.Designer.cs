@@ -640,6 +640,7 @@ namespace VelnoVo.DeviceConfigTool
             this.lciTeROSecurityKeyOld.Location = new System.Drawing.Point(0, 0);
             this.lciTeROSecurityKeyOld.Name = "lciTeROSecurityKeyOld";
             this.lciTeROSecurityKeyOld.Size = new System.Drawing.Size(442, 24);
+            resources.ApplyResources(this.lciTeROSecurityKeyOld, "lciTeROSecurityKeyOld");
             this.lciTeROSecurityKeyOld.TextSize = new System.Drawing.Size(149, 13);
             // 
             // lciTeROSecurityKeyNew
@@ -648,6 +649,7 @@ namespace VelnoVo.DeviceConfigTool
             this.lciTeROSecurityKeyNew.Location = new System.Drawing.Point(0, 24);
             this.lciTeROSecurityKeyNew.Name = "lciTeROSecurityKeyNew";
             this.lciTeROSecurityKeyNew.Size = new System.Drawing.Size(442, 24);
+            resources.ApplyResources(this.lciTeROSecurityKeyNew, "lciTeROSecurityKeyNew");
             this.lciTeROSecurityKeyNew.TextSize = new System.Drawing.Size(149, 13);
             // 
             // lciTeROSecurityKeyNewRepeat
@@ -656,6 +658,7 @@ namespace VelnoVo.DeviceConfigTool
             this.lciTeROSecurityKeyNewRepeat.Location = new System.Drawing.Point(0, 48);
             this.lciTeROSecurityKeyNewRepeat.Name = "lciTeROSecurityKeyNewRepeat";
             this.lciTeROSecurityKeyNewRepeat.Size = new System.Drawing.Size(442, 27);
+            resources.ApplyResources(this.lciTeROSecurityKeyNewRepeat, "lciTeROSecurityKeyNewRepeat");
             this.lciTeROSecurityKeyNewRepeat.TextSize = new System.Drawing.Size(149, 13);
             // 
             // gbTTK_SK_1

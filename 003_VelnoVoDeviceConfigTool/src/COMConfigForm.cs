@@ -5,7 +5,13 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Crypting;
 using DevExpress.XtraEditors;
+using RemoteOpen.BL;
+using RemoteOpen.BL.Contracts.Interfaces;
 using SystemKey.Service;
+using TeldeDor.BL.Contracts.Interfaces;
+using TPort.UI;
+using TPort.UI.Contracts.POCOs;
+using TPort.UI.Controller;
 using UsbLibrary;
 using Utils.BL;
 using Velnovo.CommunicationComponents;
@@ -26,18 +32,20 @@ namespace VelnoVo.DeviceConfigTool
 		private static byte[] wiegandOperationStatus = new byte[2];
 
 		/// <summary>
-		/// The energization time is kept in the open duration register in steps of this many ms, as
-		/// for the devices behind a TPort (TPortUIController).
+		/// The energization time is kept in its own register (Nachbestromung) in steps of this many
+		/// ms, as for the devices behind a TPort (TPortUIController).
 		/// </summary>
 		private const int ENGERGIZATION_TIME_STEP_WIDTH = 500;
 
 		private const string NoDeviceText = "No USB device found.";
 		private const string NotAcceptedText = "The device did not accept the setting.";
+		private const string KeyRepeatDiffersText = "The new remote open key and its repeat differ.";
 
 		private System.ComponentModel.IContainer components;
 		private readonly ILogger _logger;
 		private readonly UsbHidPort usbHidPort;
 		private readonly USBDeviceService usbDeviceService;
+		private readonly IRemoteOpenBL remoteOpenBL = new RemoteOpenBL();
 
 		/// <summary>
 		/// True while the device's values are put into the controls, so their handlers write nothing.
@@ -54,21 +62,20 @@ namespace VelnoVo.DeviceConfigTool
 			usbHidPort.OnDataRecieved += (sender, args) => usbDeviceService.Enqueue(args.data);
 
 			// The register values are the item indexes.
-			cbRelaisFKT.Items.AddRange(new object[] { "Door opener", "Alarm", "Status" });
+			cbRelaisFKT.Items.AddRange(Enumerable.Range(0, 7).Select(relayFunction => (object)TPortUIController.getRelayFunctionDescription(relayFunction).Description).ToArray());
 			cbLogicSwitch.Items.AddRange(new object[] { "Off", "On" });
 			cbOsdpOperationMode.Items.AddRange(new object[] { "Off", "OSDP", "OSDP Secure Channel" });
 			cbOsdpBaudrate.Items.AddRange(new object[] { "9600", "19200", "38400", "57600", "115200" });
-			string[] colors = { "Off", "Red", "Green", "Yellow", "Blue", "Magenta", "Cyan", "White" };
-			SetItems(lueLedColorA, colors);
-			SetItems(lueLedColorB, colors);
-			SetItems(lueLedBlinking, new[] { "Off", "On" });
+			SetItems(lueLedColorA, XFDeviceData.getLedColors());
+			SetItems(lueLedColorB, XFDeviceData.getLedColors());
+			SetItems(lueLedBlinking, XFDeviceData.getLedBlinking());
 		}
 
-		private static void SetItems(LookUpEdit lookUpEdit, string[] items)
+		private static void SetItems(LookUpEdit lookUpEdit, List<LookUpItemUIO> items)
 		{
-			lookUpEdit.Properties.DisplayMember = "Key";
+			lookUpEdit.Properties.DisplayMember = "Name";
 			lookUpEdit.Properties.ValueMember = "Value";
-			lookUpEdit.Properties.DataSource = items.Select((item, index) => new KeyValuePair<string, byte>(item, (byte)index)).ToList();
+			lookUpEdit.Properties.DataSource = items;
 		}
 
 		/// <summary>
@@ -77,7 +84,7 @@ namespace VelnoVo.DeviceConfigTool
 		/// Wiegand status is set, else online or standalone. Wiegand status byte 0: bit 1 input,
 		/// bit 2 data length, bit 3 repeat UID, bit 4 push button mode, bit 5 read customer
 		/// transponder; byte 1: transponder frequency. Backlight: bits 0-2 colour A, 3-5 colour B,
-		/// 6 blinking, 7 standby LED.
+		/// 6-7 blink frequency.
 		/// </summary>
 		private void COMConfigForm_Load(object sender, EventArgs e)
 		{
@@ -98,13 +105,15 @@ namespace VelnoVo.DeviceConfigTool
 				(alwaysOpen ? rbMLUStatusOpen : rbMLUStatusEnergized).Checked = true;
 				usbDeviceService.GetOpenDuration(deviceSignature, out byte openDuration);
 				teOpenDuration.Text = openDuration.ToString();
-				spEnergizationTime.EditValue = openDuration * ENGERGIZATION_TIME_STEP_WIDTH;
+				usbDeviceService.GetMemory(deviceSignature, (int)MemoryParameterType.Nachbestromung, out byte energizationTime);
+				spEnergizationTime.EditValue = energizationTime * ENGERGIZATION_TIME_STEP_WIDTH;
 
 				usbDeviceService.GetBacklightBehavior(deviceSignature, out byte backlight);
 				lueLedColorA.EditValue = (byte)(backlight & 0x07);
 				lueLedColorB.EditValue = (byte)(backlight >> 3 & 0x07);
-				lueLedBlinking.EditValue = (byte)(backlight >> 6 & 0x01);
-				chbStandbyLED_MLE.Checked = (backlight & 0x80) != 0;
+				lueLedBlinking.EditValue = (byte)(backlight >> 6 & 0x03);
+				usbDeviceService.GetMemory(deviceSignature, (int)MemoryParameterType.LedStandbyFunction, out byte ledStandby);
+				chbStandbyLED_MLE.Checked = ledStandby == 1;
 				usbDeviceService.GetStatusMasterCardBehavior(deviceSignature, out bool masterCardBehaviorStandardOld);
 				ceMasterCardBehavior.Checked = !masterCardBehaviorStandardOld;
 				usbDeviceService.GetRelaisFunction(deviceSignature, out int relaisFunction);
@@ -189,12 +198,8 @@ namespace VelnoVo.DeviceConfigTool
 
 		private void spEnergizationTime_EditValueChanged(object sender, EventArgs e)
 		{
-			Run(() =>
-			{
-				int openDuration = Convert.ToInt32(spEnergizationTime.EditValue) / ENGERGIZATION_TIME_STEP_WIDTH;
-				Check(usbDeviceService.SetOpenDuration(deviceSignature, openDuration, out bool success), success);
-				teOpenDuration.Text = openDuration.ToString();
-			});
+			Run(() => Check(usbDeviceService.SetMemory(deviceSignature, (int)MemoryParameterType.Nachbestromung,
+				(byte)(Convert.ToInt32(spEnergizationTime.EditValue) / ENGERGIZATION_TIME_STEP_WIDTH), out bool success), success));
 		}
 
 		private void ceMLULockedOpen_CheckedChanged(object sender, EventArgs e)
@@ -266,7 +271,9 @@ namespace VelnoVo.DeviceConfigTool
 		}
 
 		/// <summary>
-		/// Writes the settings that have no handler of their own, then the new device ID, and closes.
+		/// Changes the remote open key when a new one is entered (refused, with nothing written, when
+		/// its repeat differs), writes the settings that have no handler of their own, then the new
+		/// device ID, and closes.
 		/// </summary>
 		private void bNewDeviceIdOK_Click_1(object sender, EventArgs e)
 		{
@@ -274,10 +281,19 @@ namespace VelnoVo.DeviceConfigTool
 			{
 				bool success;
 				byte[] newDeviceId = ucDeviceParameter1.DeviceId;
+				if (teROSecurityKeyNew.Text != "")
+				{
+					if (teROSecurityKeyNew.Text != teROSecurityKeyNewRepeat.Text)
+						throw new Exception(KeyRepeatDiffersText);
+					Check(usbDeviceService.GetRemoteOpenSignature(deviceSignature, out byte[] remoteOpenSignature), remoteOpenSignature != null);
+					Check(usbDeviceService.RemoteOpen(0x01, remoteOpenSignature, remoteOpenBL.GetRemoteOpenAuthentication(teROSecurityKeyOld.Text),
+						remoteOpenBL.GetRemoteOpenAuthentication(teROSecurityKeyNew.Text), deviceSignature, out success), success);
+				}
 				Check(usbDeviceService.SetOpenDuration(deviceSignature, Convert.ToInt32(teOpenDuration.Text), out success), success);
 				Check(usbDeviceService.Activate(deviceSignature, MluOption(), out success), success);
-				byte backlight = (byte)(Convert.ToByte(lueLedColorA.EditValue) | Convert.ToByte(lueLedColorB.EditValue) << 3 | Convert.ToByte(lueLedBlinking.EditValue) << 6 | (chbStandbyLED_MLE.Checked ? 0x80 : 0));
+				byte backlight = (byte)(Convert.ToByte(lueLedColorA.EditValue) | Convert.ToByte(lueLedColorB.EditValue) << 3 | Convert.ToByte(lueLedBlinking.EditValue) << 6);
 				Check(usbDeviceService.SetBacklightBehavior(deviceSignature, backlight, out success), success);
+				Check(usbDeviceService.SetMemory(deviceSignature, (int)MemoryParameterType.LedStandbyFunction, (byte)(chbStandbyLED_MLE.Checked ? 1 : 0), out success), success);
 				Check(usbDeviceService.SetStatusMasterCardBehavior(deviceSignature, (byte)(ceMasterCardBehavior.Checked ? 0x01 : 0x00), out success), success);
 				if (teTTK_SK_1.Text != "")
 				{

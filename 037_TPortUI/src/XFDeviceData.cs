@@ -712,7 +712,7 @@ namespace TPort.UI
         /// <summary>
         /// The list position equals the byte value sent for the blink rate, 0 through 3.
         /// </summary>
-        private List<LookUpItemUIO> getLedBlinking()
+        internal static List<LookUpItemUIO> getLedBlinking()
         {
             return new List<LookUpItemUIO>()
             {
@@ -728,7 +728,7 @@ namespace TPort.UI
         /// The list position equals the byte value sent for the colour, 0 through 7. Both backlight
         /// phases share these values.
         /// </summary>
-        private List<LookUpItemUIO> getLedColors()
+        internal static List<LookUpItemUIO> getLedColors()
         {
             return new List<LookUpItemUIO>()
             {

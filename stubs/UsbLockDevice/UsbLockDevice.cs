@@ -5,6 +5,8 @@
 //   device identifier, 5 zero) and the 2-byte device signature; option 1 writes UID and manufacturer.
 // - 0xA8: 2 bytes, then one AES-128 block (ECB) encrypted with the system key, as it came. Telegrams
 //   with another device signature or of an unknown type are answered with an error in byte 1.
+//   Remote open: type 7 hands out a signature, type 8 opens and takes the new authentication only
+//   when the old one matches the kept one (zero as delivered), else answers with an error.
 // Start: mono UsbLockDevice.exe <key file> [host:port] (the key file as the program's
 //        SystemKeyPath.config names it, AesKey as 32 hex digits; default 127.0.0.51:5151, what the
 //        program's UsbDeviceEndPoint setting names). It runs until it is stopped.
@@ -40,6 +42,9 @@ namespace UsbLockDevice
         /// </summary>
         public Dictionary<int, byte[]> Banks { get; } = new Dictionary<int, byte[]>();
 
+        /// <summary>The remote-open authentication, 4 bytes.</summary>
+        public byte[] RemoteOpenAuthentication { get; private set; }
+
         public UsbLockDevice(IPEndPoint endPoint, byte[] key)
         {
             this.key = key;
@@ -65,6 +70,7 @@ namespace UsbLockDevice
             settings[0x14] = 5;    // open duration
             settings[0x29] = 0x12; // backlight
             settings[0x66] = 0x01; // OSDP address
+            RemoteOpenAuthentication = new byte[4];
         }
 
         public void Start()
@@ -178,6 +184,18 @@ namespace UsbLockDevice
                     break;
                 case 0x06: // bootloader start: handle software version
                     Buffer.BlockCopy(Firmware, 0, r, 5, 2);
+                    break;
+                case 0x07: // remote open signature
+                    RandomNumberGenerator.Create().GetBytes(r, 2, 4);
+                    break;
+                case 0x08: // remote open: [6..9] old, [10..13] new authentication
+                    if (!t.Skip(6).Take(4).SequenceEqual(RemoteOpenAuthentication))
+                        r[1] = 0x83;
+                    else
+                    {
+                        RemoteOpenAuthentication = t.Skip(10).Take(4).ToArray();
+                        Console.WriteLine("Opened by remote open");
+                    }
                     break;
                 default:
                     r[1] = 0x8F;

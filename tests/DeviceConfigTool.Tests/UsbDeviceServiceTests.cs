@@ -3,6 +3,10 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using Crypting;
+using DevExpress.XtraEditors;
+using RemoteOpen.BL;
+using RemoteOpen.BL.Contracts.Exceptions;
+using RemoteOpen.BL.Contracts.Interfaces;
 using SystemKey.Service;
 using UsbLibrary;
 using Utils.BL;
@@ -101,6 +105,49 @@ namespace DeviceConfigTool.Tests
                 Assert.Equal("01", form.Controls.Find("teOsdpAddress", true)[0].Text);
                 form.Close();
             }, 20);
+        }
+
+        [Fact]
+        public void TheFormReadsAndWritesEachSettingInItsOwnRegister()
+        {
+            byte[] settings = device.Banks[0xD1];
+            settings[0x1C] = 5;    // relay function
+            settings[0x29] = 0xA9; // blink frequency 2, colour B 5, colour A 1
+            settings[0x2C] = 1;    // standby LED on
+            settings[0x17] = 3;    // energization time 1500 ms
+            UiThread.Run(() =>
+            {
+                COMConfigForm form = new COMConfigForm(new ConsoleLogger());
+                form.Show();
+                Control Find(string name) => form.Controls.Find(name, true)[0];
+                Assert.Equal(5, ((ComboBox)Find("cbRelaisFKT")).SelectedIndex);
+                Assert.Equal(new object[] { (byte)1, (byte)5, (byte)2, true, 1500, "5" }, new object[] { ((LookUpEdit)Find("lueLedColorA")).EditValue,
+                    ((LookUpEdit)Find("lueLedColorB")).EditValue, ((LookUpEdit)Find("lueLedBlinking")).EditValue, ((CheckBox)Find("chbStandbyLED_MLE")).Checked,
+                    Convert.ToInt32(((SpinEdit)Find("spEnergizationTime")).EditValue), Find("teOpenDuration").Text });
+                ((LookUpEdit)Find("lueLedColorA")).EditValue = (byte)3;
+                ((LookUpEdit)Find("lueLedBlinking")).EditValue = (byte)1;
+                ((CheckBox)Find("chbStandbyLED_MLE")).Checked = false;
+                ((SpinEdit)Find("spEnergizationTime")).EditValue = 2000m;
+                Find("teROSecurityKeyNew").Text = Find("teROSecurityKeyNewRepeat").Text = "4711";
+                ((Button)Find("bNewDeviceIdOK")).PerformClick();
+            }, 20);
+            Assert.Equal(new byte[] { 0x6B, 0, 4, 5 }, new[] { settings[0x29], settings[0x2C], settings[0x17], settings[0x14] });
+            Assert.Equal(new RemoteOpenBL().GetRemoteOpenAuthentication("4711"), device.RemoteOpenAuthentication);
+        }
+
+        [Fact]
+        public void TheRemoteOpenKeyIsNotChangedWithAWrongOldKey()
+        {
+            byte[] signature = ReadSignature();
+            IRemoteOpenBL remoteOpenBL = new RemoteOpenBL();
+            service.GetRemoteOpenSignature(signature, out byte[] remoteOpenSignature);
+            service.RemoteOpen(0x01, remoteOpenSignature, remoteOpenBL.GetRemoteOpenAuthentication(""), remoteOpenBL.GetRemoteOpenAuthentication("4711"), signature, out bool open);
+            Assert.True(open);
+
+            service.RemoteOpen(0x01, remoteOpenSignature, remoteOpenBL.GetRemoteOpenAuthentication("wrong"), remoteOpenBL.GetRemoteOpenAuthentication("0815"), signature, out open);
+            Assert.False(open);
+            Assert.Throws<RemoteOpenAuthException>(() => remoteOpenBL.RemoteOpen(service, "0815"));
+            remoteOpenBL.RemoteOpen(service, "4711");
         }
 
         [Fact]

@@ -1202,7 +1202,7 @@ namespace TPort.UI.Controller
             dParMapped.IsMleStandbyLedOn = dParamsBLO.IsMleStandbyLedOn;
             dParMapped.IsMluMleMagnetTypeEnergizedOpen = dParamsBLO.IsMluMleMagnetTypeEnergizedOpen;
             dParMapped.MluContactLocked = dParamsBLO.MluContactLocked;
-            dParMapped.RelayFunction = this.getRelayFunctionDescription(dParamsBLO.RelayFunction);
+            dParMapped.RelayFunction = getRelayFunctionDescription(dParamsBLO.RelayFunction);
             dParMapped.IsReleasMode = dParamsBLO.ReleaseMode == 1 ? true : false;
             dParMapped.HeartbeatTime = dParamsBLO.HeartbeatTime.ToString();
             dParMapped.OpenDuration = dParamsBLO.OpenDuration.ToString();
@@ -1356,7 +1356,7 @@ namespace TPort.UI.Controller
             return dParamsMapped;
         }
 
-        private RelayFunctionUIO getRelayFunctionDescription(int relayFunction)
+        internal static RelayFunctionUIO getRelayFunctionDescription(int relayFunction)
         {
             RelayFunctionUIO read = new RelayFunctionUIO();
 
@@ -1665,7 +1665,7 @@ namespace TPort.UI.Controller
 
                 foreach (int relayFunctionType in this._blTPortDeviceData.GetListOfAvailableRelayFunctions(dParams))
                 {
-                    listRelayFunction.Add(this.getRelayFunctionDescription(relayFunctionType));
+                    listRelayFunction.Add(getRelayFunctionDescription(relayFunctionType));
                 }
 
                 this._uiDeviceData.FillRelayFunction(listRelayFunction);
