@@ -6,8 +6,8 @@
 //   (token, FF or B0, IP, subnet mask, gateway, DHCP "30", MAC, firmware), firmware 3 and above
 //   with the 26-character frame (token, FF or B0, MAC, firmware).
 // - 04 + MAC (firmware 3 and above): the 52-character frame with command 04.
-// - 01 + IP + subnet mask + gateway + MAC: keeps them, moves to the new IP address and answers
-//   with the 52-character frame with command 01.
+// - 01 + IP + subnet mask + gateway + MAC: keeps them (also in the record), moves to the new IP
+//   address and answers with the 52-character frame with command 01.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -71,10 +71,11 @@ namespace TPortGateway
                 SubnetMask = hexToIP(frame.Substring(18, 8));
                 GatewayAddress = hexToIP(frame.Substring(26, 8));
                 IPAddress ip = hexToIP(frame.Substring(10, 8));
-                if (!ip.Equals(Ip))
+                if (!ip.Equals(Ip) || FactoryNew)
                 {
                     MoveTo(ip);
                 }
+                setRecordAddresses();
                 reply(configurationFrame(command), sender);
             }
         }

@@ -1,7 +1,8 @@
 // Stand-in for a TPort's configuration server on TCP 6000.
 // - Firmware below 3 (TPortRecordsBL): login 02 "tport8082" 03, answered 02 06 03; then GET
 //   (02 "GET" 03) is answered with the record, PUT (02 "PUT" 03) with 02 06 03, and the record
-//   that follows is kept. The record's first 12 bytes always show the current IP configuration.
+//   that follows is kept. The record's first 12 bytes start as the IP configuration, which a
+//   broadcast set writes there too.
 // - Firmware 3 and above (UdsClientTCP): raw UDS bytes, one request per read, served from
 //   UdsServices. ReadDataByIdentifier (22 id-high id-low) answers 62 id-high id-low data from
 //   Identifiers, an unknown identifier 7F 22 31. 0x011E is the remote server IP address (ASCII,
@@ -30,6 +31,7 @@ namespace TPortGateway
         private void setRemoteServer(IPAddress ip, int port)
         {
             Record = new byte[53];
+            setRecordAddresses();
             ip.GetAddressBytes().CopyTo(Record, 12);
             Record[24] = (byte)(port >> 8);
             Record[25] = (byte)port;
@@ -45,6 +47,14 @@ namespace TPortGateway
             Encoding.ASCII.GetBytes(ip.ToString()).CopyTo(text, 0);
             Identifiers[0x011E] = text;
             Identifiers[0x0121] = new byte[] { (byte)(port >> 8), (byte)port };
+        }
+
+        /// <summary>
+        /// Record offsets 0, 4, 8: IP address, subnet mask, gateway.
+        /// </summary>
+        private void setRecordAddresses()
+        {
+            Ip.GetAddressBytes().Concat(SubnetMask.GetAddressBytes()).Concat(GatewayAddress.GetAddressBytes()).ToArray().CopyTo(Record, 0);
         }
 
         private void serveConfig(NetworkStream stream)
@@ -82,7 +92,6 @@ namespace TPortGateway
                 }
                 else if (loggedIn && request.SequenceEqual(Get))
                 {
-                    Ip.GetAddressBytes().Concat(SubnetMask.GetAddressBytes()).Concat(GatewayAddress.GetAddressBytes()).ToArray().CopyTo(Record, 0);
                     write(stream, Record);
                 }
                 else if (loggedIn && request.SequenceEqual(Put))

@@ -1,9 +1,10 @@
 // Stand-in for the diagnose services of a TPort with firmware 3 and above (DiagnoseTemplateController
 // over UdsClientTCP, TCP 6000, raw UDS bytes), holding the identifiers of the sample template
 // (003_VelnoVoDeviceConfigTool/Sample.tttemp) and keeping what is written:
-// - F195 software version "3.05" (ASCII, read only; from 3.03 the program unlocks), 0122 send
-//   timeout (2 bytes, high byte first, 100 = 10 s), 0150 service interval (4 bytes, low byte
-//   first, only after SecurityAccess); 011E and 0121 as in ConfigServer.cs.
+// - F195 software version, the gateway's firmware ("0305" as "3.05"; ASCII, read only; from 3.03
+//   the program unlocks), 0122 send timeout (2 bytes, high byte first, 100 = 10 s), 0150 service
+//   interval (4 bytes, low byte first, only after SecurityAccess); 011E and 0121 as in
+//   ConfigServer.cs.
 // - SecurityAccess 27 01 answers 67 01 and a new 16-byte seed; 27 02 with the seed encrypted by
 //   AES-128 (ECB) under the sample template's key unlocks (67 02), any other key gets 7F 27 35.
 // - WriteDataByIdentifier 2E id data answers 6E id; TesterPresent 3E 00 answers 7E 00;
@@ -33,7 +34,7 @@ namespace TPortGateway
 
         partial void AddUdsServices()
         {
-            Identifiers[0xF195] = Encoding.ASCII.GetBytes("3.05");
+            Identifiers[0xF195] = Encoding.ASCII.GetBytes(int.Parse(Firmware.Substring(0, 2)) + "." + Firmware.Substring(2));
             Identifiers[0x0122] = new byte[] { 0x00, 0x64 };
             Identifiers[0x0150] = BitConverter.GetBytes(8760);
             Func<byte[], byte[]> read = UdsServices[0x22];

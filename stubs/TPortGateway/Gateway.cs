@@ -28,6 +28,10 @@ namespace TPortGateway
         public bool Active { get; }
         public Device Device { get; }
         /// <summary>
+        /// A TPort as it comes from the factory: TCP 6000 and 10001 start on the first address set.
+        /// </summary>
+        public bool FactoryNew { get; set; }
+        /// <summary>
         /// Firmware below 3: the record served on TCP 6000 (TPortRecordsBL layout, 53 bytes).
         /// </summary>
         public byte[] Record { get; private set; }
@@ -82,7 +86,7 @@ namespace TPortGateway
         public void Start()
         {
             _udp = new UdpClient(new IPEndPoint(Ip, 7777));
-            _listeners = new List<TcpListener> { listen(6000, serveConfig), listen(10001, serveDevice) };
+            _listeners = FactoryNew ? new List<TcpListener>() : new List<TcpListener> { listen(6000, serveConfig), listen(10001, serveDevice) };
         }
 
         public void Stop()
@@ -92,13 +96,22 @@ namespace TPortGateway
         }
 
         /// <summary>
-        /// Connections already open stay open.
+        /// Connections already open stay open. At an address this machine cannot take the gateway
+        /// answers broadcasts from any address and its TCP services are unreachable.
         /// </summary>
         public void MoveTo(IPAddress ip)
         {
             Stop();
             Ip = ip;
-            Start();
+            FactoryNew = false;
+            try
+            {
+                Start();
+            }
+            catch (SocketException)
+            {
+                _udp = new UdpClient();
+            }
         }
 
         private TcpListener listen(int port, Action<NetworkStream> serve)

@@ -11,8 +11,9 @@
 //   0x51 gateway.
 // Start: mono TPortGateway.exe [broadcast address] (default 127.255.255.255, what the program's
 //        TPortBroadcastAddress setting names); gateways 127.0.0.31 (firmware 2.07, a reader
-//        behind it) and 127.0.0.32 (firmware 3.01, a type 0x51 gateway behind it). It runs until
-//        it is stopped.
+//        behind it), 127.0.0.32 (firmware 3.05, a type 0x51 gateway behind it) and 127.0.0.34
+//        (firmware 2.07, a reader behind it; factory-new: TCP 6000/10001 only once Pre-Config
+//        has set an address). It runs until it is stopped.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -23,7 +24,7 @@ namespace TPortGateway
     public static class Program
     {
         /// <summary>
-        /// Starts the two gateways; tests start them in-process this way.
+        /// Starts the three gateways; tests start them in-process this way.
         /// </summary>
         public static List<Gateway> StartGateways(IPAddress broadcastAddress)
         {
@@ -31,8 +32,10 @@ namespace TPortGateway
             {
                 new Gateway(IPAddress.Parse("127.0.0.31"), "40D855000031", "0207", false, IPAddress.Parse("127.0.0.41"), 4001,
                     new Device { Uid = 1001, SerialNumber = 310001, DeviceIdentifier = 0x84, Firmware = new byte[] { 0x04, 0x10 } }),
-                new Gateway(IPAddress.Parse("127.0.0.32"), "40D855000032", "0301", true, IPAddress.Parse("127.0.0.42"), 4002,
-                    new Device { Uid = 1002, SerialNumber = 320001, DeviceIdentifier = 0x51, Firmware = new byte[] { 0x04, 0x49 } })
+                new Gateway(IPAddress.Parse("127.0.0.32"), "40D855000032", "0305", true, IPAddress.Parse("127.0.0.42"), 4002,
+                    new Device { Uid = 1002, SerialNumber = 320001, DeviceIdentifier = 0x51, Firmware = new byte[] { 0x04, 0x49 } }),
+                new Gateway(IPAddress.Parse("127.0.0.34"), "40D855000034", "0207", false, IPAddress.Parse("127.0.0.44"), 4004,
+                    new Device { Uid = 1004, SerialNumber = 340001, DeviceIdentifier = 0x84, Firmware = new byte[] { 0x04, 0x10 } }) { FactoryNew = true }
             };
             Gateway.StartBroadcastListener(broadcastAddress, gateways);
             gateways.ForEach(g => g.Start());

@@ -128,7 +128,7 @@ namespace DeviceConfigTool.Tests
         {
             _gateways.Add(new Gateway(IPAddress.Parse("127.0.0.33"), "40D855000033", "0107", false, IPAddress.Parse("127.0.0.43"), 4003,
                 new Device { Uid = 1003, SerialNumber = 330001, DeviceIdentifier = 0x84, Firmware = new byte[] { 0x04, 0x10 } }));
-            _gateways[2].Start();
+            _gateways[3].Start();
             _gateways[0].Device.AnswersWake = false;
             var messages = new List<string>();
             RunListView(list =>

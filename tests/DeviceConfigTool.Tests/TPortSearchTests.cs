@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using BroadcastService;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using FormatterService;
 using TcpClientService;
 using TeldeDor.BL;
@@ -21,6 +22,7 @@ using TPortRecords.BL;
 using UDS.BL;
 using Utils.BL;
 using Velnovo.TAS.Logger.Implementation;
+using Velnovo.TAS.Utils;
 using XmlLibrary.BL;
 using XmlLibrary.BL.Contracts.POCOs;
 using XmlLibrary.DA;
@@ -29,9 +31,9 @@ using Xunit;
 namespace DeviceConfigTool.Tests
 {
     /// <summary>
-    /// Jobs T1-T3 against the gateway stand-in (127.0.0.31 firmware 2.07, 127.0.0.32 firmware 3.01),
-    /// which hears the broadcast address of the tests' App.config. Classes that start the stand-in
-    /// share this collection, so they do not run at the same time.
+    /// Jobs T1-T3 against the gateway stand-in (127.0.0.31 firmware 2.07, 127.0.0.32 firmware 3.05,
+    /// 127.0.0.34 factory-new), which hears the broadcast address of the tests' App.config. Classes
+    /// that start the stand-in share this collection, so they do not run at the same time.
     /// </summary>
     [Collection("TPort gateway stand-in")]
     public class TPortSearchTests : IDisposable
@@ -48,7 +50,7 @@ namespace DeviceConfigTool.Tests
         }
 
         [Fact]
-        public void SearchListsBothGatewaysWritesTheDeviceListAndClearEmptiesTheList()
+        public void SearchListsTheGatewaysWritesTheDeviceListAndClearEmptiesTheList()
         {
             TPortInfoUIO focused = null, afterClear = null;
             RunListView(_xmlPath, new Form1NotifierUIO(), true, list =>
@@ -67,9 +69,9 @@ namespace DeviceConfigTool.Tests
             SystemDeviceList uds = saved.Single(d => d.MacAddress == "40-D8-55-00-00-32");
             Assert.Equal(new[] { "127.0.0.32", "255.0.0.0", "127.0.0.1", "127.0.0.42", "4002", "1002", "320001", "04.49", "MLR Gateway" },
                 new[] { uds.IP, uds.SubnetMask, uds.Gateway, uds.RemoteServerIP, uds.RemoteServerPort, uds.ID, uds.SerialNo, uds.Version, uds.DeviceName });
-            Assert.Equal(2, saved.Count);
+            Assert.Equal(3, saved.Count);
 
-            Assert.Contains(focused.MacAddress, new[] { "40:D8:55:00:00:31", "40:D8:55:00:00:32" });
+            Assert.Contains(focused.MacAddress, new[] { "40:D8:55:00:00:31", "40:D8:55:00:00:32", "40:D8:55:00:00:34" });
             Assert.Equal(TPortStatus.New, focused.Status);
             Assert.StartsWith("fe80::42d8:55ff:fe00:3", focused.LinkLocalAddress);
             Assert.Null(afterClear);
@@ -87,24 +89,67 @@ namespace DeviceConfigTool.Tests
         }
 
         [Fact]
-        public async Task SetIPConfigurationMovesTheGatewayToTheNewAddress()
+        public void PreConfigSetsANewAddressReadsTheDeviceThereAndResets()
         {
-            var broadcast = new TPortBroadcastService(new BroadcastServiceTT());
-            await broadcast.StartCommunication(LocalAddress);
-            try
+            var notifier = new Form1NotifierUIO();
+            var messages = new List<string>();
+            TPortStatus status = TPortStatus.New;
+            bool preConfig = false, deviceButtons = false;
+            IPAddress moved = null;
+            RunListView(_xmlPath, notifier, true, list =>
             {
-                Assert.True(await broadcast.SetIPConfiguration("127.0.0.33", "255.255.0.0", "127.0.0.1", "40:D8:55:00:00:31", 3));
+                GridView rows = (GridView)((GridControl)list.Controls.Find("gridControlTPortList", true).Single()).MainView;
+                rows.FocusedRowHandle = Enumerable.Range(0, rows.RowCount).Single(i => ((TPortInfoUIO)rows.GetRow(i)).IPAddress == "127.0.0.34");
+                status = ((TPortInfoUIO)rows.GetRow(rows.FocusedRowHandle)).Status;
+                ToolStripItem button = list.Controls.Find("standaloneBarDockControl1", true).Single().Controls.OfType<ToolStrip>()
+                    .SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "barBtnSetNetworkConfig");
+                preConfig = button.Enabled;
+                // Each tick closes a message box (its text to messages) or takes the dialog's next step.
+                int step = 0;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.OfType<XtraMessageBoxForm>().FirstOrDefault(f => !f.InvokeRequired);
+                    var dialog = Application.OpenForms.OfType<XFTPortNetworkConfiguration>().SingleOrDefault(f => !f.InvokeRequired && f.Visible);
+                    Func<string, Control> find = name => dialog.Controls.Find(name, true).Single();
+                    if (box != null)
+                    {
+                        messages.Add(box.Controls[0].Controls.OfType<Label>().First().Text);
+                        box.Close();
+                    }
+                    else if (dialog != null && step == 0)
+                    {
+                        find("teTempIPAddress").Text = "127.0.0.35";
+                        find("teTempSubnetMask").Text = "255.0.0.0";
+                        ((Button)find("btnChangeNetConfig")).PerformClick();
+                        step++;
+                    }
+                    else if (dialog != null && step == 1 && find("btnClose").Enabled)
+                    {
+                        moved = _gateways[2].Ip;
+                        deviceButtons = find("btnDeviceSettings").Enabled;
+                        ((Button)find("btnResetNetworkConfig")).PerformClick();
+                        step++;
+                    }
+                    else if (dialog != null && step == 2 && find("btnClose").Enabled)
+                    {
+                        timer.Dispose();
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                button.PerformClick();
+                // Closing the dialog searches again.
+                while (notifier.IsActive)
+                    Application.DoEvents();
+            });
 
-                Assert.Equal(IPAddress.Parse("127.0.0.33"), _gateways[0].Ip);
-                Assert.Equal(IPAddress.Parse("255.255.0.0"), _gateways[0].SubnetMask);
-                var found = (await broadcast.SearchTPorts(1)).Single(t => t.MacAddress == "40:D8:55:00:00:31");
-                Assert.Equal("127.0.0.33", found.IPv4Address);
-                Assert.Equal("255.255.0.0", found.Subnetmask);
-            }
-            finally
-            {
-                await broadcast.StopCommunication();
-            }
+            Assert.Equal(TPortStatus.NotReachable, status);
+            Assert.True(preConfig);
+            Assert.Equal(IPAddress.Parse("127.0.0.35"), moved);
+            Assert.True(deviceButtons);
+            Assert.Equal(new[] { "Changed network settings successfully", "Einstellungen wurden erfolgreich übernommen" }, messages);
+            Assert.Equal(IPAddress.Parse("127.0.0.34"), _gateways[2].Ip);
         }
 
         /// <summary>
@@ -117,6 +162,8 @@ namespace DeviceConfigTool.Tests
             UiThread.Run(() =>
             {
                 var logger = new ConsoleLogger();
+                // As Form1 sets it: TPortTCPClientDA logs a refused connection through it.
+                ServiceTraceListener._Logger = logger;
                 var broadcast = new TPortBroadcastService(new BroadcastServiceTT());
                 broadcast.StartCommunication(LocalAddress).Wait();
                 var tpUtils = new TPortUtilsBL(new TPortUtilsDA());

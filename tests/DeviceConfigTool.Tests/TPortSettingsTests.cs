@@ -51,34 +51,41 @@ namespace DeviceConfigTool.Tests
         {
             Control below3 = null, from3 = null;
             OpenSettings("127.0.0.31", 2.07, dialog => (below3 = dialog.Controls[0]) != null);
-            OpenSettings("127.0.0.32", 3.01, dialog => (from3 = dialog.Controls[0]) != null && Button(dialog, "btnReadParameters").Enabled);
+            OpenSettings("127.0.0.32", 3.05, dialog => (from3 = dialog.Controls[0]) != null && Button(dialog, "btnReadParameters").Enabled);
 
             Assert.IsType<XUCTPortRecords>(below3);
             Assert.IsType<XUCDiagnoseTemplate>(from3);
         }
 
         [Fact]
-        public void TheRecordsScreenReadsTheRecordAndWritesAChangedValue()
+        public void TheRecordsScreenReadsTheRecordWritesAChangedValueAndReadsItBack()
         {
             List<TPortRecordsUIO> records = null;
             OpenSettings("127.0.0.31", 2.07,
                 dialog =>
                 {
                     records = ((XUCTPortRecords)dialog.Controls[0]).GetTPortRecordsList();
-                    TPortRecordsUIO port = records.Single(r => r.RecordNumber == TPortRecordNumber.RemotePortA);
-                    port.FormattedValue = "4005";
-                    port.IsValueChanged = true;
+                    TPortRecordsUIO gateway = records.Single(r => r.RecordNumber == TPortRecordNumber.GatewayAddress);
+                    gateway.FormattedValue = "127.0.0.9";
+                    gateway.IsValueChanged = true;
                     Button(dialog, "btnWriteRecords").PerformClick();
                     return true;
                 },
-                dialog => Button(dialog, "btnWriteRecords").Enabled);
+                dialog =>
+                {
+                    if (!Button(dialog, "btnWriteRecords").Enabled)
+                        return false;
+                    Button(dialog, "btnReadRecords").PerformClick();
+                    return true;
+                },
+                dialog => Button(dialog, "btnReadRecords").Enabled && (records = ((XUCTPortRecords)dialog.Controls[0]).GetTPortRecordsList()) != null);
 
-            Assert.Equal(new[] { "127.0.0.31", "127.0.0.41", "4005", "02", "6000", "1", "10001" }, new[] { TPortRecordNumber.IPAddress,
-                TPortRecordNumber.RemoteIPAddressA, TPortRecordNumber.RemotePortA, TPortRecordNumber.StartCharacter,
+            Assert.Equal(new[] { "127.0.0.31", "127.0.0.9", "127.0.0.41", "4001", "02", "6000", "1", "10001" }, new[] { TPortRecordNumber.IPAddress,
+                TPortRecordNumber.GatewayAddress, TPortRecordNumber.RemoteIPAddressA, TPortRecordNumber.RemotePortA, TPortRecordNumber.StartCharacter,
                 TPortRecordNumber.ConfigurationServerPort, TPortRecordNumber.ConnectOnData, TPortRecordNumber.TPortServerPort }
                 .Select(n => records.Single(r => r.RecordNumber == n).FormattedValue));
             Assert.Equal(new[] { "Parameter erfolgreich übernommen" }, _messages);
-            Assert.Equal(new byte[] { 0x0F, 0xA5 }, _gateways[0].Record.Skip(24).Take(2));
+            Assert.Equal(new byte[] { 127, 0, 0, 9 }, _gateways[0].Record.Skip(8).Take(4));
             Assert.Equal((byte)'1', _gateways[0].Record[46]);
         }
 
@@ -94,7 +101,7 @@ namespace DeviceConfigTool.Tests
         public void TheDiagnoseTemplateReadsThroughSecurityAccessWritesAChangedValueAndResets()
         {
             List<TemplateItemUIO> items = null;
-            OpenSettings("127.0.0.32", 3.01,
+            OpenSettings("127.0.0.32", 3.05,
                 dialog =>
                 {
                     if (!Button(dialog, "btnWriteParameters").Enabled)
@@ -120,7 +127,7 @@ namespace DeviceConfigTool.Tests
         {
             _gateways[1].Identifiers.Remove(0x0122);
 
-            OpenSettings("127.0.0.32", 3.01, dialog => Button(dialog, "btnReadParameters").Enabled);
+            OpenSettings("127.0.0.32", 3.05, dialog => Button(dialog, "btnReadParameters").Enabled);
 
             Assert.Equal(new[] { "Read Data by Identifier Request Failed" }, _messages);
         }
