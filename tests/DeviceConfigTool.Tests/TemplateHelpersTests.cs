@@ -33,9 +33,9 @@ namespace DeviceConfigTool.Tests
         }
 
         [Theory]
-        [InlineData(FormatType.WORD, new byte[] { 0x01, 0x2C }, 2, "x*0.1", "x*10", 1, "30")]
-        [InlineData(FormatType.WORD, new byte[] { 0x7B, 0x00 }, 2, "x*0.1", "x/0.1", 0, "12.3")]
-        [InlineData(FormatType.DWORD, new byte[] { 0x2C, 0x01, 0x00, 0x00 }, 4, "(x-40)/2", "x*2+40", 0, "130")]
+        [InlineData(FormatType.WORD, new byte[] { 0x01, 0x2C }, 2, "f(x) = x*0.1", "f(x) = x*10", 1, "30")]
+        [InlineData(FormatType.WORD, new byte[] { 0x7B, 0x00 }, 2, "f(x) = x*0.1", "f(x) = x/0.1", 0, "12.3")]
+        [InlineData(FormatType.DWORD, new byte[] { 0x2C, 0x01, 0x00, 0x00 }, 4, "f(x) = (x-40)/2", "f(x) = x*2+40", 0, "130")]
         [InlineData(FormatType.STANDARD, new byte[] { 0x33, 0x2E, 0x30, 0x33 }, 4, "", "", 0, "3.03")]
         [InlineData(FormatType.IPAddress, new byte[] { 0x31, 0x30, 0x2E, 0x30, 0x2E, 0x30, 0x2E, 0x32, 0, 0 }, 10, "", "", 0, "10.0.0.2")]
         public void EachFormatTypeFormatsAndUnformats(FormatType format, byte[] raw, int size, string expression, string invExpression, int byteOrder, string text)
