@@ -294,6 +294,7 @@ namespace VelnoVo.DeviceConfigTool
 				byte backlight = (byte)(Convert.ToByte(lueLedColorA.EditValue) | Convert.ToByte(lueLedColorB.EditValue) << 3 | Convert.ToByte(lueLedBlinking.EditValue) << 6);
 				Check(usbDeviceService.SetBacklightBehavior(deviceSignature, backlight, out success), success);
 				Check(usbDeviceService.SetMemory(deviceSignature, (int)MemoryParameterType.LedStandbyFunction, (byte)(chbStandbyLED_MLE.Checked ? 1 : 0), out success), success);
+				Check(usbDeviceService.SetMemory(deviceSignature, (int)MemoryParameterType.RelayFunction, (byte)cbRelaisFKT.SelectedIndex, out success), success);
 				Check(usbDeviceService.SetStatusMasterCardBehavior(deviceSignature, (byte)(ceMasterCardBehavior.Checked ? 0x01 : 0x00), out success), success);
 				if (teTTK_SK_1.Text != "")
 				{

@@ -124,6 +124,7 @@ namespace DeviceConfigTool.Tests
                 Assert.Equal(new object[] { (byte)1, (byte)5, (byte)2, true, 1500, "5" }, new object[] { ((LookUpEdit)Find("lueLedColorA")).EditValue,
                     ((LookUpEdit)Find("lueLedColorB")).EditValue, ((LookUpEdit)Find("lueLedBlinking")).EditValue, ((CheckBox)Find("chbStandbyLED_MLE")).Checked,
                     Convert.ToInt32(((SpinEdit)Find("spEnergizationTime")).EditValue), Find("teOpenDuration").Text });
+                ((ComboBox)Find("cbRelaisFKT")).SelectedIndex = 2;
                 ((LookUpEdit)Find("lueLedColorA")).EditValue = (byte)3;
                 ((LookUpEdit)Find("lueLedBlinking")).EditValue = (byte)1;
                 ((CheckBox)Find("chbStandbyLED_MLE")).Checked = false;
@@ -131,7 +132,7 @@ namespace DeviceConfigTool.Tests
                 Find("teROSecurityKeyNew").Text = Find("teROSecurityKeyNewRepeat").Text = "4711";
                 ((Button)Find("bNewDeviceIdOK")).PerformClick();
             }, 20);
-            Assert.Equal(new byte[] { 0x6B, 0, 4, 5 }, new[] { settings[0x29], settings[0x2C], settings[0x17], settings[0x14] });
+            Assert.Equal(new byte[] { 0x6B, 0, 4, 5, 2 }, new[] { settings[0x29], settings[0x2C], settings[0x17], settings[0x14], settings[0x1C] });
             Assert.Equal(new RemoteOpenBL().GetRemoteOpenAuthentication("4711"), device.RemoteOpenAuthentication);
         }
 
