@@ -43,9 +43,8 @@ namespace DiagnoseTemplate
                 Template = JsonConvert.DeserializeObject<DTemplate>(JsonString);
             }
 
-            // A missing file leaves Template null, and the mapping below dereferences it, so the
-            // caller gets an exception instead of an empty result.
-            return mappeTemplate(Template);
+            // A missing file leaves Template null, and the caller gets null for it.
+            return Template == null ? null : mappeTemplate(Template);
 
         }
 

@@ -909,7 +909,7 @@ namespace DiagnoseTemplate.UI
             // gColIsActive
             // 
             this.gColIsActive.Caption = "Is Active";
-            this.gColIsActive.FieldName = "IsActivce";
+            this.gColIsActive.FieldName = "IsActive";
             this.gColIsActive.Name = "gColIsActive";
             // 
             // XUCDiagnoseTemplate

@@ -62,7 +62,7 @@ namespace DiagnoseTemplate.UI
 
         private void _uiDiagnoseTemplate_SALevelSelectEvent(object sender, LookUpItemUIO luiSA)
         {
-            SecurityAccessItemBLO sa = _rwTemplate.SASettings.Find(x => x.Name.Equals(luiSA.Name));
+            SecurityAccessItemBLO sa = _rwTemplate?.SASettings.Find(x => x.Name.Equals(luiSA.Name));
             // Only a stored key of exactly 16 bytes is treated as usable for AES-128; anything
             // else clears the key field so the user must enter one.
             if(sa != null && sa.Key != null && sa.Key.Length == 16)
@@ -134,9 +134,8 @@ namespace DiagnoseTemplate.UI
                     }
                     if (_rwTemplate != null)
                     {
-                        // sa.Level is read even when sa is null, so a null security selection ends
-                        // in an exception that the catch below reports to the user.
-                        await writeTemplate(_TPort.IpAddress, _TPort.Port, _TPort.UseIPv6, sa.Level, key);
+                        // Without a security selection the level is 0, which means no unlock.
+                        await writeTemplate(_TPort.IpAddress, _TPort.Port, _TPort.UseIPv6, sa != null ? sa.Level : (byte)0, key);
                         // After a successful write the values shown are treated as the device
                         // state, so the change flags are reset before the table is redrawn.
                         _uiDiagnoseTemplate.GetTemplateItems().ForEach(x => x.IsValueChanged = false);
@@ -193,7 +192,7 @@ namespace DiagnoseTemplate.UI
                     }
                     if (_rwTemplate != null)
                     {
-                        await readTemplate(_TPort.IpAddress, _TPort.Port, _TPort.UseIPv6, sa.Level, key);
+                        await readTemplate(_TPort.IpAddress, _TPort.Port, _TPort.UseIPv6, sa != null ? sa.Level : (byte)0, key);
                     }
                     else
                     {
@@ -254,7 +253,7 @@ namespace DiagnoseTemplate.UI
                             }
                             // Loading the UI for a device immediately reads its parameters, so the
                             // table reflects the device rather than the template defaults.
-                            await readTemplate(_TPort.IpAddress, _TPort.Port, _TPort.UseIPv6, sa.Level, key);
+                            await readTemplate(_TPort.IpAddress, _TPort.Port, _TPort.UseIPv6, sa != null ? sa.Level : (byte)0, key);
                         }
                         else
                         {
@@ -395,6 +394,8 @@ namespace DiagnoseTemplate.UI
                         {
                             // Nothing is sent, not even the reset, when no parameter changed.
                             writeDeviceParameters(ipAddr, port, useIPv6, changedParam, saLevel, saKey);
+                            // The written values are now the device's, so the next write compares with them.
+                            updateRWItemsValues(_rwTemplate.RWItems, changedParam);
                         }
                     }
                 }

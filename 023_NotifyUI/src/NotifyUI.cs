@@ -48,6 +48,7 @@ namespace Notify.UI
                     break;
             }
             frmMsg.ShowMessageBoxDialog(xmbArgs);
+            frmMsg.Dispose();
         }
 
         /// <summary>
@@ -83,6 +84,7 @@ namespace Notify.UI
                     break;
             }
             var dgResult = frmMsg.ShowMessageBoxDialog(xmbArgs);
+            frmMsg.Dispose();
 
             if (dgResult == DialogResult.OK)
             {
@@ -126,6 +128,7 @@ namespace Notify.UI
                     break;
             }
             var dgResult = frmMsg.ShowMessageBoxDialog(xmbArgs);
+            frmMsg.Dispose();
 
             if (dgResult == DialogResult.Yes)
             {

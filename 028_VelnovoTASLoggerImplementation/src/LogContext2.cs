@@ -55,9 +55,7 @@ namespace Velnovo.TAS.Logger.Implementation
 
             set
             {
-                // This continuation is not stored back into LastLogging, so later messages do not
-                // wait for it and may still see the old level.
-                LastLogging.ContinueWith((Task t) =>
+                LastLogging = LastLogging.ContinueWith((Task t) =>
                 {
                     level = value;
                     foreach (ILogger logger in Loggers)

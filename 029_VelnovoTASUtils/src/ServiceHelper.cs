@@ -164,8 +164,6 @@ namespace Velnovo.TAS.Utils
                     if (service.Status != ServiceControllerStatus.Stopped &&
                         service.Status != ServiceControllerStatus.StopPending)
                     {
-                        service.Stop();
-                        service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
                         return ServiceResult.Ok;
                     }
                     else

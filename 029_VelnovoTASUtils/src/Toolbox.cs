@@ -53,6 +53,7 @@ namespace Velnovo.TAS.Utils
             {
                 ServiceTraceListener.doLog(Ex, System.Diagnostics.TraceLevel.Error);
                 MessageBox.Show(Ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return DBNull.Value;
             }
 
             return strRet;

@@ -58,6 +58,7 @@ namespace TPortRecords.UI
                     break;
             }
             form.ShowMessageBoxDialog(args);
+            form.Dispose();
         }
         public bool NotifyWithInteraction(string msg, string msgCaption, NotifyLevel notifyLev)
         {
@@ -88,6 +89,7 @@ namespace TPortRecords.UI
             // Closing the dialog without OK or Cancel, for example with Escape, leaves the result
             // false.
             DialogResult result = form.ShowMessageBoxDialog(args);
+            form.Dispose();
             if (result == DialogResult.OK)
             {
                 notificationResult = true;
@@ -129,6 +131,7 @@ namespace TPortRecords.UI
             // Any result other than Yes, including the dialog being closed some other way, returns
             // false.
             DialogResult result = form.ShowMessageBoxDialog(args);
+            form.Dispose();
             if (result == DialogResult.Yes)
             {
                 notificationResult = true;

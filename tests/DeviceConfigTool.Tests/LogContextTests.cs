@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Velnovo.TAS.Logger.Contracts;
 using Velnovo.TAS.Logger.Implementation;
 using Xunit;
@@ -48,6 +50,36 @@ namespace DeviceConfigTool.Tests
             Assert.True(SpinWait.SpinUntil(() => logger.Messages.Contains("E:end"), 5000));
             Assert.Equal(expected, string.Join(" ", logger.Messages));
             Assert.Empty(removed.Messages);
+        }
+
+        /// <summary>
+        /// Runs the queued tasks newest first, so a message not chained behind a level change runs
+        /// before it.
+        /// </summary>
+        private class NewestFirstScheduler : TaskScheduler
+        {
+            private readonly Stack<Task> _tasks = new Stack<Task>();
+            protected override void QueueTask(Task task) { _tasks.Push(task); }
+            protected override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued) { return false; }
+            protected override IEnumerable<Task> GetScheduledTasks() { return _tasks; }
+            public void RunAll() { while (_tasks.Count > 0) TryExecuteTask(_tasks.Pop()); }
+        }
+
+        [Fact]
+        public void LogContext2FiltersAMessageWithTheLevelSetJustBeforeIt()
+        {
+            NewestFirstScheduler scheduler = new NewestFirstScheduler();
+            RecordingLogger logger = new RecordingLogger();
+            Task.Factory.StartNew(() =>
+            {
+                LogContext2 logContext = new LogContext2();
+                logContext.registerLogger(logger);
+                logContext.LogLevel = LogLevel.WARNING;
+                logContext.Warning("w");
+            }, CancellationToken.None, TaskCreationOptions.None, scheduler);
+            scheduler.RunAll();
+
+            Assert.Equal("W:w", string.Join(" ", logger.Messages));
         }
     }
 }

@@ -41,13 +41,18 @@ namespace DeviceConfigTool.Tests
         {
             Device reader = _gateways[0].Device;
             string[] read = null, readBack = null;
-            string saved = null;
+            string saved = null, refused = null;
             RunListView(list =>
             {
                 OnDialog<XFDeviceData>(dialog =>
                 {
                     read = Texts(dialog, "teDeviceUID", "teSerialNumber", "teHeartbeat", "teOpenDuration", "teHandleSoftwareVersion", "teHandleSerialNumber");
                     Find<RadioGroup>(dialog, "rgModes").SelectedIndex = 1;
+                    // A heartbeat out of range is refused and the dialog stays open with the edits.
+                    Find<TextEdit>(dialog, "teHeartbeat").Text = "0";
+                    OnDialog<XtraMessageBoxForm>(box => { refused = MessageText(box); box.Close(); });
+                    Find<SimpleButton>(dialog, "btnSave").PerformClick();
+                    Assert.Equal(DialogResult.None, dialog.DialogResult);
                     Find<TextEdit>(dialog, "teHeartbeat").Text = "30";
                     Find<TextEdit>(dialog, "teOpenDuration").Text = "9";
                     Find<LookUpEdit>(dialog, "lueBacklightColorB").EditValue = (byte)4;
@@ -75,6 +80,7 @@ namespace DeviceConfigTool.Tests
             });
 
             Assert.Equal(new[] { "1001", "310001", "10", "5", "02.03", "770001" }, read);
+            Assert.Equal("Der Wert für das Heartbeatintervall muss zwischen 1 und 255 liegen.", refused);
             Assert.Equal("Saved Successfully", saved);
             Assert.Equal(new[] { "0", "30", "9", "1", "4", "True" }, readBack);
             Assert.Equal(0, reader.Uid);

@@ -101,25 +101,40 @@ namespace DeviceConfigTool.Tests
         public void TheDiagnoseTemplateReadsThroughSecurityAccessWritesAChangedValueAndResets()
         {
             List<TemplateItemUIO> items = null;
+            byte[] written = null;
             OpenSettings("127.0.0.32", 3.05,
+                dialog => WriteRemotePort(dialog, "4012", ref items),
                 dialog =>
                 {
-                    if (!Button(dialog, "btnWriteParameters").Enabled)
-                        return false;
-                    items = ((XUCDiagnoseTemplate)dialog.Controls[0]).GetTemplateItems();
-                    TemplateItemUIO port = items.Single(i => i.Id == "0121");
-                    port.FormattedValue = "4012";
-                    port.IsValueChanged = true;
-                    Button(dialog, "btnWriteParameters").PerformClick();
-                    return true;
+                    written = _gateways[1].Identifiers[0x0121];
+                    // Back to the value read at the start: the device holds 4012 now, so it is written.
+                    return WriteRemotePort(dialog, "4002", ref items);
                 },
                 dialog => Button(dialog, "btnWriteParameters").Enabled);
 
-            Assert.Equal(new[] { "3.05", "127.0.0.42", "4012", "10", "8760" }, items.Select(i => i.FormattedValue));
+            Assert.Equal(new[] { "3.05", "127.0.0.42", "4002", "10", "8760" }, items.Select(i => i.FormattedValue));
             Assert.Equal("R", items.Single(i => i.Id == "F195").Access);
-            Assert.Equal(new[] { "Parameter erfolgreich übernommen" }, _messages);
-            Assert.Equal(new byte[] { 0x0F, 0xAC }, _gateways[1].Identifiers[0x0121]);
-            Assert.Equal(1, _gateways[1].EcuResets);
+            Assert.Equal(new[] { "Parameter erfolgreich übernommen", "Parameter erfolgreich übernommen" }, _messages);
+            Assert.Equal(new byte[] { 0x0F, 0xAC }, written);
+            Assert.Equal(new byte[] { 0x0F, 0xA2 }, _gateways[1].Identifiers[0x0121]);
+            Assert.Equal(2, _gateways[1].EcuResets);
+        }
+
+        [Fact]
+        public void WithTheRememberedTemplateGoneALevelCanBeChosenAndAReadAsksForATemplate()
+        {
+            File.WriteAllText(_templatePathConfig, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gone.tttemp"));
+
+            OpenSettings("127.0.0.32", 3.05, dialog =>
+            {
+                if (!Button(dialog, "btnReadParameters").Enabled)
+                    return false;
+                ((LookUpEdit)dialog.Controls.Find("lueSecurityAccessLevel", true).Single()).EditValue = "NONE";
+                dialog.BeginInvoke(new Action(Button(dialog, "btnReadParameters").PerformClick));
+                return true;
+            }, dialog => _messages.Count > 0);
+
+            Assert.Equal(new[] { "Es konnte kein Template gefunden werden. Bitte laden Sie ein gültiges Template", "Bitte laden Sie eine .tttemp-Datei" }, _messages);
         }
 
         [Fact]
@@ -133,6 +148,18 @@ namespace DeviceConfigTool.Tests
         }
 
         static Button Button(Control dialog, string name) => (Button)dialog.Controls.Find(name, true).Single();
+
+        static bool WriteRemotePort(Control dialog, string port, ref List<TemplateItemUIO> items)
+        {
+            if (!Button(dialog, "btnWriteParameters").Enabled)
+                return false;
+            items = ((XUCDiagnoseTemplate)dialog.Controls[0]).GetTemplateItems();
+            TemplateItemUIO remotePort = items.Single(i => i.Id == "0121");
+            remotePort.FormattedValue = port;
+            remotePort.IsValueChanged = true;
+            Button(dialog, "btnWriteParameters").PerformClick();
+            return true;
+        }
 
         /// <summary>
         /// Opens the settings dialog on a UI thread of its own. A timer closes each message box

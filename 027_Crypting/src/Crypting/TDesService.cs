@@ -7,14 +7,16 @@ namespace Crypting
     {
         public void TDesDecryption(byte[] Encrypted, ref byte[] Plain, byte[] Key)
         {
-            ICryptoTransform crypt = CreateTDes(Key).CreateDecryptor();
-            Plain = crypt.TransformFinalBlock(Encrypted, 0, Encrypted.Length);
+            using (TripleDES tDes = CreateTDes(Key))
+            using (ICryptoTransform crypt = tDes.CreateDecryptor())
+                Plain = crypt.TransformFinalBlock(Encrypted, 0, Encrypted.Length);
         }
 
         public void TDesEncryption(byte[] Plain, ref byte[] Encrypted, byte[] Key)
         {
-            ICryptoTransform crypt = CreateTDes(Key).CreateEncryptor();
-            Encrypted = crypt.TransformFinalBlock(Plain, 0, Plain.Length);
+            using (TripleDES tDes = CreateTDes(Key))
+            using (ICryptoTransform crypt = tDes.CreateEncryptor())
+                Encrypted = crypt.TransformFinalBlock(Plain, 0, Plain.Length);
         }
 
         private TripleDES CreateTDes(byte[] Key)

@@ -882,8 +882,8 @@ namespace TPort.UI.Controller
 
         /// <summary>
         /// Writes only when validation passes, something differs from the last read, and the user
-        /// accepts a UID used by another serial number; in every case the dialog closes at the end
-        /// unless an exception is thrown.
+        /// accepts a UID used by another serial number; once validation passes the dialog closes at
+        /// the end unless an exception is thrown.
         /// </summary>
         private async void saveDeviceDataClick(object sender, DeviceParametersUIO dParams)
         {
@@ -917,9 +917,9 @@ namespace TPort.UI.Controller
                         this._uiDeviceData.Notify(Resources.GetString("S00431", "Saved Successfully"), Application.ProductName, Notify.Contracts.NotifyLevel.Info);
                         this._uiDeviceData.CloseDeviceData(DialogResult.OK);
                     }
-                }
 
-                this._uiDeviceData.CloseDeviceData(DialogResult.OK);
+                    this._uiDeviceData.CloseDeviceData(DialogResult.OK);
+                }
             }
             catch (TPortReachableExceptionBL)
             {
@@ -993,8 +993,8 @@ namespace TPort.UI.Controller
             }
             catch (Exception ex)
             {
-                // Errors are logged only; the user sees an empty grid.
                 this._logger.Error(ex);
+                this._uiGatewayData.Notify(ex.Message, Application.ProductName, Notify.Contracts.NotifyLevel.Error);
             }
             finally
             {
@@ -1068,6 +1068,7 @@ namespace TPort.UI.Controller
             catch(Exception ex)
             {
                 this._logger.Error(ex);
+                this._uiGatewayData.Notify(ex.Message, Application.ProductName, Notify.Contracts.NotifyLevel.Error);
             }
         }
 
@@ -1842,9 +1843,8 @@ namespace TPort.UI.Controller
             }
             else if (string.IsNullOrEmpty(dParams.OpenDuration))
             {
-                // An empty open duration only warns; validation still passes, and the later
-                // int.Parse then throws.
                 this._uiDeviceData.Notify(Resources.GetString("S00445", "Bitte geben Sie eine Open-Duration im Bereich von 1s bis 255s ein!"), Application.ProductName, Notify.Contracts.NotifyLevel.Error);
+                return false;
             }
 
             return true;
