@@ -100,9 +100,8 @@ namespace BroadcastService {
                         Thread.Sleep(1);
                     }
                     // Only one receive is outstanding at a time: the flag starts true so the first
-                    // pass arms a receive, and the callback sets it true again only after a
-                    // datagram is queued. If EndReceive throws, the flag stays false and no
-                    // further receive is started.
+                    // pass arms a receive, and the callback sets it true again after a datagram is
+                    // queued or EndReceive throws, so the next pass starts a further receive.
                     if (udpState.DATA_RECEIVED){
                         udpState.DATA_RECEIVED = false;
                         // The callback runs on a thread-pool thread, so replies reach
@@ -132,7 +131,7 @@ namespace BroadcastService {
     
                 udpState.DATA_RECEIVED = true;
             }
-            catch(Exception){}
+            catch(Exception){ udpState.DATA_RECEIVED = true; }
         }
         //-----------------------------------------------------------------------------------------
         private byte[] getFromSendQueue() {

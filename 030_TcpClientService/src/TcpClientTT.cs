@@ -102,7 +102,10 @@ namespace TcpClientService
             _useIPv6 = UseIPv6;
             _stop = false;
             // Packets queued before Start are discarded; the receive queue is kept.
-            _sendQueue.Clear();
+            lock (_lockSendQueue)
+            {
+                _sendQueue.Clear();
+            }
 
             // A second Start while a thread exists only updates the fields above, and the running
             // connection keeps its original target.
@@ -127,7 +130,7 @@ namespace TcpClientService
                 // still be running when this returns.
                 _thrTcpClient.Join(2000);
                 // Cleared even if the worker has not finished, so a later Start creates a new
-                // thread.
+                // thread; the old worker then ends at its next pass.
                 _thrTcpClient = null;
             }
         }
@@ -142,9 +145,9 @@ namespace TcpClientService
             // received.
             if (!string.IsNullOrEmpty(_ipAddress) && _port != 0)
             {
+                Socket tcpClient = null;
                 try
                 {
-                    Socket tcpClient = null;
                     if (_useIPv6)
                     {
                         tcpClient = new Socket(AddressFamily.InterNetworkV6, SocketType.Stream, ProtocolType.Tcp);
@@ -154,10 +157,10 @@ namespace TcpClientService
                         tcpClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     }
                     tcpClient.Connect(_ipAddress, _port);
-                    // Runs while connected and not stopped; after Stop, keeps running until every
-                    // queued packet has been sent, so queued data is drained before the socket
-                    // closes.
-                    while (tcpClient.Connected && (!_stop || getSendQueueItemCount() > 0))
+                    // Runs while connected, still this client's worker and not stopped; after Stop,
+                    // keeps running until every queued packet has been sent, so queued data is
+                    // drained before the socket closes.
+                    while (tcpClient.Connected && _thrTcpClient == Thread.CurrentThread && (!_stop || getSendQueueItemCount() > 0))
                     {
                         // At most one queued packet is sent per pass, so with the 10 ms sleep, 50
                         // queued packets take at least about 500 ms to drain.
@@ -175,18 +178,25 @@ namespace TcpClientService
                             tcpClient.Receive(recvData);
                             putItemToRecvQueue(recvData);
                         }
+                        // Readable with nothing to read means the remote side has closed.
+                        else if (tcpClient.Poll(0, SelectMode.SelectRead) && tcpClient.Available == 0)
+                        {
+                            break;
+                        }
                         // Polling pause between passes; it bounds both send rate and receive
                         // latency to roughly one pass every 10 ms plus work time.
                         Thread.Sleep(10);
                     }
                     // Reached only when the loop ends normally; any socket error jumps to the
-                    // empty catch, and the thread then exits without recording the error.
+                    // catch, which closes the socket, and the thread then exits without recording
+                    // the error.
                     tcpClient.Shutdown(SocketShutdown.Both);
                     tcpClient.Close();
                 }
                 catch (Exception)
                 {
-
+                    if (tcpClient != null)
+                        tcpClient.Close();
                 }
             }
         }

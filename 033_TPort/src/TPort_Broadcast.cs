@@ -180,13 +180,14 @@ namespace TPort
         private static void sendReceive()
         {
             byte[] data = null;
+            UdpState udpState = null;
             try
             {
                 IPEndPoint ipEndPoint = new IPEndPoint(IPAddress.Broadcast, 7777);
                 // The same client is bound to port 7777 on all interfaces. It both sends the
                 // broadcasts and receives the replies, including any copy of its own broadcast
                 // that comes back.
-                UdpState udpState = new UdpState(IPAddress.Any, 7777);
+                udpState = new UdpState(IPAddress.Any, 7777);
                 // Starting with true makes the first pass of the loop issue the first
                 // BeginReceive.
                 udpState.DATA_RECEIVED = true;
@@ -211,14 +212,16 @@ namespace TPort
                     Thread.Sleep(5);
                 }
 
-                // The socket is closed only when the loop ends through _stop. If an exception
-                // leaves the loop, the socket is not closed here.
+                // The socket is closed here when the loop ends through _stop, and in the catch
+                // when an exception leaves the loop.
                 udpState.udpClient.Client.Close();
                 udpState.udpClient.Close();
             }
             catch (Exception ex)
             {
                 ServiceTraceListener.doLog(ex, TraceLevel.Error);
+                if (udpState != null)
+                    udpState.udpClient.Close();
             }
         }
 
@@ -241,13 +244,13 @@ namespace TPort
 
                 putToReceiveQueue(ipData);
 
-                // The flag is only set after a successful EndReceive and enqueue. If either
-                // throws, no new receive is started by the send loop.
                 udpState.DATA_RECEIVED = true;
             }
             catch (Exception ex)
             {
                 ServiceTraceListener.doLog(ex, TraceLevel.Error);
+                // A failed receive also lets the send loop start the next one.
+                udpState.DATA_RECEIVED = true;
             }
         }
 
@@ -683,7 +686,7 @@ namespace TPort
                     // that arrive after the send are evaluated.
                     ClearReceiveQueue();
                     SendGetIPConfiguration(tpd);
-                    onTime.Start();
+                    onTime.Restart();
 
                     do
                     {
@@ -749,7 +752,7 @@ namespace TPort
                     tpd.Command = string.Empty;
                     ClearReceiveQueue();
                     SendSetGatewayPerRunTime(tpd);
-                    onTime.Start();
+                    onTime.Restart();
 
                     do
                     {

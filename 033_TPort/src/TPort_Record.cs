@@ -201,8 +201,8 @@ namespace TPort
             NetworkStream tcpStream = null;
             try
             {
-                // The record is encoded before connecting. An encoding error is caught inside the
-                // encoder, so a shorter array can still be sent.
+                // The record is encoded before connecting. An encoding error is logged and passed
+                // on by the encoder, so nothing is sent and the method returns false.
                 arrSendData = recordToByteAsciiArray(tpRecord);
                 tcpSocket = new TcpClient(ipAddress, 6000);
                 tcpStream = tcpSocket.GetStream();
@@ -215,6 +215,7 @@ namespace TPort
                     ServiceTraceListener.doLog(String.Format("Receive ACK from TPort server ({0})", ipAddress), System.Diagnostics.TraceLevel.Info);
                     tcpStream.Write(arrCmdPutf, 0, arrCmdPutf.Length);
                     ServiceTraceListener.doLog(String.Format("Send PUT message to TPort server ({0})", ipAddress), System.Diagnostics.TraceLevel.Info);
+                    bytes = tcpStream.Read(arrRecvData, 0, arrRecvData.Length);
                     if (bytes == 3 && arrRecvData[0] == arrAck[0] && arrRecvData[1] == arrAck[1] && arrRecvData[2] == arrAck[2])
                     {
                         ServiceTraceListener.doLog(String.Format("Receive ACK from TPort server ({0})", ipAddress), System.Diagnostics.TraceLevel.Info);
@@ -266,6 +267,7 @@ namespace TPort
                     ServiceTraceListener.doLog(String.Format("Receive ACK from TPort server ({0})", tpData.curIPAddress), System.Diagnostics.TraceLevel.Info);
                     tcpStream.Write(arrCmdPutf, 0, arrCmdPutf.Length);
                     ServiceTraceListener.doLog(String.Format("Send PUT message to TPort server ({0})", tpData.curIPAddress), System.Diagnostics.TraceLevel.Info);
+                    bytes = tcpStream.Read(arrRecvData, 0, arrRecvData.Length);
                     if (bytes == 3 && arrRecvData[0] == arrAck[0] && arrRecvData[1] == arrAck[1] && arrRecvData[2] == arrAck[2])
                     {
                         ServiceTraceListener.doLog(String.Format("Receive ACK from TPort server ({0})", tpData.curIPAddress), System.Diagnostics.TraceLevel.Info);
@@ -346,24 +348,23 @@ namespace TPort
             Int16 iIn = 0;
             try
             {
-                // IPStringToHex returns fewer than 4 bytes on a bad address, which shifts every
-                // later offset.
+                // IPStringToHex throws on a bad address, so no later offset is shifted.
                 lbAscii.AddRange(TPort_Utils.IPStringToHex(tpRecord.IpAddress));
                 lbAscii.AddRange(TPort_Utils.IPStringToHex(tpRecord.SubnetMask));
                 lbAscii.AddRange(TPort_Utils.IPStringToHex(tpRecord.Gateway));
                 lbAscii.AddRange(TPort_Utils.IPStringToHex(tpRecord.RemoteIPA));
                 lbAscii.AddRange(TPort_Utils.IPStringToHex(tpRecord.RemoteIPB));
                 lbAscii.AddRange(TPort_Utils.IPStringToHex(tpRecord.RemoteIPC));
-                // Convert.ToInt16 throws for values above 32767 or for null. The exception is
-                // logged and the bytes collected so far are returned. Port 10001 becomes
-                // 0x27,0x11.
-                iIn = Convert.ToInt16(tpRecord.RemotePortA);
+                // Two-byte values are unsigned: Convert.ToUInt16 throws for values above 65535 or
+                // for null. The exception is logged and passed on, so no partial record is
+                // returned. Port 10001 becomes 0x27,0x11.
+                iIn = (Int16)Convert.ToUInt16(tpRecord.RemotePortA);
                 lbAscii.Add((byte)((iIn >> 8) & 0xFF));
                 lbAscii.Add((byte)(iIn & 0xFF));
-                iIn = Convert.ToInt16(tpRecord.RemotePortB);
+                iIn = (Int16)Convert.ToUInt16(tpRecord.RemotePortB);
                 lbAscii.Add((byte)((iIn >> 8) & 0xFF));
                 lbAscii.Add((byte)(iIn & 0xFF));
-                iIn = Convert.ToInt16(tpRecord.RemotePortC);
+                iIn = (Int16)Convert.ToUInt16(tpRecord.RemotePortC);
                 lbAscii.Add((byte)((iIn >> 8) & 0xFF));
                 lbAscii.Add((byte)(iIn & 0xFF));
                 // Each character of the two-character hex text is written as its own byte. "0d" is
@@ -376,10 +377,10 @@ namespace TPort
                 lbAscii.Add((byte)(iIn & 0xFF));
                 iIn = Convert.ToInt16(tpRecord.EndCharacter[1]);
                 lbAscii.Add((byte)(iIn & 0xFF));
-                iIn = Convert.ToInt16(tpRecord.SendTimeout);
+                iIn = (Int16)Convert.ToUInt16(tpRecord.SendTimeout);
                 lbAscii.Add((byte)((iIn >> 8) & 0xFF));
                 lbAscii.Add((byte)(iIn & 0xFF));
-                iIn = Convert.ToInt16(tpRecord.RetryTimeout);
+                iIn = (Int16)Convert.ToUInt16(tpRecord.RetryTimeout);
                 lbAscii.Add((byte)((iIn >> 8) & 0xFF));
                 lbAscii.Add((byte)(iIn & 0xFF));
                 // Flags go back to ASCII digits, so 1 becomes 0x31.
@@ -387,25 +388,26 @@ namespace TPort
                 lbAscii.Add((byte)(iIn + 0x30));
                 iIn = Convert.ToInt16(tpRecord.UseTelnetPassword);
                 lbAscii.Add((byte)(iIn + 0x30));
-                iIn = Convert.ToInt16(tpRecord.TelnetPassword);
+                iIn = (Int16)Convert.ToUInt16(tpRecord.TelnetPassword);
                 lbAscii.Add((byte)((iIn >> 8) & 0xFF));
                 lbAscii.Add((byte)(iIn & 0xFF));
                 iIn = Convert.ToInt16(tpRecord.UseDHCP);
                 lbAscii.Add((byte)(iIn + 0x30));
-                iIn = Convert.ToInt16(tpRecord.ConfigurationServerPort);
+                iIn = (Int16)Convert.ToUInt16(tpRecord.ConfigurationServerPort);
                 lbAscii.Add((byte)((iIn >> 8) & 0xFF));
                 lbAscii.Add((byte)(iIn & 0xFF));
                 iIn = Convert.ToInt16(tpRecord.UseIncrementSourcePort);
                 lbAscii.Add((byte)(iIn + 0x30));
                 iIn = Convert.ToInt16(tpRecord.ConnectOnData);
                 lbAscii.Add((byte)(iIn + 0x30));
-                iIn = Convert.ToInt16(tpRecord.DisconnectOnNoData);
+                iIn = (Int16)Convert.ToUInt16(tpRecord.DisconnectOnNoData);
                 lbAscii.Add((byte)((iIn >> 8) & 0xFF));
                 lbAscii.Add((byte)(iIn & 0xFF));
             }
             catch (Exception ex)
             {
                 ServiceTraceListener.doLog(ex, System.Diagnostics.TraceLevel.Error);
+                throw;
             }
             return lbAscii.ToArray();
         }

@@ -129,6 +129,10 @@ namespace TPort
             {
                 ServiceTraceListener.doLog(ex, TraceLevel.Error);
             }
+            finally
+            {
+                pingSender.Dispose();
+            }
             return bStatus;
         }
 
@@ -147,6 +151,7 @@ namespace TPort
                                    StartInfo = { FileName = "route", Arguments = cmd, UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden }
                                };
                 bStatus = proc.Start();
+                proc.Dispose();
             }
             catch (Exception ex)
             {
@@ -201,11 +206,11 @@ namespace TPort
         }
 
         /// <summary>
-        /// The result is interpreted as Int16, so bytes 0x80,0x00 give "-32768", not 32768.
+        /// The result is interpreted as UInt16, so bytes 0x80,0x00 give "32768".
         /// </summary>
         public static string TwoBytesToString(Byte b_MSByte, Byte b_LSByte)
         {
-            Int16 iIn = (Int16)(((b_MSByte << 8) & 0xFF00) | (b_LSByte & 0x00FF));
+            UInt16 iIn = (UInt16)(((b_MSByte << 8) & 0xFF00) | (b_LSByte & 0x00FF));
             return Convert.ToString(iIn);
         }
 
@@ -266,7 +271,7 @@ namespace TPort
             byte[] arrY = null;
             byte b = 0;
             byte bisY = 0;
-            byte count = 0;
+            int count = 0;
             try
             {
                 arrY = new byte[arrAscii.Length / 2];
@@ -407,8 +412,8 @@ namespace TPort
         }
 
         /// <summary>
-        /// Dotted decimal to four bytes. An octet above 255 or a missing octet stops parsing and
-        /// returns only the bytes parsed so far. Extra octets are ignored.
+        /// Dotted decimal to four bytes. An octet above 255 or a missing octet is logged and
+        /// thrown on, so no shorter array is returned. Extra octets are ignored.
         /// </summary>
         public static byte[] IPStringToHex(string str)
         {
@@ -425,6 +430,7 @@ namespace TPort
             catch (Exception ex)
             {
                 ServiceTraceListener.doLog(ex, TraceLevel.Error);
+                throw;
             }
             return bIp.ToArray();
         }

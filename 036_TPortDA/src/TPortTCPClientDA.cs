@@ -70,9 +70,10 @@ namespace TPort.DA
             TCPConnectionInfoDAO tcpConnectionInfo = param as TCPConnectionInfoDAO;
             if (tcpConnectionInfo != null)
             {
+                Socket client = null;
                 try
                 {
-                    Socket client = new Socket(System.Net.Sockets.AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    client = new Socket(System.Net.Sockets.AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     client.Connect(tcpConnectionInfo.IPAddress, tcpConnectionInfo.Port);
 
                     Console.WriteLine("Neue Verbindung aufgebaut! ");
@@ -97,15 +98,22 @@ namespace TPort.DA
                             // The event is raised on the worker thread with a null sender.
                             DataReceive?.Invoke(null, receiveBuffer);
                         }
+                        // Readable with nothing to read means the device has closed the connection.
+                        else if (client.Poll(0, SelectMode.SelectRead) && client.Available == 0)
+                        {
+                            break;
+                        }
                     }
                     Console.WriteLine("Verbindung geschlossen!");
                     client.Close();
                 }
                 catch (Exception ex)
                 {
-                    // Any failure, including a refused connection, ends the thread after logging;
-                    // nothing reconnects here.
+                    // Any failure, including a refused connection, ends the thread after logging
+                    // and closing the socket; nothing reconnects here.
                     ServiceTraceListener.doLog(ex, System.Diagnostics.TraceLevel.Error);
+                    if (client != null)
+                        client.Close();
                 }
             }
         }

@@ -14,7 +14,7 @@ namespace TPort.DA
             try
             {
                 // Any ping failure, including an exception, is reported as unreachable.
-                Ping ping = new Ping();
+                using (Ping ping = new Ping())
                 // Waits up to PING_WAIT_TIME milliseconds for a reply.
                 if (ping.Send(ipAddress, PING_WAIT_TIME).Status == System.Net.NetworkInformation.IPStatus.Success)
                 {

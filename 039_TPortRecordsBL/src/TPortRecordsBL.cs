@@ -77,6 +77,8 @@ namespace TPortRecords.BL
                 throw new TPortRecordsLoginException();
             }
 
+            // A record that came late for an earlier read must not answer this one.
+            signalGetTPortParameter.Reset();
             _tcpClient.Send(getGetTPortParameters());
             if (!signalGetTPortParameter.WaitOne(SIGNAL_WAIT_TIME))
             {

@@ -101,9 +101,8 @@ namespace UDS.BL
                 second_time_data.Clear();
                 second_time_data.AddRange(_serviceSA.SendKey(SecurityAccessType, Key, Seed));
                 _tcpClient.Send(second_time_data.ToArray());
-                // Only arrival of a security-access reply is checked here; its content is not
-                // parsed, so a rejected key does not throw.
-                if (_ARESecurityAccess.WaitOne(WAIT_TIME) == false)
+                // A rejection (0x7F) throws; the content of a positive reply is not parsed.
+                if (_ARESecurityAccess.WaitOne(WAIT_TIME) == false || _recvBuffer[SID_POS] == 0x7F)
                 {
                     throw new System.Exception("Security Access Send Key Failed");
                 }
@@ -122,8 +121,10 @@ namespace UDS.BL
             System.Console.WriteLine("Read ID:" + Identifier.ToString("X4") + " ...");
 
             first_time_data.AddRange(_serviceRDBI.RequestReadDataByIdentifier(Identifier));
+            // A reply that came late for an earlier call must not answer this one.
+            _AREReadDataByIdentifier.Reset();
             _tcpClient.Send(first_time_data.ToArray());
-            if (_AREReadDataByIdentifier.WaitOne(WAIT_TIME) == false)
+            if (_AREReadDataByIdentifier.WaitOne(WAIT_TIME) == false || _recvBuffer[SID_POS] == 0x7F)
             {
                 throw new System.Exception("Read Data by Identifier Request Failed");
             }
@@ -145,7 +146,7 @@ namespace UDS.BL
         public bool TesterPresent()
         {
             _tcpClient.Send(_serviceTP.RequestTesterPresent());
-            if (_ARETesterPresent.WaitOne(WAIT_TIME) == false)
+            if (_ARETesterPresent.WaitOne(WAIT_TIME) == false || _recvBuffer[SID_POS] == 0x7F)
             {
                 throw new System.Exception("Tester Present Request Failed");
             }
@@ -157,7 +158,7 @@ namespace UDS.BL
 
             first_time_data.AddRange(_serviceWDBI.RequestWriteDataByIdentifier(Identifier, Data));
             _tcpClient.Send(first_time_data.ToArray());
-            if (_AREWriteDataByIdentifier.WaitOne(WAIT_TIME) == false)
+            if (_AREWriteDataByIdentifier.WaitOne(WAIT_TIME) == false || _recvBuffer[SID_POS] == 0x7F)
             {
                 throw new System.Exception("Write Data by Identifier Request Failed");
             }
@@ -169,7 +170,7 @@ namespace UDS.BL
 
             first_time_data.AddRange(_serviceECUReset.RequestECUReset(ResetType));
             _tcpClient.Send(first_time_data.ToArray());
-            if (_AREECUReset.WaitOne(WAIT_TIME) == false)
+            if (_AREECUReset.WaitOne(WAIT_TIME) == false || _recvBuffer[SID_POS] == 0x7F)
             {
                 throw new System.Exception("ECU Reset Request Failed");
             }
@@ -241,8 +242,9 @@ namespace UDS.BL
         private void UdsReceive(object Sender, List<byte> Data)
         {
             // Positive replies carry request id + 0x40, so subtracting recovers the request id:
-            // 0x62 gives 0x22. Data must not be empty.
-            byte sid = (byte)(Data[SID_POS] - 0x40);
+            // 0x62 gives 0x22. A negative reply (0x7F) names the request id next: 7F 22 31 gives
+            // 0x22. Data must not be empty.
+            byte sid = (byte)(Data[SID_POS] == 0x7F ? Data[SID_POS + 1] : Data[SID_POS] - 0x40);
 
             switch (sid)
             {
@@ -266,8 +268,7 @@ namespace UDS.BL
                     _recvBuffer = Data;
                     _AREECUReset.Set();
                     break;
-                // Negative replies (0x7F) and unknown ids land here, so a waiting service call
-                // times out instead of seeing its rejection.
+                // Unknown ids, and negative replies to them, land here.
                 default:
                     _recvBuffer = Data;
                     _AREReceiveData.Set();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -13,6 +14,8 @@ using TPortRecords.BL.Contracts.Exceptions;
 using TPortRecords.UI;
 using TPortRecords.UI.Contracts.Interfaces;
 using TPortRecords.UI.Contracts.POCOs;
+using TcpClientService;
+using UDS.BL;
 using Velnovo.TAS.Logger.Implementation;
 using Xunit;
 
@@ -130,6 +133,27 @@ namespace DeviceConfigTool.Tests
             OpenSettings("127.0.0.32", 3.05, dialog => Button(dialog, "btnReadParameters").Enabled);
 
             Assert.Equal(new[] { "Read Data by Identifier Request Failed" }, _messages);
+        }
+
+        [Fact]
+        public void ARefusedReadFailsAtOnceAndLeavesNoReplyForTheNextRawRequest()
+        {
+            var uds = new UdsClientTCP(new TcpClientTT(), new SecurityAccessService(null), new ReadDataByIdentifierService(),
+                new WriteDataByIdentifierService(), new TesterPresentService(), new ECUResetService());
+            uds.StartCommunication("127.0.0.32", 6000, false);
+            try
+            {
+                // The stand-in refuses an identifier it does not know (7F 22 31) and a service it
+                // does not serve (7F 10 11).
+                Stopwatch watch = Stopwatch.StartNew();
+                Assert.Equal("Read Data by Identifier Request Failed", Assert.Throws<Exception>(() => uds.ReadDataByIdentifier(0x0999)).Message);
+                Assert.InRange(watch.ElapsedMilliseconds, 0, 2999);
+                Assert.Equal(new byte[] { 0x7F, 0x10, 0x11 }, uds.SendUdsRawData(new byte[] { 0x10, 0x01 }));
+            }
+            finally
+            {
+                uds.StopCommunication();
+            }
         }
 
         static Button Button(Control dialog, string name) => (Button)dialog.Controls.Find(name, true).Single();
