@@ -103,7 +103,7 @@ namespace VelnoVo.DeviceConfigTool
             Process[] processesByName = Process.GetProcessesByName(currentProcess.ProcessName);
             foreach (Process process in processesByName)
             {
-                if (process.Id != currentProcess.Id && Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == currentProcess.MainModule.FileName)
+                if (process.Id != currentProcess.Id && Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName)
                 {
                     return true;
                 }

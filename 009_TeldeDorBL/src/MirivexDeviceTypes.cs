@@ -82,7 +82,7 @@ namespace TeldeDor.BL
             _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_RS485_125_13_56, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - RS485 (125 kHz / 13,56 MHz)" });
             _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_RS485_125_13_56_SE, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - RS485 (125 kHz / 13,56 MHz) SE" });
             _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_Keypad_RS485_125_13_56, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - KEYPAD - RS485 (125 kHz / 13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_Keypad_RS485_125_13_56_SE, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - KEYPAD - RS485 (125 kHz / 13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_Keypad_RS485_125_13_56_SE, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - KEYPAD - RS485 (125 kHz / 13,56 MHz) SE" });
         }
 
         public MirivexDeviceTypes()

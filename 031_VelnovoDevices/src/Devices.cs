@@ -252,9 +252,9 @@ namespace Velnovo.Devices
             ServiceTraceListener.doLog("Number of found xPorts: " + xPorts.Count, TraceLevel.Info);
             Devices[] geladeneXports = new Devices[xPorts.Count];
             xPorts.CopyTo(geladeneXports);
-            // The host's first address is compared with each device's address so a device using
-            // the same IP is not read.
-            string hostName = Dns.GetHostEntry(Dns.GetHostEntry("localhost").HostName).AddressList[0].ToString();
+            // The address of the selected adapter is compared with each device's address so a
+            // device using the same IP is not read.
+            string hostName = Globals.IpAdressAsString;
             foreach (Devices entry in geladeneXports)
             {
                 try
@@ -283,7 +283,6 @@ namespace Velnovo.Devices
         {
             IPEndPoint ipep = new IPEndPoint(Globals.IpAddress, 0);
             Socket socket_Bind = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            socket_Bind.Bind(ipep);
             socket_Bind.EnableBroadcast = true;
             // The 10 ms timeout only matters until the first receive, which raises it to 300 ms.
             socket_Bind.ReceiveTimeout = 10;
@@ -292,6 +291,7 @@ namespace Velnovo.Devices
             ArrayList ipAdrList = new ArrayList();
             try
             {
+                socket_Bind.Bind(ipep);
                 Resources.SetCulture();
                 for (int i = 1; i < 4; i++)
                 {
@@ -414,7 +414,6 @@ namespace Velnovo.Devices
         {
             IPEndPoint ipep = new IPEndPoint(Globals.IpAddress, 0);
             Socket socket_Bind = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            socket_Bind.Bind(ipep);
             socket_Bind.EnableBroadcast = true;
             socket_Bind.ReceiveTimeout = 10;
 
@@ -422,6 +421,7 @@ namespace Velnovo.Devices
             ArrayList ipAdrList = new ArrayList();
             try
             {
+                socket_Bind.Bind(ipep);
                 for (int i = 0; i < 2; i++)
                 {
                     ServiceTraceListener.doLog("Sending broadcast no. " + (i + 1) + " of 2 to IP: " + ipOfXport, TraceLevel.Info);
@@ -544,11 +544,18 @@ namespace Velnovo.Devices
             else
             { 
                 // The temporary route to the device is set up before the TCP read and removed
-                // right after, so both calls must stay around GetXPortConfig in this order.
+                // right after, also when the read throws, so both calls must stay around
+                // GetXPortConfig in this order.
                 XPortData.RootIPAdr(deviceIpAdr, Globals.IpAdressAsString);
-                entry.Devicename = GetXPortConfig(entry, ref readSuccess);
-                success = readSuccess;
-                XPortData.UnRootIPAdr(deviceIpAdr);
+                try
+                {
+                    entry.Devicename = GetXPortConfig(entry, ref readSuccess);
+                    success = readSuccess;
+                }
+                finally
+                {
+                    XPortData.UnRootIPAdr(deviceIpAdr);
+                }
             }
             return success;
         }
@@ -566,7 +573,6 @@ namespace Velnovo.Devices
             string result = "unknown";
             IPEndPoint ipep = new IPEndPoint(Globals.IpAddress, 0);
             Socket socket_Bind = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            socket_Bind.Bind(ipep);
             // Socket errors 10060 (timeout) and 10065 (host unreachable) are caught below and only
             // end the read with success false; any other socket error is logged and thrown again.
             socket_Bind.ReceiveTimeout = 100;
@@ -578,6 +584,7 @@ namespace Velnovo.Devices
             IntPtr p1 = Marshal.AllocHGlobal(dummy1.Length);
             try
             {
+                socket_Bind.Bind(ipep);
                 int len;
                 byte[] command = new byte[] { 0, 1, 0, 0xe0 };
                  //Get XPort Configuration 0

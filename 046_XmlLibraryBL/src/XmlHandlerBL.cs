@@ -170,10 +170,9 @@ namespace XmlLibrary.BL
                 var ListOfDevices = _daXmlDeserializer.Deserialize(Path, typeof(List<SystemDeviceList>)) as List<SystemDeviceList>;
                 if (ListOfDevices != null)
                 {
-                    // True only when a non-null entry has this ID and a different serial number.
-                    // Equals is called on SerialNo, so an entry with a null SerialNo throws here;
-                    // the exception is logged and the method returns false.
-                    result = ListOfDevices.Exists(x => x != null && x.ID != null && (x.ID.Equals(Uid) && !x.SerialNo.Equals(SerialNumber)));
+                    // True only when a non-null entry has this ID and a different serial number;
+                    // an entry without a serial number counts as a different one.
+                    result = ListOfDevices.Exists(x => x != null && x.ID != null && (x.ID.Equals(Uid) && x.SerialNo != SerialNumber));
                 }
                 else
                 {

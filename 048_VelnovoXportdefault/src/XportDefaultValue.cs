@@ -239,9 +239,8 @@ namespace Velnovo.Xport_default
                     txt2byteData = false;
                 }
 
-                // The read length is 4 characters here against 5 for DefaultPortNo, so only the
-                // first four characters of the remote port are taken.
-                bytestring = LocalIniFile.ReadValue("XPORT", "DefaultRemotePort", 4);
+                // Up to five characters, as for DefaultPortNo.
+                bytestring = LocalIniFile.ReadValue("XPORT", "DefaultRemotePort", 5);
                 if (!(bytestring.Equals("DefaultRemotePort")))
                 {
                     DefaultRemotePort = Tools.UI01((int)Convert.ToUInt16(bytestring));

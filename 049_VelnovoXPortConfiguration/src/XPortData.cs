@@ -452,7 +452,7 @@ namespace Velnovo.XPortConfiguration
         {
             // The process is started and not waited for. The exit code and output are never read.
             bool ret = false;
-            System.Diagnostics.Process mprocess = new System.Diagnostics.Process();
+            using System.Diagnostics.Process mprocess = new System.Diagnostics.Process();
             mprocess.EnableRaisingEvents = false;
             mprocess.StartInfo.FileName = filename;
             mprocess.StartInfo.Arguments = argumente;
@@ -479,7 +479,7 @@ namespace Velnovo.XPortConfiguration
         {
             // The ping uses a 32-byte ASCII payload, a 120 ms timeout, and no fragmentation. A
             // null address makes Ping.Send throw.
-            Ping pingSender = new Ping();
+            using Ping pingSender = new Ping();
             PingOptions options = new PingOptions();
             options.DontFragment = true;
             string data = "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa";
@@ -552,7 +552,6 @@ namespace Velnovo.XPortConfiguration
             IPEndPoint _localEndPoint = new IPEndPoint(TAS.Utils.Globals.IpAddress, 0);
             Socket _udpSock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
-            _udpSock.Bind(_localEndPoint);
             _udpSock.ReceiveTimeout = 3000;
             // Every record travels as a fixed packed image. Record 0 is 124 bytes: 20 bytes of
             // leading fields, two 48-byte channel blocks and 8 hardware bytes. Records 1 to 4 are
@@ -566,6 +565,7 @@ namespace Velnovo.XPortConfiguration
             IntPtr buffer4 = Marshal.AllocHGlobal(senddata4.Length);
             try
             {
+                _udpSock.Bind(_localEndPoint);
                 string deviceIpAdresse = data.DHCP.ToString();
                 // 30718 is the configuration port used for all records and the reset message.
                 IPEndPoint device = new IPEndPoint(IPAddress.Parse(deviceIpAdresse), 30718);

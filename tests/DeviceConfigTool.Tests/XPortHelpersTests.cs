@@ -87,6 +87,17 @@ namespace DeviceConfigTool.Tests
             Assert.Equal(8, xport.XportRecord0.NumberOfHostsBits[0]);
             Assert.Equal(0x4C, xport.XportRecord0.SetupChannel1.LineInterfaceMode[0]);
             Assert.Equal(2, xport.XportRecord0.SetupChannel1.LineSpeed[0]);
+
+            // A five-digit remote port, common on device servers, is read whole.
+            string dir = Path.GetTempPath(), name = Guid.NewGuid() + ".ini";
+            File.WriteAllText(Path.Combine(dir, name), "[XPORT]\nDefaultRemotePort=10002\n");
+            try
+            {
+                IniFileContainer.setIniFile(new IniFile(dir + "\\" + name));
+                new XportDefaultValue().defaultXportCfgData(xport, 0x0200, "", false);
+                Assert.Equal(new byte[] { 0x12, 0x27 }, xport.XportRecord0.SetupChannel1.RemoteTCPPort);
+            }
+            finally { File.Delete(Path.Combine(dir, name)); }
         }
     }
 }

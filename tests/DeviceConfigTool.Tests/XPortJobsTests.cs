@@ -4,8 +4,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DeviceControlLibrary1;
@@ -53,6 +55,10 @@ namespace DeviceConfigTool.Tests
         static string Masked(IPAddress address) => Tools.ByteArrayToIPString(address.GetAddressBytes());
 
         static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        /// <summary>How often the route stand-in (stubs/bin) has logged "route DELETE" for the address.</summary>
+        static int RoutesRemoved(IPAddress address)
+            => File.Exists("/tmp/xport-hostcommands.log") ? File.ReadLines("/tmp/xport-hostcommands.log").Count(line => line.EndsWith(" route DELETE " + address)) : 0;
 
         static Exception dialogFailure;
 
@@ -179,6 +185,7 @@ namespace DeviceConfigTool.Tests
         [Fact]
         public void SearchListsTheModulesAndDrawsUnreachableOnesRed()
         {
+            int routesRemoved = RoutesRemoved(Loopback(1));
             OnUiThread(window =>
             {
                 Assert.Equal(2, window.Grid.Rows.Count);
@@ -194,6 +201,11 @@ namespace DeviceConfigTool.Tests
                 UserControlDevice.UcDevices1.UserControlDevice_Refresh();
                 Assert.Equal(Color.Red, window.CellBackColor(second, "dgcXportReachable"));
                 Assert.NotEqual(Color.Red, window.CellBackColor(first, "dgcXportReachable"));
+
+                // A module that refuses the configuration read: the route set for the read is removed all the same.
+                ((TcpListener)typeof(XPortModule).GetField("Tcp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.Lan.Modules[0])).Stop();
+                window.Search();
+                Until(() => RoutesRemoved(Loopback(1)) >= routesRemoved + 2);
             });
         }
 
@@ -207,10 +219,13 @@ namespace DeviceConfigTool.Tests
                 {
                     Find<MaskedTextBox>(dialog, "mtbDAIPAdr").Text = Masked(moved);
                     Find<MaskedTextBox>(dialog, "mtbServerPort").Text = "7001";
+                    // An address that is no net mask leaves the module's mask as it is.
+                    Find<MaskedTextBox>(dialog, "mtbDASubnetMask").Text = "255.000.255.000";
                     Find<Button>(dialog, "bWriteEthernetCfg").PerformClick();
                 });
                 Assert.Equal(moved, window.Lan.Modules[0].Address);
                 Assert.Equal(7001, window.Lan.Modules[0].ServerPort);
+                Assert.Equal(8, window.Lan.Modules[0].Records[0][10]); // host bits: 255.255.255.0
 
                 window.Search();
                 string deviceIp = null, serverPort = null;
@@ -301,15 +316,22 @@ namespace DeviceConfigTool.Tests
             {
                 // As DebugMode 1 in the program's config sets it (Form1 takes the tests' 0).
                 ProjectData.DebugMode = 1;
+                // Record 2's first string (bytes 31-63) as modules keep it: text, then 0xFF fill.
+                byte[] string1 = Enumerable.Repeat((byte)0xFF, 33).ToArray();
+                Encoding.ASCII.GetBytes("COM1").CopyTo(string1, 0);
+                string1.CopyTo(window.Lan.Modules[0].Records[2], 31);
                 OnDialog<fXportCfgData>(form =>
                 {
                     Find<TextBox>(form, "tbOEMString1").Text = "Lobby";
+                    Find<TextBox>(form, "tbSendChar").Text = "0D";
                     Find<Button>(form, "bWriteConfuguration").PerformClick();
                     form.Close();
                 });
                 window.ClickRow(window.Row(Loopback(1)), "OnDoubleClick");
                 Until(() => !VelnovoThreads.ProgressbarWorker.IsBusy && !Application.OpenForms.OfType<fXportCfgData>().Any(), 30);
                 Assert.Equal("Lobby", window.Lan.Modules[0].Name);
+                Assert.Equal(0x0D, window.Lan.Modules[0].Records[3][79]);
+                Assert.Equal(string1, window.Lan.Modules[0].Records[2].Skip(31).Take(33));
             });
         }
 

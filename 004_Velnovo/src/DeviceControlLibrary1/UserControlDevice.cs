@@ -441,10 +441,12 @@ namespace DeviceControlLibrary1
         {
             if (ProjectData.AllDevices != null)
             {
-                Devices[] globalDevicesMirror = new Devices[ProjectData.AllDevices.Count];
+                // Read once: a search may replace ProjectData.AllDevices meanwhile.
+                ArrayList allDevices = ProjectData.AllDevices;
+                Devices[] globalDevicesMirror = new Devices[allDevices.Count];
 
                 //aktuelle Geräteliste (ProjectData.AllDevices) in ein lokales Array stellen, um das Grid noch einmal zu updaten und dennoch die kurze Wartezeit zu ermöglichen.
-                ProjectData.AllDevices.CopyTo(globalDevicesMirror);
+                allDevices.CopyTo(globalDevicesMirror);
 
                 //aktuelle Geräteliste stehen in ProjectData.AllDevices
                 foreach (Devices device in globalDevicesMirror)
@@ -552,9 +554,9 @@ namespace DeviceControlLibrary1
                 if (Devices.ChoosedDevice.Reachable == false)
                 {
                     result = XPortData.ARP_ADD(fAssignIpAdr.AssignIpAdr, Devices.ChoosedDevice.MacAdresse);
-                    // The old ARP entry is removed using DHCP before the next lines overwrite it
-                    // with the new address.
-                    XPortData.ARP_Delete(Devices.ChoosedDevice.Xportdevice.DHCP.ToString()); //alte 
+                    // The old ARP entry, if the device has an address yet, is removed using DHCP
+                    // before the next lines overwrite it with the new address.
+                    XPortData.ARP_Delete(Devices.ChoosedDevice.Xportdevice.DHCP?.ToString()); //alte 
                     XPortData.connect_telnet(fAssignIpAdr.AssignIpAdr);
                     // Marked reachable before any confirmation. EndAssignXport later corrects this
                     // with a ping.
@@ -578,6 +580,7 @@ namespace DeviceControlLibrary1
                 else
                 {
                     Console.WriteLine("Add new ARP failed");
+                    EndAssignXport();
                 }
 
             }
@@ -650,6 +653,10 @@ namespace DeviceControlLibrary1
                 if (selectedRow[dgcDeviceNr] == null || selectedRow[dgcDeviceNr].ToString().Equals(""))
                 {
                     view.UnselectRow(e.ControllerRow);
+                }
+                else
+                {
+                    globalSelectedProgramStatusRows.Add(selectedRow[dgcDeviceNr]);
                 }
                 // If the list of selected rows is empty, 
                 // clear selection of all rows

@@ -237,7 +237,7 @@ namespace Velnovo.TAS.DeviceConfiguration
                 }
                 else
                 {
-                    DeviceControlLibrary1.fServerIPPort setIPPort = new DeviceControlLibrary1.fServerIPPort();
+                    using DeviceControlLibrary1.fServerIPPort setIPPort = new DeviceControlLibrary1.fServerIPPort();
                     setIPPort.ShowDialog();
                     ucServerAdresse1.mtbServerPort.Text = "7000";
                 }

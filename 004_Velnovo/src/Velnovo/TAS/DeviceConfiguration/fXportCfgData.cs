@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms; 
 using Velnovo.Toolbox;
@@ -71,11 +72,12 @@ namespace Velnovo.TAS.DeviceConfiguration
             // Only the first byte is shown, as two hex digits, for example 2 becomes "02".
             tbSendChar.Text = Devices.ChoosedDevice.Xportdevice.XportRecord3.StartCharSerialChannel1[0].ToString("X2");
 
-            // The whole array is decoded, trailing fill bytes included. Bytes above 0x7F come out
-            // as '?', and the TextChanged handler then writes the text back into the same array.
-            tbString1.Text = (enc.GetString(Devices.ChoosedDevice.Xportdevice.XportRecord2.StringSerPort1)) ;
-            tbString2.Text = (enc.GetString(Devices.ChoosedDevice.Xportdevice.XportRecord2.StringSerPort2));
-            tbApplDevice.Text = (enc.GetString(Devices.ChoosedDevice.Xportdevice.XportRecord2.StringDevice));
+            // The text ends at the first 0xFF fill byte, which the TextChanged handler writes back
+            // as fill. Other bytes above 0x7F come out as '?', and the handler then writes the
+            // text back into the same array.
+            tbString1.Text = (enc.GetString(Devices.ChoosedDevice.Xportdevice.XportRecord2.StringSerPort1.TakeWhile(b => b != 255).ToArray())) ;
+            tbString2.Text = (enc.GetString(Devices.ChoosedDevice.Xportdevice.XportRecord2.StringSerPort2.TakeWhile(b => b != 255).ToArray()));
+            tbApplDevice.Text = (enc.GetString(Devices.ChoosedDevice.Xportdevice.XportRecord2.StringDevice.TakeWhile(b => b != 255).ToArray()));
 
             // Setting these texts raises TextChanged, so loading already copies the device names
             // into XportRecord4's OEM strings.
@@ -129,16 +131,23 @@ namespace Velnovo.TAS.DeviceConfiguration
 
         private void tbSendChar_TextChanged(object sender, EventArgs e)
         {
-            Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord3.StartCharSerialChannel1[0] = 2;
+            // Two hex digits, as loading shows them; other text leaves the record unchanged.
+            try { Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord3.StartCharSerialChannel1[0] = Convert.ToByte(tbSendChar.Text, 16); }
+            catch { }
         }
 
         private void bWriteConfuguration_Click(object sender, EventArgs e)
         {
-            // The write runs on the UI thread, and an exception from it leaves the button
-            // disabled.
+            // The write runs on the UI thread; the button is enabled again even when it throws.
             bWriteConfuguration.Enabled = false;
-            UserControlDevice.WriteEthernetConfiguration();
-            bWriteConfuguration.Enabled = true;
+            try
+            {
+                UserControlDevice.WriteEthernetConfiguration();
+            }
+            finally
+            {
+                bWriteConfuguration.Enabled = true;
+            }
         }
     }
 }

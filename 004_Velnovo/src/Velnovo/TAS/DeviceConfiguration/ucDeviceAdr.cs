@@ -133,7 +133,7 @@ namespace Velnovo.TAS.DeviceConfiguration
             }
             else
             {
-                lDASubnetMaske.ForeColor = Color.Black; // Status nok
+                lDASubnetMaske.ForeColor = Color.Red; // Status nok
             }
         }
 
@@ -146,8 +146,8 @@ namespace Velnovo.TAS.DeviceConfiguration
                 if (XPortData.NetMaskFormatToNetMaskBits(XportSubnetMask, out NetBits))
                 {
                     IsOK = true;
+                    Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.NumberOfHostsBits[0] = NetBits;
                 }
-                Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.NumberOfHostsBits[0] = NetBits;
             }
             return IsOK;
         }
