@@ -1,6 +1,6 @@
 // Stand-in for the diagnose services of a TPort with firmware 3 and above (DiagnoseTemplateController
 // over UdsClientTCP, TCP 6000, raw UDS bytes), holding the identifiers of the sample template
-// (003_VelnoVoDeviceConfigTool/Sample.tttemp) and keeping what is written:
+// (src/Sample.tttemp) and keeping what is written:
 // - F195 software version, the gateway's firmware ("0305" as "3.05"; ASCII, read only; from 3.03
 //   the program unlocks), 0122 send timeout (2 bytes, high byte first, 100 = 10 s), 0150 service
 //   interval (4 bytes, low byte first, only after SecurityAccess); 011E and 0121 as in
