@@ -293,7 +293,7 @@ namespace TPort
                     // and is logged, and the unmodified array is returned.
                     for (int i = 0; i < 4; i++)
                     {
-                        Rand[i] = (byte)(Rand[i] ^= mask[i]);
+                        Rand[i] ^= mask[i];
                     }
                 }
             }
