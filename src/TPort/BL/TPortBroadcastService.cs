@@ -12,7 +12,7 @@ using TPort.BL.Contracts.POCOs;
 namespace TPort.BL
 {
     /// <summary>
-    /// The TPort broadcast protocol of 033 TPort_Broadcast over IBroadcastServiceTT (UDP 7777),
+    /// The TPort broadcast protocol of TPort_Broadcast over IBroadcastServiceTT (UDP 7777),
     /// converted with TPort_Utils. Frames are ASCII text: 8 token characters, 2 command characters
     /// (TPortBroadcastCommandBL as hex), then the fields, IPv4 addresses as 8 hex characters and
     /// the MAC as 12. Replies are either 26 characters (token, command, MAC, 4-digit version

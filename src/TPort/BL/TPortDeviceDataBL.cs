@@ -21,7 +21,7 @@ namespace TPort.BL
     /// woken before its memory is read or written: the one on a TPort's line with the data of its
     /// mode request, one on the RS485 bus behind a gateway by its serial number. One memory value
     /// is Byte0 of its address (IsOnline and the LED standby: 1 for true; master card behaviour: 0
-    /// for standard, as 002 USBDeviceService reads it); the MLU contact's state when locked is
+    /// for standard, as USBDeviceService reads it); the MLU contact's state when locked is
     /// bit 7 of the MLU magnet type.
     /// </summary>
     public class TPortDeviceDataBL : ITPortDeviceDataBL
