@@ -184,7 +184,7 @@ namespace TPortRecords.UI
         /// </summary>
         public void LoadUI(string IpAddress, int Port, bool useIPv6)
         {
-            TPortUIO port = new TPortUIO
+            TPortUIO tport = new TPortUIO
             {
                 IpAddress = IpAddress,
                 Port = Port,
@@ -192,7 +192,7 @@ namespace TPortRecords.UI
             };
             setUIChanges();
 
-            LoadEvent.Invoke(null, port);
+            LoadEvent.Invoke(null, tport);
         }
         public DevExpress.XtraEditors.XtraUserControl GetUserControl()
         {
