@@ -762,7 +762,7 @@ namespace TPort.UI
             rgModes.SelectedIndex = dParams.DeviceMode;
             // EditValue must be a Type present in the list from FillRelayFunction, or the editor
             // shows its empty NullText.
-            lueRelayFunctions.EditValue = dParams.RelayFunction.Type; ;
+            lueRelayFunctions.EditValue = dParams.RelayFunction.Type;
             rgMLUState.EditValue = dParams.IsMluMleMagnetTypeEnergizedOpen;
             rgMLUContact.EditValue = dParams.MluContactLocked;
             ceMluRJ12.EditValue = dParams.MluAtRJ12;

@@ -52,7 +52,7 @@ namespace TPort.UI.Controller
 
         private readonly ICommonsBL _blCommons = null;
 
-        private readonly IXmlHandlerBL _blXmlHanlder = null;
+        private readonly IXmlHandlerBL _blXmlHandler = null;
 
         private readonly ILogger _logger = null;
 
@@ -88,7 +88,7 @@ namespace TPort.UI.Controller
 
         public TPortUIController(
             ILogger logger, 
-            ITPortListUI uiTPortLis, 
+            ITPortListUI uiTPortList, 
             string xmlPath, 
             Form1NotifierUIO form1Notifier, 
             ITPortDeviceDataBL blTPortDeviceData, 
@@ -107,7 +107,7 @@ namespace TPort.UI.Controller
             ITPortParametersFactoryController ctrlTPortParmFact)
         {
             this._logger = logger;
-            this._uiTPortList = uiTPortLis;
+            this._uiTPortList = uiTPortList;
             this._uiDeviceData = uiDeviceData;
             this._uiGatewayData = uiGatewayData;
             this._uiTPortNetConfig = uiTPortNetConfig;
@@ -117,7 +117,7 @@ namespace TPort.UI.Controller
 
             this._blTPortDeviceData = blTPortDeviceData;
             this._blCommons = blCommons;
-            this._blXmlHanlder = blXmlHandler;
+            this._blXmlHandler = blXmlHandler;
             this._xmlPath = xmlPath;
             this._license = license;
             this._mirivexDeviceTypes = mirivexDeviceTypes;
@@ -240,7 +240,7 @@ namespace TPort.UI.Controller
 
                     // The full in-memory list is saved with false as the last argument, while
                     // devices behind a gateway are saved with true.
-                    this._blXmlHanlder.SaveDevices(this._xmlPath, this._listGDI.Select<TPortInfoUIO, SystemDeviceList>(x => this.mappeDevice(x)).ToList(), false);
+                    this._blXmlHandler.SaveDevices(this._xmlPath, this._listGDI.Select<TPortInfoUIO, SystemDeviceList>(x => this.mappeDevice(x)).ToList(), false);
 
                     if (readError)
                     {
@@ -313,7 +313,7 @@ namespace TPort.UI.Controller
                     
                     // Device identification 81 is handled as a gateway and opens the gateway view
                     // instead of the device view.
-                    if (gdi.DeviceIdentification != 81)
+                    if (gdi.DeviceIdentification != (int)MirivexDeviceType.GATEWAY_MLR4000)
                     {
                         // "00.00" as the handle firmware means the handle could not be reached;
                         // the data is still shown.
@@ -542,23 +542,23 @@ namespace TPort.UI.Controller
                 // Makes formDeviceDataClosingEvent skip the list search when the device dialog was
                 // opened from the network configuration dialog.
                 this._deviceDataSaveExecutedFromList = false;
-                TPortInfoUIO tpInfo1 = this._uiTPortNetConfig.GetGerneralDeviceInfo();
+                TPortInfoUIO tpInfo = this._uiTPortNetConfig.GetGerneralDeviceInfo();
                 NetworkConfigurationUIO netConfig = this._uiTPortNetConfig.GetAlternateNetworkConfig();
 
                 if (this.validateAlternateNetConfig(netConfig))
                 {
-                    tpInfo1.IPAddress = netConfig.IPAddress;
-                    tpInfo1.SubnetMask = netConfig.SubnetMask;
-                    tpInfo1.GatewayAddress = netConfig.GatewayAddress;
+                    tpInfo.IPAddress = netConfig.IPAddress;
+                    tpInfo.SubnetMask = netConfig.SubnetMask;
+                    tpInfo.GatewayAddress = netConfig.GatewayAddress;
 
-                    DeviceParametersBLO dParams = this.loadDeviceData(tpInfo1);
+                    DeviceParametersBLO dParams = this.loadDeviceData(tpInfo);
 
                     if (dParams.HandleFirmwareVersion.Equals("00.00"))
                     {
                         this._uiTPortNetConfig.Notify(Resources.GetString("S00363", "Die Softwareversion des Griffes kann nicht gelesen werden, da eine Kommunikation zum Griff nicht möglich ist."), Application.ProductName, Notify.Contracts.NotifyLevel.Warning);
                     }
 
-                    this.showDeviceData(tpInfo1, dParams, false);
+                    this.showDeviceData(tpInfo, dParams, false);
                 }
             }
             catch (TPortReachableExceptionBL)
@@ -616,7 +616,7 @@ namespace TPort.UI.Controller
 
                         // Types 0, 80 and 81 get only the network and TPort buttons; every other
                         // type also gets the device buttons.
-                        if (deviceType != 0 && deviceType != 80 && deviceType != 81)
+                        if (deviceType != (int)MirivexDeviceType.UNKONWN_DEVICE && deviceType != (int)MirivexDeviceType.GATEWAY_IP_485 && deviceType != (int)MirivexDeviceType.GATEWAY_MLR4000)
                         {
                             this._uiTPortNetConfig.EnableAllButtons();
                         }
@@ -817,11 +817,11 @@ namespace TPort.UI.Controller
         {
             switch (deviceMode)
             {
-                case 0: // Online
+                case (int)DeviceMode.Online: // Online
                     this._uiDeviceData.ChangeToOnlineMode();
                     this._uiDeviceData.EnableMasterCardBehavior(false);
                     break;
-                case 1: // Bus
+                case (int)DeviceMode.OfflineBusMode: // Bus
                     this._uiDeviceData.ChangeToOfflineMode();
                     {
                         if (Convert.ToDouble(this._deviceParamsBLO.FirmwareVersion, CultureInfo.InvariantCulture) >= 4.09)
@@ -953,7 +953,7 @@ namespace TPort.UI.Controller
         private async void refreshGatewayDataClick(object sender, DeviceParametersUIO dParams)
         {
             List<DeviceParametersUIO> listOfDevices = new List<DeviceParametersUIO>();
-            List<XmlLibrary.BL.Contracts.POCOs.SystemDeviceList> ListOfDevices = new List<XmlLibrary.BL.Contracts.POCOs.SystemDeviceList>();
+            List<XmlLibrary.BL.Contracts.POCOs.SystemDeviceList> systemDevices = new List<XmlLibrary.BL.Contracts.POCOs.SystemDeviceList>();
 
             try
             {
@@ -975,7 +975,7 @@ namespace TPort.UI.Controller
                     });
 
                     // Add also the device behind gateway in the TPort device directory
-                    ListOfDevices.Add(new XmlLibrary.BL.Contracts.POCOs.SystemDeviceList
+                    systemDevices.Add(new XmlLibrary.BL.Contracts.POCOs.SystemDeviceList
                     {
                         SerialNo = foundDevice.SerialNumber.ToString(),
                         Version = foundDevice.FirmwareVersion,
@@ -988,7 +988,7 @@ namespace TPort.UI.Controller
 
                 // Saved with true as the last argument, as for every other device behind a
                 // gateway.
-                this._blXmlHanlder.SaveDevices(this._xmlPath, ListOfDevices, true);
+                this._blXmlHandler.SaveDevices(this._xmlPath, systemDevices, true);
                 this._uiGatewayData.FillGridViewWithFoundDevicesBehindGateway(listOfDevices);
             }
             catch (Exception ex)
@@ -1053,16 +1053,16 @@ namespace TPort.UI.Controller
                     if (deviceParamsBlo.HandleFirmwareVersion != null)
                     {
                         // Type 170 is excluded from the unreachable-handle warning.
-                        if (deviceParamsBlo.HandleFirmwareVersion.Equals("00.00") && deviceParamsBlo.DeviceType != 170)
+                        if (deviceParamsBlo.HandleFirmwareVersion.Equals("00.00") && deviceParamsBlo.DeviceType != (int)MirivexDeviceType.MLR4000_RS485_HYBRID)
                         {
                             this._uiTPortList.Notify(Resources.GetString("S00363", "Die Softwareversion des Griffes kann nicht gelesen werden, da eine Kommunikation zum Griff nicht möglich ist."), Application.ProductName, Notify.Contracts.NotifyLevel.Warning);
 
                         }
                     }
-                    TPortInfoUIO tpInfo1 = new TPortInfoUIO();
-                    tpInfo1.IPAddress = this._uiGatewayData.GetIPAddress(); // tpInfo is not known later in ShowView, so transport IPAddress (GW-IPAddress) for later RSRC commands
-                    tpInfo1.MacAddress = string.Empty;
-                    this.showDeviceData(tpInfo1, deviceParamsBlo, true);
+                    TPortInfoUIO tpInfo = new TPortInfoUIO();
+                    tpInfo.IPAddress = this._uiGatewayData.GetIPAddress(); // tpInfo is not known later in ShowView, so transport IPAddress (GW-IPAddress) for later RSRC commands
+                    tpInfo.MacAddress = string.Empty;
+                    this.showDeviceData(tpInfo, deviceParamsBlo, true);
                 }
             }
             catch(Exception ex)
@@ -1090,7 +1090,7 @@ namespace TPort.UI.Controller
         /// Runs on a worker task. Returns null when the TPort is unreachable, the records cannot be
         /// read or anything throws; callers treat null as NotReachable.
         /// </summary>
-        private Task<TPortInfoUIO> readTPortParameters(string ipAddress, int port, bool useIPv6, double swVerion)
+        private Task<TPortInfoUIO> readTPortParameters(string ipAddress, int port, bool useIPv6, double swVersion)
         {
             return Task<TPortInfoUIO>.Factory.StartNew(() =>
             {
@@ -1104,7 +1104,7 @@ namespace TPort.UI.Controller
                     {
                         // Software 3 and above is read through UDS identifiers; older versions are
                         // read from the record block.
-                        if (swVerion >= 3)
+                        if (swVersion >= 3)
                         {
                             try
                             {
@@ -1125,12 +1125,12 @@ namespace TPort.UI.Controller
                         }
                         else
                         {
-                            TPortRecordsBLO tpRecrods = this._tpRecords.ReadRecords(ipAddress, port);
+                            TPortRecordsBLO tpRecords = this._tpRecords.ReadRecords(ipAddress, port);
 
-                            if (tpRecrods != null)
+                            if (tpRecords != null)
                             {
-                                tPortParams.RemoteIPAddress = string.Join(".", tpRecrods.RemoteIPAddressA);
-                                tPortParams.RemotePort = this._formatterService.FormatTo(FormatterService.Contracts.Interfaces.FormatType.WORD, tpRecrods.RemotePortA, 2, string.Empty, 1);
+                                tPortParams.RemoteIPAddress = string.Join(".", tpRecords.RemoteIPAddressA);
+                                tPortParams.RemotePort = this._formatterService.FormatTo(FormatterService.Contracts.Interfaces.FormatType.WORD, tpRecords.RemotePortA, 2, string.Empty, 1);
                             }
                             else
                             {
@@ -1599,7 +1599,7 @@ namespace TPort.UI.Controller
         /// </summary>
         private DeviceParametersBLO loadDeviceData(TPortInfoUIO gdi)
         {
-            if(gdi.DeviceIdentification == 81)
+            if(gdi.DeviceIdentification == (int)MirivexDeviceType.GATEWAY_MLR4000)
             {
                 this._deviceParamsBLO = this._blTPortDeviceData.GetGatewayParameters(gdi.IPAddress);
             }
@@ -1760,7 +1760,7 @@ namespace TPort.UI.Controller
                         Date = DateTime.Now.ToString()
                     };
 
-                    this._blXmlHanlder.SaveDevices(this._xmlPath, new List<SystemDeviceList> { deviceList }, true);
+                    this._blXmlHandler.SaveDevices(this._xmlPath, new List<SystemDeviceList> { deviceList }, true);
 
                 }
                 catch (Exception ex)
@@ -1860,7 +1860,7 @@ namespace TPort.UI.Controller
 
             if (!string.IsNullOrEmpty(dParams.Uid) && dParams.DeviceMode == (int)DeviceMode.Online)
             {
-                if (this._blXmlHanlder.DoesUidExistWithAnotherSerialNumber(this._xmlPath, dParams.Uid, dParams.SerialNumber))
+                if (this._blXmlHandler.DoesUidExistWithAnotherSerialNumber(this._xmlPath, dParams.Uid, dParams.SerialNumber))
                 {
                     if (!this._uiDeviceData.NotifyWithInteraction(Resources.GetString("S00089", "Diese ID ist bereits an ein anderes Gerät in der Anlage vergeben!\nTrotzdem speichern?"), Application.ProductName, Notify.Contracts.NotifyLevel.Warning))
                     {

@@ -109,10 +109,10 @@ namespace TPort.UI
         /// </summary>
         private void ceUseGateway_CheckedChanged(object sender, EventArgs e)
         {
-            var checkedState = sender as CheckEdit;
-            if (checkedState != null)
+            var checkEdit = sender as CheckEdit;
+            if (checkEdit != null)
             {
-                GatewaySelectionChange(null, checkedState.Checked);
+                GatewaySelectionChange(null, checkEdit.Checked);
             }
         }
         /// <summary>
@@ -306,7 +306,7 @@ namespace TPort.UI
         {
             var dlg = new XtraMessageBoxForm();
             dlg.StartPosition = FormStartPosition.CenterParent;
-            var a = new XtraMessageBoxArgs
+            var args = new XtraMessageBoxArgs
             {
                 Text = msg,
                 Caption = msgCaption,
@@ -316,18 +316,18 @@ namespace TPort.UI
             switch (notifyLev)
             {
                 case NotifyLevel.Error:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Error);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Error);
                     break;
                 case NotifyLevel.Warning:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
                 case NotifyLevel.Information:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
                 default:
                     break;
             }
-            dlg.ShowMessageBoxDialog(a);
+            dlg.ShowMessageBoxDialog(args);
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace TPort.UI
             DialogResult dr;
             XtraMessageBoxForm dlg = new XtraMessageBoxForm();
             dlg.StartPosition = FormStartPosition.CenterParent;
-            var a = new XtraMessageBoxArgs
+            var args = new XtraMessageBoxArgs
             {
                 Text = msg,
                 Caption = msgCaption,
@@ -350,18 +350,18 @@ namespace TPort.UI
             switch (notifyLev)
             {
                 case NotifyLevel.Error:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Error);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Error);
                     break;
                 case NotifyLevel.Warning:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
                 case NotifyLevel.Information:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
                 default:
                     break;
             }
-            dr = dlg.ShowMessageBoxDialog(a);
+            dr = dlg.ShowMessageBoxDialog(args);
             if (dr == DialogResult.OK)
             {
                 result = true;
@@ -383,7 +383,7 @@ namespace TPort.UI
             DialogResult dr;
             XtraMessageBoxForm dlg = new XtraMessageBoxForm();
             dlg.StartPosition = FormStartPosition.CenterParent;
-            XtraMessageBoxArgs a = new XtraMessageBoxArgs
+            XtraMessageBoxArgs args = new XtraMessageBoxArgs
             {
                 Text = msg,
                 Caption = msgCaption,
@@ -393,18 +393,18 @@ namespace TPort.UI
             switch (notifyLev)
             {
                 case NotifyLevel.Error:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Error);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Error);
                     break;
                 case NotifyLevel.Warning:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
                 case NotifyLevel.Information:
-                    a.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
+                    args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
                 default:
                     break;
             }
-            dr = dlg.ShowMessageBoxDialog(a);
+            dr = dlg.ShowMessageBoxDialog(args);
             if (dr == DialogResult.Yes)
             {
                 result = true;
@@ -468,7 +468,7 @@ namespace TPort.UI
         /// </summary>
         private Contracts.POCOs.NetworkConfigurationUIO getTemporaryNetConfig()
         {
-            Contracts.POCOs.NetworkConfigurationUIO res = new Contracts.POCOs.NetworkConfigurationUIO
+            return new Contracts.POCOs.NetworkConfigurationUIO
             {
                 IPAddress = teTempIPAddress.Text,
                 SubnetMask = teTempSubnetMask.Text,
@@ -476,7 +476,6 @@ namespace TPort.UI
                 MacAddress = _origNetConfig.MacAddress,
                 SWVersion = _origNetConfig.SWVersion
             };
-            return res;
         }
         #endregion
 

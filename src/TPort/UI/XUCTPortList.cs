@@ -475,7 +475,6 @@ namespace TPort.UI
             // read for them.
             if (e.RowHandle >= 0)
             {
-                object row = view.GetRowCellValue(e.RowHandle, gColStatus);
                 // The cast assumes the Status field always holds a TPortStatus value.
                 switch ((TPort.UI.Contracts.Interfaces.TPortStatus)view.GetRowCellValue(e.RowHandle, gColStatus))
                 {
