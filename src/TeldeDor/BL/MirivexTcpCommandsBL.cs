@@ -117,10 +117,9 @@ namespace TeldeDor.BL
         public byte[] SetMemoryParameter(MemoryWriteDataBLO memWriteData)
         {
             _eepromWriteResponse = false;
-            MemoryWriteDataBLO m = memWriteData;
-            return encode(new byte[] { MEMORY_WRITE, (byte)(m.IsInternalMemory ? 1 : 0), (byte)((int)m.MemoryParameterType >> 8), (byte)m.MemoryParameterType, m.OptionByte }
-                .Concat(deviceAddress(m.Uid, m.Manufacturer, m.BlockNumber, m.Signature))
-                .Concat(new byte[] { m.DataByte0, m.DataByte1, m.DataByte2, m.DataByte3, m.DataByte4, m.DataByte5, m.DataByte6, m.DataByte7, m.DataByte8, m.DataByte9 }).ToArray());
+            return encode(new byte[] { MEMORY_WRITE, (byte)(memWriteData.IsInternalMemory ? 1 : 0), (byte)((int)memWriteData.MemoryParameterType >> 8), (byte)memWriteData.MemoryParameterType, memWriteData.OptionByte }
+                .Concat(deviceAddress(memWriteData.Uid, memWriteData.Manufacturer, memWriteData.BlockNumber, memWriteData.Signature))
+                .Concat(new byte[] { memWriteData.DataByte0, memWriteData.DataByte1, memWriteData.DataByte2, memWriteData.DataByte3, memWriteData.DataByte4, memWriteData.DataByte5, memWriteData.DataByte6, memWriteData.DataByte7, memWriteData.DataByte8, memWriteData.DataByte9 }).ToArray());
         }
 
         public byte[] PutUidToDeviceBuffer(int Uid, int Manufacturer, int BlockNumber, int Signature, int newUid)

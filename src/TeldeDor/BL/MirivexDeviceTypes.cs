@@ -97,7 +97,7 @@ namespace TeldeDor.BL
         /// </summary>
         public MirivexDeviceAttributesBLO GetDeviceAttributes(MirivexDeviceType DeviceType)
         {
-            MirivexDeviceAttributesBLO _ddt = null;
+            MirivexDeviceAttributesBLO deviceAttributes = null;
 
             // Exists and FirstOrDefault each scan the list, so a hit costs two linear passes. The
             // Exists check keeps the fallback branch from ever seeing a null.
@@ -106,21 +106,21 @@ namespace TeldeDor.BL
                 // Returns the catalogue's own instance, not a copy, so a caller that changes its
                 // fields changes what every later lookup on this object returns. If a type were
                 // added twice, the first entry added would win.
-                _ddt = _listOfMirivexDeviceTypes.FirstOrDefault(x => x.Type == DeviceType);                                
+                deviceAttributes = _listOfMirivexDeviceTypes.FirstOrDefault(x => x.Type == DeviceType);                                
             }
             else
             {
                 // A new object is built on every miss, so unknown lookups never share state with
                 // each other or with the catalogue. The result is never null.
-                _ddt = new MirivexDeviceAttributesBLO();
-                _ddt.Type = MirivexDeviceType.Undefined;
+                deviceAttributes = new MirivexDeviceAttributesBLO();
+                deviceAttributes.Type = MirivexDeviceType.Undefined;
                 // Undefined is also the band of the bootloader entry, so a caller must check Type,
                 // not RadioType, to tell a bootloader device from an unknown one.
-                _ddt.RadioType = RadioType.Undefined;
-                _ddt.Description = "Unknown Device Type";
+                deviceAttributes.RadioType = RadioType.Undefined;
+                deviceAttributes.Description = "Unknown Device Type";
             }
 
-            return _ddt;
+            return deviceAttributes;
         }
     }
 }
