@@ -205,9 +205,7 @@ namespace SystemKey.Service
             string SystemKeyAes = LoadSystemKey().AesKey;
             string DecryptedSystemKey = _ttCrypter.decryptAesKey(SystemKeyAes);
 
-            List<byte> tempByteSystemKey = _encodingService.GetHexValues(DecryptedSystemKey);
-
-            byte[] ByteSystemKey = tempByteSystemKey.ToArray();
+            byte[] ByteSystemKey = _encodingService.GetHexValues(DecryptedSystemKey).ToArray();
             _encService.Aes128Decryption(Encrypted, Plain, ByteSystemKey);
 
             return Plain;
@@ -217,12 +215,10 @@ namespace SystemKey.Service
 
         private SystemKeyObject createDefaultSystemKey()
         {
-                SystemKeyObject systemKey = null;
                 // Overwrites any existing default key file with the built-in default object, then
                 // returns that same shared instance rather than a copy.
                 File.WriteAllText(defaultSystemKeyPath, JsonSerializer.Serialize(defaultSystemKey));
-                systemKey = defaultSystemKey;
-                return systemKey;
+                return defaultSystemKey;
         }
     }
 }
