@@ -26,7 +26,7 @@ namespace Notify.UI
 
             // The constructor gets null or default values throughout; text, caption and buttons
             // are set just after, and the icon in the switch below.
-            XtraMessageBoxArgs xmbArgs = new XtraMessageBoxArgs((UserLookAndFeel)null, (IWin32Window)null, (string)null, (string)null, (DialogResult[])null, (System.Drawing.Icon)null, 0, DefaultBoolean.Default, (MessageBeepSound)0)
+            XtraMessageBoxArgs xmbArgs = new XtraMessageBoxArgs(null, null, null, null, null, null, 0, DefaultBoolean.Default, MessageBeepSound.None)
             {
                 Text = msg,
                 Caption = msgCaption,
@@ -64,7 +64,7 @@ namespace Notify.UI
             frmMsg.TopMost = true;
             frmMsg.StartPosition = FormStartPosition.CenterParent;
 
-            XtraMessageBoxArgs xmbArgs = new XtraMessageBoxArgs((UserLookAndFeel)null, (IWin32Window)null, (string)null, (string)null, (DialogResult[])null, (System.Drawing.Icon)null, 0, DefaultBoolean.Default, (MessageBeepSound)0)
+            XtraMessageBoxArgs xmbArgs = new XtraMessageBoxArgs(null, null, null, null, null, null, 0, DefaultBoolean.Default, MessageBeepSound.None)
             {
                 Text = msg,
                 Caption = msgCaption,
@@ -108,7 +108,7 @@ namespace Notify.UI
             frmMsg.TopMost = true;
             frmMsg.StartPosition = FormStartPosition.CenterParent;
 
-            XtraMessageBoxArgs xmbArgs = new XtraMessageBoxArgs((UserLookAndFeel)null, (IWin32Window)null, (string)null, (string)null, (DialogResult[])null, (System.Drawing.Icon)null, 0, DefaultBoolean.Default, (MessageBeepSound)0)
+            XtraMessageBoxArgs xmbArgs = new XtraMessageBoxArgs(null, null, null, null, null, null, 0, DefaultBoolean.Default, MessageBeepSound.None)
             {
                 Text = msg,
                 Caption = msgCaption,
