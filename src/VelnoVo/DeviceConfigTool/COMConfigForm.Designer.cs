@@ -276,7 +276,7 @@ namespace VelnoVo.DeviceConfigTool
             this.spEnergizationTime.Properties.MaskSettings.Set("MaskManagerType", typeof(DevExpress.Data.Mask.RegExpMaskManager));
             this.spEnergizationTime.Properties.MaskSettings.Set("mask", "([0-9]|[1-8][0-9]|9[0-9]|[1-8][0-9]{2}|9[0-8][0-9]|99[0-9]|[1-8][0-9]{3}|9[0-8][0-9]{2}|99[0-8][0-9]|999[0-9]|1[0-4][0-9]{3}|15[0-4][0-9]{2}|15500)");
             this.spEnergizationTime.Properties.Increment = new decimal(new int[] {
-            ENGERGIZATION_TIME_STEP_WIDTH,
+            ENERGIZATION_TIME_STEP_WIDTH,
             0,
             0,
             0});
@@ -331,14 +331,14 @@ namespace VelnoVo.DeviceConfigTool
             resources.ApplyResources(this.cbMLU_Steckleiste, "cbMLU_Steckleiste");
             this.cbMLU_Steckleiste.Name = "cbMLU_Steckleiste";
             this.cbMLU_Steckleiste.UseVisualStyleBackColor = true;
-            this.cbMLU_Steckleiste.CheckedChanged += new System.EventHandler(this.checkBox3_CheckedChanged);
+            this.cbMLU_Steckleiste.CheckedChanged += new System.EventHandler(this.cbMLU_Steckleiste_CheckedChanged);
             // 
             // cbMLU_RJ12
             // 
             resources.ApplyResources(this.cbMLU_RJ12, "cbMLU_RJ12");
             this.cbMLU_RJ12.Name = "cbMLU_RJ12";
             this.cbMLU_RJ12.UseVisualStyleBackColor = true;
-            this.cbMLU_RJ12.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
+            this.cbMLU_RJ12.CheckedChanged += new System.EventHandler(this.cbMLU_RJ12_CheckedChanged);
             // 
             // llMLUInterfaces
             // 

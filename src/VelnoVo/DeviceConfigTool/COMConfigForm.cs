@@ -35,7 +35,7 @@ namespace VelnoVo.DeviceConfigTool
 		/// The energization time is kept in its own register (Nachbestromung) in steps of this many
 		/// ms, as for the devices behind a TPort (TPortUIController).
 		/// </summary>
-		private const int ENGERGIZATION_TIME_STEP_WIDTH = 500;
+		private const int ENERGIZATION_TIME_STEP_WIDTH = 500;
 
 		private const string NoDeviceText = "No USB device found.";
 		private const string NotAcceptedText = "The device did not accept the setting.";
@@ -106,7 +106,7 @@ namespace VelnoVo.DeviceConfigTool
 				usbDeviceService.GetOpenDuration(deviceSignature, out byte openDuration);
 				teOpenDuration.Text = openDuration.ToString();
 				usbDeviceService.GetMemory(deviceSignature, (int)MemoryParameterType.Nachbestromung, out byte energizationTime);
-				spEnergizationTime.EditValue = energizationTime * ENGERGIZATION_TIME_STEP_WIDTH;
+				spEnergizationTime.EditValue = energizationTime * ENERGIZATION_TIME_STEP_WIDTH;
 
 				usbDeviceService.GetBacklightBehavior(deviceSignature, out byte backlight);
 				lueLedColorA.EditValue = (byte)(backlight & 0x07);
@@ -199,7 +199,7 @@ namespace VelnoVo.DeviceConfigTool
 		private void spEnergizationTime_EditValueChanged(object sender, EventArgs e)
 		{
 			Run(() => Check(usbDeviceService.SetMemory(deviceSignature, (int)MemoryParameterType.Nachbestromung,
-				(byte)(Convert.ToInt32(spEnergizationTime.EditValue) / ENGERGIZATION_TIME_STEP_WIDTH), out bool success), success));
+				(byte)(Convert.ToInt32(spEnergizationTime.EditValue) / ENERGIZATION_TIME_STEP_WIDTH), out bool success), success));
 		}
 
 		private void ceMLULockedOpen_CheckedChanged(object sender, EventArgs e)
@@ -213,13 +213,13 @@ namespace VelnoVo.DeviceConfigTool
 		}
 
 		/// <summary> MLU on the RJ12 interface </summary>
-		private void checkBox2_CheckedChanged(object sender, EventArgs e)
+		private void cbMLU_RJ12_CheckedChanged(object sender, EventArgs e)
 		{
 			Run(() => Check(usbDeviceService.Activate(deviceSignature, MluOption(), out bool success), success));
 		}
 
 		/// <summary> MLU on the pin header </summary>
-		private void checkBox3_CheckedChanged(object sender, EventArgs e)
+		private void cbMLU_Steckleiste_CheckedChanged(object sender, EventArgs e)
 		{
 			Run(() => Check(usbDeviceService.Activate(deviceSignature, MluOption(), out bool success), success));
 		}

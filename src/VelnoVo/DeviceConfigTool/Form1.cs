@@ -68,7 +68,7 @@ namespace VelnoVo.DeviceConfigTool
             ProjectData.DebugMode = byte.Parse(ConfigurationManager.AppSettings["DebugMode"]);
             // ConfigMode bit 0: "Default Values" asks for the server address of a module it does not know by name.
             ProjectData.ConfigMode = byte.Parse(ConfigurationManager.AppSettings["ConfigMode"]);
-            // The XPort parts (031, 049, 004) log through ServiceTraceListener.
+            // The XPort code (Velnovo.Devices, Velnovo.XPortConfiguration, the device grid) logs through ServiceTraceListener.
             ServiceTraceListener._Logger = logger;
             // A full path: IniFile takes a name without a backslash as one beside the exe, found
             // by a backslash in the exe path, which Mono does not have.
