@@ -51,7 +51,6 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
             byte[] deviceSignature = new byte[2];
-            byte[] systemKey = new byte[18];
             writeUID_success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammZylinderID(UID_MSB,UID_LSB,Manufacturer,1);
@@ -173,20 +172,20 @@ namespace Velnovo.CommunicationComponents
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] zylinder_response = new byte[16];
-                    byte[] zylinder_response_2 = new byte[16];
-                    Buffer.BlockCopy(_data.Data, 2, zylinder_response_2, 0, 16);
-                    zylinder_response = _skService.DecryptWithSystemKey(zylinder_response_2);
+                    byte[] encoded_response = new byte[16];
+                    Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
+                    zylinder_response = _skService.DecryptWithSystemKey(encoded_response);
 
                     // In decrypted replies, byte 1 with the high bit set (128 or above) marks an
                     // error.
                     if (zylinder_response[1] >= 128) {
                         HandleSoftwareVersion = "";
                     } else {
-                        byte[] Channel = new byte[2];
-                        Buffer.BlockCopy(zylinder_response, 5, Channel, 0, 2);
+                        byte[] version = new byte[2];
+                        Buffer.BlockCopy(zylinder_response, 5, version, 0, 2);
                         // Version bytes 5 and 6 are formatted as hex joined with '.', so bytes
                         // 0x01 and 0x23 would give "01.23".
-                        HandleSoftwareVersion = Toolbox.Tools.ByteArrayToHexString(Channel, '.', true).ToString();
+                        HandleSoftwareVersion = Toolbox.Tools.ByteArrayToHexString(version, '.', true);
                     }
                 }
             }
@@ -829,11 +828,10 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] protocol_register = WiegandOperationStatus;
             byte[] systemKey = new byte[18];
             byte[] data = new byte[10];
-            data[0] = protocol_register[0];
-            data[1] = protocol_register[1];
+            data[0] = WiegandOperationStatus[0];
+            data[1] = WiegandOperationStatus[1];
             write_success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x2d, 0x12, data, DeviceSignature);
@@ -1193,7 +1191,6 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
             byte[] systemKey = new byte[18];
-            byte[] data = new byte[8];
 
             success = false;
 
