@@ -11,7 +11,7 @@ namespace Velnovo.CommunicationComponents
     /// many data bytes; a request's data starts with its command byte. Each block received raises
     /// DataReceived.
     /// </summary>
-    public class DeviceCommunicationRS232 : IDeviceCommunication, IProtocolmplementationRS232
+    public class DeviceCommunicationRS232 : IDeviceCommunication, IProtocolImplementationRS232
     {
         private readonly SerialPort serialPort = new SerialPort();
         private readonly AutoResetEvent responseReceived = new AutoResetEvent(false);

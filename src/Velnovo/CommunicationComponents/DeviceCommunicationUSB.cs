@@ -18,7 +18,7 @@ namespace Velnovo.CommunicationComponents
     {
         private readonly ILogger _logger;
         private readonly UsbHidPort _usbDevicePort;
-        private readonly IProtocolmplementationUSB_HID _protocol = new ProtocolV4ImplementationUSB();
+        private readonly IProtocolImplementationUSB_HID _protocol = new ProtocolV4ImplementationUSB();
 
         public DeviceCommunicationUSB(ILogger logger, UsbHidPort usbDevicePort)
         {

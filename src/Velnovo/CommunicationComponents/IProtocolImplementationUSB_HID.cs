@@ -6,7 +6,7 @@ namespace Velnovo.CommunicationComponents
     /// USB HID protocol that is fed whole received reports; ReceivedData is meaningful once
     /// ProcessReceivedData returns Completed, and reading it resets the state for the next block.
     /// </summary>
-    public interface IProtocolmplementationUSB_HID
+    public interface IProtocolImplementationUSB_HID
     {
         /// <summary>
         /// process the received data from the lower layer

@@ -5,7 +5,7 @@ namespace Velnovo.CommunicationComponents
     /// Serial protocol that is fed received bytes one at a time; ReceivedData is meaningful once
     /// ProcessReceivedData returns Completed, and reading it resets the state for the next block.
     /// </summary>
-    public interface IProtocolmplementationRS232
+    public interface IProtocolImplementationRS232
     {
         /// <summary>
         /// process the received data from the lower layer
