@@ -155,7 +155,7 @@ namespace Velnovo.CommunicationComponents
         /// </summary>
         public DataReceivedStatus GetHandleSoftwareVersion(byte[] DeviceSignature, out string HandleSoftwareVersion) 
         {
-            byte[] handle_systemKey = new byte[18]; 
+            byte[] encryptedTelegram = new byte[18]; 
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
             HandleSoftwareVersion = "";
@@ -165,10 +165,10 @@ namespace Velnovo.CommunicationComponents
             // Encrypted telegrams travel as an 18-byte buffer in which the 16 cipher bytes start
             // at offset 2, and the reply uses the same layout. Bytes 0 and 1 are left at zero
             // here.
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, handle_systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, handle_systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] zylinder_response = new byte[16];
@@ -203,15 +203,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             OnlineMode = false;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x12, 0x01, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -239,16 +239,16 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] telegramm = null;
             HandleIsOpen = false;
 
             telegramm = ProtocolV4ImplementationUSB.TelegrammRemoteOpen(Option, RemoteOpenSignature, RemoteOpenAuthOld, RemoteOpenAuthNew, AesSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     // Same 2-byte offset and 16-byte cipher block as the Buffer.BlockCopy form
@@ -271,16 +271,16 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] telegramm = null;
             RemoteOpenSignature = null;
 
             telegramm = ProtocolV4ImplementationUSB.TelegrammSignature2(0x01, AesSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
@@ -303,16 +303,16 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             success = false;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = BacklightBehavior;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x29, 0x11, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -339,15 +339,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             BacklightBehavior = 0x00;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x29, 0x01, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -373,15 +373,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             OpenDuration = 0x00;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x14, 0x01, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -408,16 +408,16 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             success = false;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = (byte)OpenDuration;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x14, 0x11, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -444,13 +444,13 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             Value = 0x00;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory((byte)(Address >> 8), (byte)Address, 0x01, new byte[10], DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
@@ -473,16 +473,16 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             success = false;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = Value;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory((byte)(Address >> 8), (byte)Address, 0x11, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
@@ -504,17 +504,17 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = modus;
             write_success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1,0x12,0x11,data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -544,16 +544,16 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             success = false;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = masterCardBehavior;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x2F, 0x11, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -582,15 +582,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             IsMasterCardBehaviorStandard_Old = false;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x2F, 0x01, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -612,7 +612,7 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = logicSwitchStatus;
                        
@@ -620,10 +620,10 @@ namespace Velnovo.CommunicationComponents
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x60, 0x11, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -647,17 +647,17 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             LogicSwitchStatus= 0;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x60, 0x01, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen)
             {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived)
                 {
@@ -684,17 +684,17 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
             byte[] wiegandOperationStatus = new byte[2];
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x2d, 0x02, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             WiegandOperationStatus = wiegandOperationStatus;
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -715,17 +715,17 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = osdpOperationMode;
             success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x68, 0x11, data, deviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -752,17 +752,17 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = osdpBaudrate;
             success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x67, 0x11, data, deviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -789,7 +789,7 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = osdpAddress;
 
@@ -797,10 +797,10 @@ namespace Velnovo.CommunicationComponents
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x66, 0x11, data, deviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -828,7 +828,7 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = WiegandOperationStatus[0];
             data[1] = WiegandOperationStatus[1];
@@ -836,10 +836,10 @@ namespace Velnovo.CommunicationComponents
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x2d, 0x12, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -868,15 +868,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             osdpOperationMode = 0x00;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x68, 0x01, data, deviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -899,15 +899,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             osdpAddress = 0x00;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x66, 0x01, data, deviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -930,15 +930,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             osdpBaudrate = 0x00;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x67, 0x01, data, deviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -966,15 +966,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             RelaisFunction = 0;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x1c, 0x01, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -998,15 +998,15 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             AlwaysOpen = false;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x11, 0x01, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -1032,17 +1032,17 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
             data[0] = modus;
             write_success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd1, 0x11, 0x11, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -1116,17 +1116,17 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(MSB_Address, LSB_Address, Length, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -1153,17 +1153,17 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[8];
 
             success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammKey(0x00, 0x00, 0x00, 0x00, 3, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -1190,16 +1190,16 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
 
             success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammDatenReset(DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -1224,15 +1224,15 @@ namespace Velnovo.CommunicationComponents
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammActivate(option, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
@@ -1261,15 +1261,15 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             write_success = false;
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammInternMemory(0x00, 0x70, 0x1a, key_part1, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -1292,17 +1292,17 @@ namespace Velnovo.CommunicationComponents
         {
             DataReceivedStatus results = DataReceivedStatus.Unknown;
             TransmitData _data = new TransmitData();
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             write_success = false;
 
             // The second part follows at 0x7A, which is 10 bytes after 0x70, with command 0x16. It
             // is judged by the same exact-echo rule.
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammInternMemory(0x00, 0x7A, 0x16, key_part2, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
@@ -1333,17 +1333,17 @@ namespace Velnovo.CommunicationComponents
             TransmitData _data = new TransmitData();
             success = false;
 
-            byte[] systemKey = new byte[18];
+            byte[] encryptedTelegram = new byte[18];
             byte[] data = new byte[10];
 
             System.Buffer.BlockCopy(CompanyCode, 0, data, 0, CompanyCode.Length);
 
             byte[] telegramm = ProtocolV4ImplementationUSB.TelegrammMemory(0xd2, 0x04, 0x12, data, DeviceSignature);
 
-            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, systemKey, 2, 16);
+            Buffer.BlockCopy(_skService.EncryptWithSystemKey(telegramm), 0, encryptedTelegram, 2, 16);
 
             if (_usbDeviceCommunication.IsOpen) {
-                results = _usbDeviceCommunication.Send(0xa8, systemKey, 500, 3, out _data);
+                results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
                 if (results == DataReceivedStatus.DataReceived) {
                     byte[] response = new byte[16];
