@@ -751,7 +751,7 @@ namespace DiagnoseTemplate.UI
         /// <returns></returns>
         private TemplateItemUIO mappeRWTemplate(RWItemBLO item)
         {
-            TemplateItemUIO items = new TemplateItemUIO()
+            return new TemplateItemUIO()
             {
                 Id = item.Id.ToString("X4"),
                 Name = item.Name,                
@@ -769,12 +769,11 @@ namespace DiagnoseTemplate.UI
                 ByteOrder = item.ByteOrder,
                 InvExpression = item.InvExpression,
             };
-            return items;
         }
 
         private RWItemBLO mappeRWTemplate(TemplateItemUIO item)
         {
-            RWItemBLO items = new RWItemBLO()
+            return new RWItemBLO()
             {
                 Id = int.Parse(item.Id, NumberStyles.HexNumber),
                 Name = item.Name,
@@ -790,7 +789,6 @@ namespace DiagnoseTemplate.UI
                 Value = item.RawValue,
                 InvExpression = item.InvExpression
             };
-            return items;
         }
 
         private string mappeRawValue(byte[] value)

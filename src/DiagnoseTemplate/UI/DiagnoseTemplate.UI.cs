@@ -396,14 +396,12 @@ namespace DiagnoseTemplate.UI
                 throw new SecurityAccessLevelExceptionUI();
             }
 
-            SecurityAccessUIO securityAccess = new SecurityAccessUIO()
+            return new SecurityAccessUIO()
             {
                 Name = selectedItem.Name,
                 Level = (byte)selectedItem.Value,
                 Key = this.teSecurityAccessKey.Text
             };
-
-            return securityAccess;
         }
 
         #endregion IDiagnoseTemplateSAUI
