@@ -73,7 +73,7 @@ namespace DiagnoseTemplate
 
         private RWItemBLO mappeItem(DtItem item)
         {
-            var result = new RWItemBLO()
+            return new RWItemBLO()
             {
                 Name = item.Name,
                 Id = idConverter(item.Id),
@@ -89,23 +89,17 @@ namespace DiagnoseTemplate
                 Encryption = item.Encryption,
                 ByteOrder = item.ByteOrder
             };
-
-            return result;
-
         }
 
         private SecurityAccessItemBLO mappeSAItem(DtSecurityAccessItem item) 
         {
             // Only the first byte of the level string is kept as the access level.
-            var result = new SecurityAccessItemBLO()
+            return new SecurityAccessItemBLO()
             {
                 Name = item.SecurityAccessName,
                 Key = getUdsKeyAsByteArray(item.SecurityAccessKey),
                 Level = _blHexEncoding.GetHexValues(item.SecurityAccessLevel)[0]
             };
-
-            return result;
-
         }
 
         private int idConverter(string strId)
@@ -114,9 +108,7 @@ namespace DiagnoseTemplate
 
             // Only the first two bytes are used, high byte first, so "12 34" gives 0x1234 = 4660.
             // Fewer than two bytes throws; any extra bytes are ignored.
-            int id = (lstHex[0] << 8) + lstHex[1];
-
-            return id;
+            return (lstHex[0] << 8) + lstHex[1];
         }
 
         private double swvConverter(string strSwv)
