@@ -12,13 +12,13 @@ namespace UDS.BL
         /// </summary>
         public byte[] RequestWriteDataByIdentifier(int Identifier, byte[] Data)
         {
-            List<byte> responeSeed = new List<byte>();
+            List<byte> request = new List<byte>();
 
-            responeSeed.Add(UDS_SID_WRITE_DATA_BY_IDENTIFIER);
-            responeSeed.Add((byte)(Identifier >> 8));
-            responeSeed.Add((byte)Identifier);
-            responeSeed.AddRange(Data);
-            return responeSeed.ToArray();
+            request.Add(UDS_SID_WRITE_DATA_BY_IDENTIFIER);
+            request.Add((byte)(Identifier >> 8));
+            request.Add((byte)Identifier);
+            request.AddRange(Data);
+            return request.ToArray();
         }
 
         public bool ParseResponseWriteDataByIdentifier(int Identifier, byte[] Response)

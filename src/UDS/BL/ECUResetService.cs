@@ -12,11 +12,11 @@ namespace UDS.BL
         private const byte UDS_SID_ECU_RESET = 0x11;
         public byte[] RequestECUReset(byte ResetType)
         {
-            List<byte> response = new List<byte>();
+            List<byte> request = new List<byte>();
 
-            response.Add(UDS_SID_ECU_RESET);
-            response.Add(ResetType);
-            return response.ToArray();
+            request.Add(UDS_SID_ECU_RESET);
+            request.Add(ResetType);
+            return request.ToArray();
 
         }
 

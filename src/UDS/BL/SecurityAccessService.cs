@@ -30,14 +30,14 @@ namespace UDS.BL
         /// </summary>
         public byte[] SendKey(byte SecurityAccessType, byte[] Key, byte[] Seed)
         {
-            List<byte> response = new List<byte>();
+            List<byte> request = new List<byte>();
             _blEncryption.Aes128Encryption(Seed, Seed, Key);
 
-            response.Add(UDS_SID_SECURITY_ACCESS);
+            request.Add(UDS_SID_SECURITY_ACCESS);
             // Key is sent under the next sub-function: type 0x01 sends 0x02.
-            response.Add((byte)(SecurityAccessType + 1));
-            response.AddRange(Seed);
-            return response.ToArray();
+            request.Add((byte)(SecurityAccessType + 1));
+            request.AddRange(Seed);
+            return request.ToArray();
         }
 
         /// <summary>
