@@ -162,17 +162,17 @@ namespace Velnovo.Devices
 
         public string XportDeviceName1
         {
-            get { return xportdevice.XportDeviceName11; }
+            get { return xportdevice.XportDeviceName1; }
         }
 
         public string XportDeviceName2
         {
-            get { return xportdevice.XportDeviceName21; }
+            get { return xportdevice.XportDeviceName2; }
         }
 
         public string XportDeviceName3
         {
-            get { return xportdevice.XportDeviceName31; }
+            get { return xportdevice.XportDeviceName3; }
         }
 
         public XPortData.XPortSetupRecord_0 Xport_Record0
@@ -222,7 +222,7 @@ namespace Velnovo.Devices
             byte[] dummy1 = new byte[4];
             System.Buffer.BlockCopy(DeviceDaten, 3, dummy1, 0, 4);
             SerielNumber = Tools.UL(dummy1).ToString();
-            Devicename = xport.XportDeviceName11;
+            Devicename = xport.XportDeviceName1;
             xportdevice = xport;
             reachable = pingresult;
         }
@@ -362,7 +362,7 @@ namespace Velnovo.Devices
                                     // written into record 0, and ReadXPortConfig later reads the
                                     // real records over TCP.
                                     SetDefaultXPortData(xDirekt);
-                                    xDirekt.XportDeviceName11 = "???";
+                                    xDirekt.XportDeviceName1 = "???";
                                     byte[] ip4byte = new byte[4];
                                     ip4byte = Tools.IpToByteArray(empfangsKopie.Address.ToString());
                                     xDirekt.XportRecord0.XPortIPAddress[0] = ip4byte[0];
@@ -479,7 +479,7 @@ namespace Velnovo.Devices
 
                                     XPortData xDirekt = new XPortData(tmpResult, empfangsKopie.Address);
                                     SetDefaultXPortData(xDirekt);
-                                    xDirekt.XportDeviceName11 = "???";
+                                    xDirekt.XportDeviceName1 = "???";
                                     byte[] ip4byte = new byte[4];
                                     ip4byte = Tools.IpToByteArray(empfangsKopie.Address.ToString());
                                     xDirekt.XportRecord0.XPortIPAddress[0] = ip4byte[0];
@@ -546,7 +546,7 @@ namespace Velnovo.Devices
                 // The temporary route to the device is set up before the TCP read and removed
                 // right after, also when the read throws, so both calls must stay around
                 // GetXPortConfig in this order.
-                XPortData.RootIPAdr(deviceIpAdr, Globals.IpAdressAsString);
+                XPortData.RouteIPAdr(deviceIpAdr, Globals.IpAdressAsString);
                 try
                 {
                     entry.Devicename = GetXPortConfig(entry, ref readSuccess);
@@ -554,7 +554,7 @@ namespace Velnovo.Devices
                 }
                 finally
                 {
-                    XPortData.UnRootIPAdr(deviceIpAdr);
+                    XPortData.UnRouteIPAdr(deviceIpAdr);
                 }
             }
             return success;
@@ -631,10 +631,10 @@ namespace Velnovo.Devices
                             data.Xportdevice.XportRecord4 = (XPortData.XPortSetupRecord_4)Marshal.PtrToStructure(p1, typeof(XPortData.XPortSetupRecord_4));
                             if (data.Xportdevice.XportRecord4.Header[3] == 0xd4 && len == dummy1.Length)
                             {
-                                data.Xportdevice.XportDeviceName11 = Tools.AsciiByteToString(data.Xportdevice.XportRecord4.OEMString1);
-                                result = data.Xportdevice.XportDeviceName11;
-                                data.Xportdevice.XportDeviceName21 = Tools.AsciiByteToString(data.Xportdevice.XportRecord4.OEMString2);
-                                data.Xportdevice.XportDeviceName31 = Tools.AsciiByteToString(data.Xportdevice.XportRecord4.OEMString3);
+                                data.Xportdevice.XportDeviceName1 = Tools.AsciiByteToString(data.Xportdevice.XportRecord4.OEMString1);
+                                result = data.Xportdevice.XportDeviceName1;
+                                data.Xportdevice.XportDeviceName2 = Tools.AsciiByteToString(data.Xportdevice.XportRecord4.OEMString2);
+                                data.Xportdevice.XportDeviceName3 = Tools.AsciiByteToString(data.Xportdevice.XportRecord4.OEMString3);
                                 success = true;
                             }
 
@@ -692,7 +692,7 @@ namespace Velnovo.Devices
                 XPortData xDirekt = new XPortData(tmpImage, receiveSender.Address);
                 // This name is replaced straight away by SetDefaultXPortData, which sets the name
                 // from the device type code.
-                xDirekt.XportDeviceName11 = "Serielles Device";
+                xDirekt.XportDeviceName1 = "Serielles Device";
                 SetDefaultXPortData(xDirekt);
                 Devices devices = new Devices(ProjectData.ProjectData.AllDevices.Count, 0, dummy, xDirekt, true);
                 return devices;
@@ -723,10 +723,10 @@ namespace Velnovo.Devices
             data.XportRecord3 = (XPortData.XPortSetupRecord_3)Marshal.PtrToStructure(p1, typeof(XPortData.XPortSetupRecord_3));
             Marshal.Copy(dummy1, 0, p1, dummy1.Length);
             data.XportRecord4 = (XPortData.XPortSetupRecord_4)Marshal.PtrToStructure(p1, typeof(XPortData.XPortSetupRecord_4));
-            data.XportDeviceName11 = GetDeviceCode(data.MXport.image[0]);                                                  //Zylindertytp abfragen und in XpoartDevicename schreiben
-            Tools.StringToAsciiByte(data.XportDeviceName11, data.XportRecord4.OEMString1, 0);
-            data.XportDeviceName21 = "";
-            data.XportDeviceName31 = "";
+            data.XportDeviceName1 = GetDeviceCode(data.MXport.image[0]);                                                  //Zylindertytp abfragen und in XpoartDevicename schreiben
+            Tools.StringToAsciiByte(data.XportDeviceName1, data.XportRecord4.OEMString1, 0);
+            data.XportDeviceName2 = "";
+            data.XportDeviceName3 = "";
             Marshal.FreeHGlobal(p);
             Marshal.FreeHGlobal(p1);
             return true;

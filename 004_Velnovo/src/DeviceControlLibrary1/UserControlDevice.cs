@@ -382,12 +382,12 @@ namespace DeviceControlLibrary1
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                // The current address is used for both root and unroot, so it must be read before
+                // The current address is used for both route and unroute, so it must be read before
                 // any step changes it.
                 string fid = tmpDevice.Xportdevice.DHCP.ToString();
-                // Result codes: 0 means written, -2 means root or unroot failed, -4 means the
+                // Result codes: 0 means written, -2 means route or unroute failed, -4 means the
                 // config write failed.
-                if (!XPortData.RootIPAdr(fid, Globals.IpAdressAsString))
+                if (!XPortData.RouteIPAdr(fid, Globals.IpAdressAsString))
                 {
                     VelnovoThreads.WorkingResult = -2;
                 }
@@ -400,9 +400,9 @@ namespace DeviceControlLibrary1
                     VelnovoThreads.WorkingResult = -4;
                 }
 
-                // Unroot is always attempted, even after a failed root. If it fails, it overrides
+                // Unroute is always attempted, even after a failed route. If it fails, it overrides
                 // any earlier result with -2, including success.
-                if (!XPortData.UnRootIPAdr(fid))
+                if (!XPortData.UnRouteIPAdr(fid))
                 {
                     VelnovoThreads.WorkingResult = -2;
                 }

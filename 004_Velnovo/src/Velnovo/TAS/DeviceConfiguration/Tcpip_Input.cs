@@ -266,10 +266,10 @@ namespace Velnovo.TAS.DeviceConfiguration
 
         private void cbXportDeviceName_TextChanged(object sender, EventArgs e)
         {
-            // The name is written as ASCII into OEMString1 and read back, so XportDeviceName11
+            // The name is written as ASCII into OEMString1 and read back, so XportDeviceName1
             // holds what the record actually stores.
             Tools.StringToAsciiByte(cbXportDeviceName.Text, Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString1, 0);
-            Devices.Devices.ChoosedDevice.Xportdevice.XportDeviceName11 = Tools.AsciiByteToString(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString1);
+            Devices.Devices.ChoosedDevice.Xportdevice.XportDeviceName1 = Tools.AsciiByteToString(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString1);
         }
 
     }

@@ -81,9 +81,9 @@ namespace Velnovo.TAS.DeviceConfiguration
 
             // Setting these texts raises TextChanged, so loading already copies the device names
             // into XportRecord4's OEM strings.
-            tbOEMString1.Text = Devices.ChoosedDevice.Xportdevice.XportDeviceName11;
-            tbOEMString2.Text = Devices.ChoosedDevice.Xportdevice.XportDeviceName21;
-            tbOEMString3.Text = Devices.ChoosedDevice.Xportdevice.XportDeviceName31;
+            tbOEMString1.Text = Devices.ChoosedDevice.Xportdevice.XportDeviceName1;
+            tbOEMString2.Text = Devices.ChoosedDevice.Xportdevice.XportDeviceName2;
+            tbOEMString3.Text = Devices.ChoosedDevice.Xportdevice.XportDeviceName3;
 
             SetLanguage();
         }

@@ -233,7 +233,7 @@ namespace Velnovo.XPortConfiguration
             public byte[] OEMMacIdr;
             public byte CountryCode;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
-            public byte[] Reseverd;
+            public byte[] Reserved;
             public byte LengthCfgPara;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 31)]
             public byte[] OEMString1;
@@ -278,26 +278,26 @@ namespace Velnovo.XPortConfiguration
             get { return swv; }
             set { swv = value; }
         }
-        private String XportDeviceName1;
+        private String xportDeviceName1;
 
-        public String XportDeviceName11
+        public String XportDeviceName1
         {
-            get { return XportDeviceName1; }
-            set { XportDeviceName1 = value; }
+            get { return xportDeviceName1; }
+            set { xportDeviceName1 = value; }
         }
-        private String XportDeviceName2;
+        private String xportDeviceName2;
 
-        public String XportDeviceName21
+        public String XportDeviceName2
         {
-            get { return XportDeviceName2; }
-            set { XportDeviceName2 = value; }
+            get { return xportDeviceName2; }
+            set { xportDeviceName2 = value; }
         }
-        private String XportDeviceName3;
+        private String xportDeviceName3;
 
-        public String XportDeviceName31
+        public String XportDeviceName3
         {
-            get { return XportDeviceName3; }
-            set { XportDeviceName3 = value; }
+            get { return xportDeviceName3; }
+            set { xportDeviceName3 = value; }
         }
         [Category("IPAdr"),
         Description("Adresse des XPorts")]
@@ -390,7 +390,7 @@ namespace Velnovo.XPortConfiguration
         /// <param name="deviceIPAdr">IP Adresse des Ports</param>
         /// <param name="ownIpAdr">IP Adresse THT</param>
         /// <returns>Erfolg</returns>
-        public static bool RootIPAdr(string deviceIPAdr, string ownIpAdr)
+        public static bool RouteIPAdr(string deviceIPAdr, string ownIpAdr)
         {
             bool ret = false;
             if (!IsSafeArgument(deviceIPAdr) || !IsSafeArgument(ownIpAdr))
@@ -422,7 +422,7 @@ namespace Velnovo.XPortConfiguration
         /// </summary>
         /// <param name="deviceIPAdr">IP Adresse des Ports</param>
         /// <returns>Erfolg</returns>
-        public static bool UnRootIPAdr(string deviceIPAdr)
+        public static bool UnRouteIPAdr(string deviceIPAdr)
         {
             bool ret = false;
             if (!IsSafeArgument(deviceIPAdr))
@@ -550,9 +550,9 @@ namespace Velnovo.XPortConfiguration
             // Binding to the global local address picks the interface the device is reached
             // through. Port 0 lets the system choose the local port.
             IPEndPoint _localEndPoint = new IPEndPoint(TAS.Utils.Globals.IpAddress, 0);
-            Socket _udpSock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            Socket _tcpSock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
-            _udpSock.ReceiveTimeout = 3000;
+            _tcpSock.ReceiveTimeout = 3000;
             // Every record travels as a fixed packed image. Record 0 is 124 bytes: 20 bytes of
             // leading fields, two 48-byte channel blocks and 8 hardware bytes. Records 1 to 4 are
             // 130 bytes each, so this one buffer is reused for records 1, 2 and 3 after record 4.
@@ -565,18 +565,18 @@ namespace Velnovo.XPortConfiguration
             IntPtr buffer4 = Marshal.AllocHGlobal(senddata4.Length);
             try
             {
-                _udpSock.Bind(_localEndPoint);
+                _tcpSock.Bind(_localEndPoint);
                 string deviceIpAdresse = data.DHCP.ToString();
                 // 30718 is the configuration port used for all records and the reset message.
                 IPEndPoint device = new IPEndPoint(IPAddress.Parse(deviceIpAdresse), 30718);
-                EndPoint xxport = new IPEndPoint(IPAddress.Parse(deviceIpAdresse), 30718);
+                EndPoint remote = new IPEndPoint(IPAddress.Parse(deviceIpAdresse), 30718);
                 try
                 {
                     // A short pause precedes each send in the sequence; record 3 and the reset
                     // wait 100 ms.
                     Thread.Sleep(25);
                     TAS.Utils.ServiceTraceListener.doLog("Establishing 1. socket connection ...", TraceLevel.Verbose);
-                    _udpSock.Connect(device);
+                    _tcpSock.Connect(device);
                 }
                 catch
                 {
@@ -600,14 +600,14 @@ namespace Velnovo.XPortConfiguration
                     Marshal.Copy(buffer4, senddata4, 0, Marshal.SizeOf(typeof(XPortSetupRecord_4)));
                     TAS.Utils.ServiceTraceListener.doLog("Writing XportRecord4 ...!", TraceLevel.Verbose);
                     Thread.Sleep(25);
-                    _udpSock.SendTo(senddata4, device);
+                    _tcpSock.SendTo(senddata4, device);
                     byte[] receivedata;
                     int Result = 0;
                     // Marshal.SizeOf of an int is always 4, so every acknowledgement buffer here
                     // is 4 bytes long. The check below expects exactly 4 bytes with the answer
                     // code in byte 3.
-                    receivedata = new byte[Marshal.SizeOf((int)4)];
-                    try { Result = _udpSock.ReceiveFrom(receivedata, ref xxport); }
+                    receivedata = new byte[Marshal.SizeOf(4)];
+                    try { Result = _tcpSock.ReceiveFrom(receivedata, ref remote); }
                     catch (Exception e) { TAS.Utils.ServiceTraceListener.doLog(e, TraceLevel.Error); }
                     // Record 4 is sent with code 0xc4 and must be answered with 0xb4. Records 1, 2
                     // and 3 follow the same pattern (0xc1/0xb1 and so on), and record 0 uses
@@ -640,12 +640,12 @@ namespace Velnovo.XPortConfiguration
                         Marshal.Copy(buffer4, senddata4, 0, Marshal.SizeOf(typeof(XPortSetupRecord_1)));
                         TAS.Utils.ServiceTraceListener.doLog("Writing XportRecord1 ...!", TraceLevel.Verbose);
                         Thread.Sleep(25);
-                        _udpSock.SendTo(senddata4, device);
+                        _tcpSock.SendTo(senddata4, device);
 
                         // SizeOf of an int is 4 even with the value 120, so this buffer is also 4
                         // bytes.
-                        receivedata = new byte[Marshal.SizeOf((int)120)];
-                        try { Result = _udpSock.ReceiveFrom(receivedata, ref xxport); }
+                        receivedata = new byte[Marshal.SizeOf(120)];
+                        try { Result = _tcpSock.ReceiveFrom(receivedata, ref remote); }
                         catch (Exception e) 
                         {
                                 TAS.Utils.ServiceTraceListener.doLog(e, TraceLevel.Error); 
@@ -666,9 +666,9 @@ namespace Velnovo.XPortConfiguration
                             Marshal.Copy(buffer4, senddata4, 0, Marshal.SizeOf(typeof(XPortSetupRecord_2)));
                             TAS.Utils.ServiceTraceListener.doLog("Writing XportRecord2 ...!", TraceLevel.Verbose);
                             Thread.Sleep(25);
-                            _udpSock.SendTo(senddata4, device);
-                            receivedata = new byte[Marshal.SizeOf((int)4)];
-                            try { Result = _udpSock.ReceiveFrom(receivedata, ref xxport); }
+                            _tcpSock.SendTo(senddata4, device);
+                            receivedata = new byte[Marshal.SizeOf(4)];
+                            try { Result = _tcpSock.ReceiveFrom(receivedata, ref remote); }
                             catch (Exception e) { TAS.Utils.ServiceTraceListener.doLog(e, TraceLevel.Error); }
                             if ((Result == (4)) && ((receivedata[3] == 0xb2)))
                             {
@@ -682,9 +682,9 @@ namespace Velnovo.XPortConfiguration
                                 Marshal.Copy(buffer4, senddata4, 0, Marshal.SizeOf(typeof(XPortSetupRecord_3)));
                                 TAS.Utils.ServiceTraceListener.doLog("Writing XportRecord3 ...!", TraceLevel.Verbose);
                                 Thread.Sleep(100);
-                                _udpSock.SendTo(senddata4, device);
-                                receivedata = new byte[Marshal.SizeOf((int)4)];
-                                try { Result = _udpSock.ReceiveFrom(receivedata, ref xxport); }
+                                _tcpSock.SendTo(senddata4, device);
+                                receivedata = new byte[Marshal.SizeOf(4)];
+                                try { Result = _tcpSock.ReceiveFrom(receivedata, ref remote); }
                                 catch (Exception e) { TAS.Utils.ServiceTraceListener.doLog(e, TraceLevel.Error); }
                                 if ((Result == (4)) && ((receivedata[3] == 0xb3)))
                                 {
@@ -700,9 +700,9 @@ namespace Velnovo.XPortConfiguration
                                     {
                                         TAS.Utils.ServiceTraceListener.doLog("Writing XportRecord0 ...!", TraceLevel.Verbose);
                                         Thread.Sleep(25);
-                                        _udpSock.SendTo(senddata, device);
-                                        receivedata = new byte[Marshal.SizeOf((int)4)];
-                                        try { Result = _udpSock.ReceiveFrom(receivedata, ref xxport); }
+                                        _tcpSock.SendTo(senddata, device);
+                                        receivedata = new byte[Marshal.SizeOf(4)];
+                                        try { Result = _tcpSock.ReceiveFrom(receivedata, ref remote); }
                                         catch (Exception e) { TAS.Utils.ServiceTraceListener.doLog(e, TraceLevel.Error); }
                                         if ((Result == (4)) && ((receivedata[3] == 0xfb)))
                                         {
@@ -719,7 +719,7 @@ namespace Velnovo.XPortConfiguration
                                         data.XportRecord0.XPortIPAddress[3]};
                                             TAS.Utils.ServiceTraceListener.doLog("Writing xport reset message ...!", TraceLevel.Verbose);
                                             Thread.Sleep(100);
-                                            _udpSock.SendTo(reconnect_data, device);
+                                            _tcpSock.SendTo(reconnect_data, device);
                                             // After the reset is sent, the method waits 6 seconds
                                             // before it reports success.
                                             Thread.Sleep(6000);
@@ -749,7 +749,7 @@ namespace Velnovo.XPortConfiguration
             {
                 Marshal.FreeHGlobal(buffer);
                 Marshal.FreeHGlobal(buffer4);
-                if (_udpSock != null) _udpSock.Close();
+                if (_tcpSock != null) _tcpSock.Close();
             }
             return ret;
         }
