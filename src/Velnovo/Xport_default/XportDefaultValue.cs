@@ -144,7 +144,7 @@ namespace Velnovo.Xport_default
                             DefaultLineSpeed = 8;
                             break;
                     }
-                    if ((ChangeValues & 0x00008) == 0x00008)
+                    if ((ChangeValues & 0x0008) == 0x0008)
                     {
                         xport.XportRecord0.SetupChannel1.LineSpeed[0] = DefaultLineSpeed;
                     }
@@ -160,7 +160,7 @@ namespace Velnovo.Xport_default
                     // Read as hexadecimal, so "4C" becomes 0x4C; the flow, connect, start-char,
                     // disconnect-mode, flush and trigger-character keys are hex too.
                     DefaultInterfaceMode = Convert.ToByte(bytestring, 16);
-                    if ((ChangeValues & 0x00010) == 0x0010)
+                    if ((ChangeValues & 0x0010) == 0x0010)
                     {
                         xport.XportRecord0.SetupChannel1.LineInterfaceMode[0] = DefaultInterfaceMode;
                     }
@@ -174,7 +174,7 @@ namespace Velnovo.Xport_default
                 if (!(bytestring.Equals("DefaultFlow")))
                 {
                     DefaultFlow = Convert.ToByte(bytestring, 16);
-                    if ((ChangeValues & 0x00020) == 0x0020)
+                    if ((ChangeValues & 0x0020) == 0x0020)
                     {
                         xport.XportRecord0.SetupChannel1.FlowControl[0] = DefaultFlow;
                     }
@@ -189,8 +189,7 @@ namespace Velnovo.Xport_default
                 {
                     // Values above 65535 throw; the 16-bit port is split by Tools.UI01 into the
                     // two bytes of DefaultPortNo.
-                    int portno = Convert.ToUInt16(bytestring);
-                    DefaultPortNo = Tools.UI01(portno);
+                    DefaultPortNo = Tools.UI01(Convert.ToUInt16(bytestring));
                     if ((ChangeValues & 0x0040) == 0x0040)
                     {
                         DefaultPortNo.CopyTo(xport.XportRecord0.SetupChannel1.XPortTCPPort, 0);
@@ -229,7 +228,7 @@ namespace Velnovo.Xport_default
                 if (!(bytestring.Equals("DefaultStartChar")))
                 {
                     DefaultStartChar = Convert.ToByte(bytestring, 16);
-                    if ((ChangeValues & 0x0100) == 0x00100)
+                    if ((ChangeValues & 0x0100) == 0x0100)
                     {
                         xport.XportRecord3.StartCharSerialChannel1[0] = DefaultStartChar;
                     }
@@ -243,14 +242,14 @@ namespace Velnovo.Xport_default
                 bytestring = LocalIniFile.ReadValue("XPORT", "DefaultRemotePort", 5);
                 if (!(bytestring.Equals("DefaultRemotePort")))
                 {
-                    DefaultRemotePort = Tools.UI01((int)Convert.ToUInt16(bytestring));
+                    DefaultRemotePort = Tools.UI01(Convert.ToUInt16(bytestring));
                     if ((ChangeValues & 0x0200) == 0x0200)
                     {
                         // A non-empty ServerIpPort overrides the file value for the record and
                         // also replaces DefaultRemotePort; it is used only when mask bit 0x0200 is
                         // set, and non-numeric text throws.
                         if (ServerIpPort.CompareTo("")!=0)
-                        { DefaultRemotePort = Tools.UI01((int)Convert.ToUInt16(ServerIpPort)); }
+                        { DefaultRemotePort = Tools.UI01(Convert.ToUInt16(ServerIpPort)); }
                             
                         DefaultRemotePort.CopyTo(xport.XportRecord0.SetupChannel1.RemoteTCPPort, 0);
                     }
