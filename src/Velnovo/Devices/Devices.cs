@@ -527,12 +527,9 @@ namespace Velnovo.Devices
         {
             bool success = false;
             bool readSuccess = false;
-            IPEndPoint empoangsQuelle = new IPEndPoint(IPAddress.Any, 0);
             // The device address is taken from the DHCP field of the found adapter, so it must
             // already be filled in by discovery before this is called.
             string deviceIpAdr = entry.xportdevice.DHCP.ToString();  //Geräte-IP
-            byte[] ip4byte = new byte[4];
-            ip4byte = Tools.IpToByteArray(empoangsQuelle.Address.ToString());
             // If the device reports the same address as the local adapter, no connection is tried,
             // a dialog is shown and false is returned.
             if (deviceIpAdr.Equals(IpAdresse))
