@@ -72,7 +72,7 @@ namespace Velnovo.TAS.DeviceConfiguration
             this.Text = "Device: " + Devices.Devices.ChoosedDevice.Devicename;
 
             // User Control ucDA
-            userControl11.ShowValues();
+            ucDeviceAdr1.ShowValues();
 
             // User Control ucSA
             ucServerAdresse1.ShowValues();
@@ -129,7 +129,7 @@ namespace Velnovo.TAS.DeviceConfiguration
         private void bWriteEthernetCfg_Click(object sender, EventArgs e)
         {
             bWriteEthernetCfg.Enabled = false;
-            WriteEthernetCfg(userControl11.mtbDAIPAdr.Text, ucServerAdresse1.mtbServerAdr.Text, WriteEthernetCfg_Ready);
+            WriteEthernetCfg(ucDeviceAdr1.mtbDAIPAdr.Text, ucServerAdresse1.mtbServerAdr.Text, WriteEthernetCfg_Ready);
             bWriteEthernetCfg.Enabled = true;
         }
 
@@ -198,7 +198,7 @@ namespace Velnovo.TAS.DeviceConfiguration
             DeviceControlLibrary1.UserControlDevice.UcDevices1.UserControlDevice_Refresh();
         }
 
-        private void bXportDefaultValues_Click_1(object sender, EventArgs e)
+        private void bXportDefaultValues_Click(object sender, EventArgs e)
         {
             int iDefType = 65535;
             string s_b = "B&B_Electronics";
@@ -257,7 +257,7 @@ namespace Velnovo.TAS.DeviceConfiguration
             }
             // Reloads both controls from the record. This also runs when defaultXportCfgData
             // failed.
-            userControl11.ShowValues();
+            ucDeviceAdr1.ShowValues();
             ucServerAdresse1.ShowValues();
         }
 

@@ -100,7 +100,7 @@ namespace DeviceControlLibrary1
             this.bReadDevice.Name = "bReadDevice";
             this.bReadDevice.Size = new System.Drawing.Size(87, 22);
             this.bReadDevice.Text = "Read Device";
-            this.bReadDevice.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.bReadDevice.Click += new System.EventHandler(this.bReadDevice_Click);
             // 
             // tsbAssignIPAdr
             // 

@@ -318,7 +318,7 @@ namespace DeviceControlLibrary1
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void toolStripButton1_Click(object sender, System.EventArgs e)
+        private void bReadDevice_Click(object sender, System.EventArgs e)
         {
             // ChoosedDevice is set by a grid click or double-click. A double-click calls this
             // handler even while the button is disabled, so this check is the only guard there.
@@ -353,13 +353,13 @@ namespace DeviceControlLibrary1
             // modal TCP/IP input dialog.
             if (ProjectData.DebugMode == 1)
             {
-                fXportCfgData ss = new fXportCfgData();
-                ss.Show();                
+                fXportCfgData cfgDataForm = new fXportCfgData();
+                cfgDataForm.Show();                
             }
             else
             {
-                TCPIP_Input ss = new TCPIP_Input();
-                ss.ShowDialog();
+                TCPIP_Input inputForm = new TCPIP_Input();
+                inputForm.ShowDialog();
             }
         }        
 
@@ -372,9 +372,9 @@ namespace DeviceControlLibrary1
                 // logged and shown, but the write below still runs.
                 if (ProjectData.DebugMode == 0)
                 {
-                    int comportXport = 64956;
+                    int changeValues = 64956;
                     XportDefaultValue xportDefault = new XportDefaultValue();
-                    if (!xportDefault.defaultXportCfgData(tmpDevice.Xportdevice, comportXport, "7000", false))
+                    if (!xportDefault.defaultXportCfgData(tmpDevice.Xportdevice, changeValues, "7000", false))
                     {
                         ServiceTraceListener.doLog("Could not read XPORT ini-file!", TraceLevel.Error);
                         MessageBox.Show(Velnovo.TAS.Language.Resources.GetString("S00145", "Fehler beim Schreiben der XPort-Daten!"),
@@ -384,10 +384,10 @@ namespace DeviceControlLibrary1
                 }
                 // The current address is used for both route and unroute, so it must be read before
                 // any step changes it.
-                string fid = tmpDevice.Xportdevice.DHCP.ToString();
+                string deviceIpAdr = tmpDevice.Xportdevice.DHCP.ToString();
                 // Result codes: 0 means written, -2 means route or unroute failed, -4 means the
                 // config write failed.
-                if (!XPortData.RouteIPAdr(fid, Globals.IpAdressAsString))
+                if (!XPortData.RouteIPAdr(deviceIpAdr, Globals.IpAdressAsString))
                 {
                     VelnovoThreads.WorkingResult = -2;
                 }
@@ -402,7 +402,7 @@ namespace DeviceControlLibrary1
 
                 // Unroute is always attempted, even after a failed route. If it fails, it overrides
                 // any earlier result with -2, including success.
-                if (!XPortData.UnRouteIPAdr(fid))
+                if (!XPortData.UnRouteIPAdr(deviceIpAdr))
                 {
                     VelnovoThreads.WorkingResult = -2;
                 }
@@ -426,14 +426,14 @@ namespace DeviceControlLibrary1
 
         public void GetAndPrintAllDevices()
         {
-            string ErrVariables = string.Empty;
+            string marqueeText = string.Empty;
 
             tbl.Clear();
             // Clearing before reassigning also empties the old list object for any code still
             // holding a reference to it.
             ProjectData.AllDevices.Clear();
-            ProjectData.AllDevices = Devices.GetAllConnectedXports(ref ErrVariables);
-            // Set to 0 regardless of what the device scan reports in ErrVariables.
+            ProjectData.AllDevices = Devices.GetAllConnectedXports(ref marqueeText);
+            // Set to 0 regardless of what the device scan reports in marqueeText.
             VelnovoThreads.WorkingResult = 0;
         }
 
@@ -538,7 +538,7 @@ namespace DeviceControlLibrary1
                     {
                         Devices.ChoosedDevice = device;
                         // Runs the read for every device whose number matches.
-                        toolStripButton1_Click(sender, e);
+                        bReadDevice_Click(sender, e);
                     }
                 }
             }

@@ -67,7 +67,6 @@ namespace Velnovo.TAS.DeviceConfiguration
             {
                 try
                 {
-                    byte[] dadr = new byte[Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.XPortIPAddress.Length];
                     Tools.IpToByteArray(XportIpAdr).CopyTo(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.XPortIPAddress, 0);
                     return true;
                 }
@@ -82,8 +81,6 @@ namespace Velnovo.TAS.DeviceConfiguration
         {
             try
             {
-                byte[] dadr = new byte[Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.XPortTCPPort.Length];
-
                 // Convert.ToUInt16 throws on empty text or a value above 65535, such as "70000",
                 // which the five-digit mask allows. The catch then leaves XPortTCPPort unchanged.
                 Tools.UI01(Convert.ToUInt16(mtbDAPort.Text)).CopyTo(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.XPortTCPPort, 0);
@@ -112,8 +109,6 @@ namespace Velnovo.TAS.DeviceConfiguration
             {
                 try
                 {
-                    byte[] adr = new byte[Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.GatewayIPAddress.Length];
-
                     Tools.IpToByteArray(XportGwAdr).CopyTo(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.GatewayIPAddress, 0);
 
                     return true;

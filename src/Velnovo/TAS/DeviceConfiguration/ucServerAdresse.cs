@@ -57,8 +57,6 @@ namespace Velnovo.TAS.DeviceConfiguration
             {
                 try
                 {
-                    byte[] sadr = new byte[Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteIPAddress.Length];
-
                     Tools.IpToByteArray(mtbServerAdr.Text).CopyTo(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteIPAddress, 0);
                     lSAIPAdr.ForeColor = Color.Black; // Status ok
                 }
@@ -72,8 +70,6 @@ namespace Velnovo.TAS.DeviceConfiguration
         {
             try
             {
-                byte[] sadr = new byte[Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteTCPPort.Length];
-
                 // Empty text or a value above 65535 throws here, and RemoteTCPPort keeps its old
                 // value.
                 Tools.UI01(Convert.ToUInt16(mtbServerPort.Text)).CopyTo(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteTCPPort, 0);

@@ -26,7 +26,7 @@ namespace Velnovo.TAS.DeviceConfiguration
             this.ucEthernetData1 = new DeviceControlLibrary1.ucEthernetData();
             this.bWriteEthernetCfg = new System.Windows.Forms.Button();
             this.bXportDefaultValues = new System.Windows.Forms.Button();
-            this.userControl11 = new Velnovo.TAS.DeviceConfiguration.ucDeviceAdr();
+            this.ucDeviceAdr1 = new Velnovo.TAS.DeviceConfiguration.ucDeviceAdr();
             this.ucServerAdresse1 = new Velnovo.TAS.DeviceConfiguration.ucServerAdresse();
             this.tabControl1.SuspendLayout();
             this.tabPage1.SuspendLayout();
@@ -51,7 +51,7 @@ namespace Velnovo.TAS.DeviceConfiguration
             this.tabPage1.Controls.Add(this.ucEthernetData1);
             this.tabPage1.Controls.Add(this.bWriteEthernetCfg);
             this.tabPage1.Controls.Add(this.bXportDefaultValues);
-            this.tabPage1.Controls.Add(this.userControl11);
+            this.tabPage1.Controls.Add(this.ucDeviceAdr1);
             this.tabPage1.Controls.Add(this.ucServerAdresse1);
             this.tabPage1.Location = new System.Drawing.Point(4, 25);
             this.tabPage1.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
@@ -121,15 +121,15 @@ namespace Velnovo.TAS.DeviceConfiguration
             this.bXportDefaultValues.TabIndex = 24;
             this.bXportDefaultValues.Text = "Default Values";
             this.bXportDefaultValues.UseVisualStyleBackColor = true;
-            this.bXportDefaultValues.Click += new System.EventHandler(this.bXportDefaultValues_Click_1);
+            this.bXportDefaultValues.Click += new System.EventHandler(this.bXportDefaultValues_Click);
             // 
-            // userControl11
+            // ucDeviceAdr1
             // 
-            this.userControl11.Location = new System.Drawing.Point(28, 22);
-            this.userControl11.Margin = new System.Windows.Forms.Padding(5, 5, 5, 5);
-            this.userControl11.Name = "userControl11";
-            this.userControl11.Size = new System.Drawing.Size(201, 229);
-            this.userControl11.TabIndex = 23;
+            this.ucDeviceAdr1.Location = new System.Drawing.Point(28, 22);
+            this.ucDeviceAdr1.Margin = new System.Windows.Forms.Padding(5, 5, 5, 5);
+            this.ucDeviceAdr1.Name = "ucDeviceAdr1";
+            this.ucDeviceAdr1.Size = new System.Drawing.Size(201, 229);
+            this.ucDeviceAdr1.TabIndex = 23;
             // 
             // ucServerAdresse1
             // 
@@ -164,7 +164,7 @@ namespace Velnovo.TAS.DeviceConfiguration
 
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
-        private ucDeviceAdr userControl11;
+        private ucDeviceAdr ucDeviceAdr1;
         private ucServerAdresse ucServerAdresse1;
         private System.Windows.Forms.Button bXportDefaultValues;
         private System.Windows.Forms.Button bWriteEthernetCfg;

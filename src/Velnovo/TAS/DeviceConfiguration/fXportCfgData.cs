@@ -95,38 +95,38 @@ namespace Velnovo.TAS.DeviceConfiguration
 
         private void tbString1_TextChanged(object sender, EventArgs e)
         {
-            Velnovo.Toolbox.Tools.StringToAsciiByte(tbString1.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord2.StringSerPort1, (byte)255);
+            Velnovo.Toolbox.Tools.StringToAsciiByte(tbString1.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord2.StringSerPort1, 255);
         }
 
      
 
         private void tbString2_TextChanged(object sender, EventArgs e)
         {
-            Velnovo.Toolbox.Tools.StringToAsciiByte(tbString2.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord2.StringSerPort2, (byte)255);
+            Velnovo.Toolbox.Tools.StringToAsciiByte(tbString2.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord2.StringSerPort2, 255);
         }
 
     
 
         private void tbApplDevice_TextChanged(object sender, EventArgs e)
         {
-            Velnovo.Toolbox.Tools.StringToAsciiByte(tbApplDevice.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord2.StringDevice, (byte)255);
+            Velnovo.Toolbox.Tools.StringToAsciiByte(tbApplDevice.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord2.StringDevice, 255);
         }
 
         private void tbOEMString1_TextChanged(object sender, EventArgs e)
         {
             // Record 4 strings pass 0 as the last argument, while record 2 strings pass 255, so
             // keep each handler in line with its group.
-            Velnovo.Toolbox.Tools.StringToAsciiByte(tbOEMString1.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString1,(byte)0);
+            Velnovo.Toolbox.Tools.StringToAsciiByte(tbOEMString1.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString1,0);
         }
 
         private void tbOEMString2_TextChanged(object sender, EventArgs e)
         {
-            Velnovo.Toolbox.Tools.StringToAsciiByte(tbOEMString2.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString2,(byte)0);
+            Velnovo.Toolbox.Tools.StringToAsciiByte(tbOEMString2.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString2,0);
         }
 
         private void tbOEMString3_TextChanged(object sender, EventArgs e)
         {
-            Velnovo.Toolbox.Tools.StringToAsciiByte(tbOEMString3.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString3,(byte)0);
+            Velnovo.Toolbox.Tools.StringToAsciiByte(tbOEMString3.Text, Velnovo.Devices.Devices.ChoosedDevice.Xportdevice.XportRecord4.OEMString3,0);
         }
 
         private void tbSendChar_TextChanged(object sender, EventArgs e)
