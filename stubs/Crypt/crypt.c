@@ -1,4 +1,4 @@
-/* Stand-in for Crypt.dll (native, cannot be had): DecryptLicense, which 027 TTCrypter.decryptAesKey
+/* Stand-in for Crypt.dll (native, cannot be had): DecryptLicense, which TTCrypter.decryptAesKey
  * calls; the other exports are called by nothing. It decrypts NOTHING: the text is handed on
  * unchanged, so a key file read through it must hold its key in plain hex. Built by
  * stubs/native.targets as libCrypt.so; App.config maps "Crypt.dll" to it. */

@@ -1,6 +1,6 @@
 // Stand-in for a device behind an XPort sending heartbeats: its XPort connects from its own address to
 // the server address and port in its record 0 (the program's TT_TCP server, HeartbeatPort) and sends the
-// telegram 004 UserControlDevice.HeartbeatData reads: 8 bytes, 00 08 (not read by the program), the
+// telegram UserControlDevice.HeartbeatData reads: 8 bytes, 00 08 (not read by the program), the
 // serial number (4 bytes, most significant first) and the software version (2 bytes, shown as "01.05").
 // Start: mono HeartbeatSender.exe [module address [server address [port [serial [version hex [seconds]]]]]]
 //        (defaults: 127.0.0.3, 127.0.0.1, 7000 (the HeartbeatPort setting), 12345678, 0105, 5); it sends

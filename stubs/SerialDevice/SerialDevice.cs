@@ -1,7 +1,7 @@
 // Stand-in for a device on a serial line (what TT_COM talks to), on one end of a pseudo-terminal pair;
 // the program opens the other end (its SerialPortName setting). Blocks on the line are a length byte
-// and that many bytes (002 DeviceCommunicationRS232). A ZylinderID request (data starting with A6) is
-// answered with the 18-byte ZylinderID of 049 DeviceDaten: access byte, device id (UID MSB, UID LSB,
+// and that many bytes (DeviceCommunicationRS232). A ZylinderID request (data starting with A6) is
+// answered with the 18-byte ZylinderID of DeviceDaten: access byte, device id (UID MSB, UID LSB,
 // manufacturer), serial number, software version, device type (a MirivexDeviceType code), 5 unused
 // bytes, 2 signature bytes.
 // Start: socat pty,raw,echo=0,link=/tmp/ttyTT_COM pty,raw,echo=0,link=/tmp/ttyTT_COM-device &

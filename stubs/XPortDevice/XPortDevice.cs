@@ -1,5 +1,5 @@
-// Stand-in for XPort network modules on the LAN: the device side of 031 Devices (search, read) and
-// 049 XPortData (write), on loopback addresses (127.0.0.x) instead of a network.
+// Stand-in for XPort network modules on the LAN: the device side of Devices (search, read) and
+// XPortData (write), on loopback addresses (127.0.0.x) instead of a network.
 // - UDP 30718: a search query 00 01 00 F6 sent to the discovery address (what the program's
 //   XPortBroadcastAddress setting names in place of 255.255.255.255) is answered by every module,
 //   each from its own address, with the 30-byte reply (F7, version, MAC) to the sender's address

@@ -1,4 +1,4 @@
-/* Stand-in for the kernel32 private-profile call that 021 IniFile reads ini files with and Mono
+/* Stand-in for the kernel32 private-profile call that IniFile reads ini files with and Mono
  * lacks: GetPrivateProfileString ("[section]", "key=value", ';' comments; names match without
  * regard to case). IniFile's other profile imports are called by nothing. Backslashes in the file
  * path are taken as '/', so the Windows-style paths IniFile is given work unchanged.

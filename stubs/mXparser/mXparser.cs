@@ -1,5 +1,5 @@
 // Stand-in for mXparser (org.mariuszgromada.math.mxparser), not served by any package registry here.
-// Only what 014 MathParser calls: Function("f(x) = body"), Argument, Expression("f(x)", f, x).calculate().
+// Only what MathParser calls: Function("f(x) = body"), Argument, Expression("f(x)", f, x).calculate().
 // The arithmetic is handed on to DynamicExpresso, numbers as double (1/10*x, (x-40)/2), a^b the power.
 using System;
 using System.Text.RegularExpressions;
