@@ -22,67 +22,65 @@ namespace TeldeDor.BL
         {
             _listOfMirivexDeviceTypes = new List<MirivexDeviceAttributesBLO>();
             // The band follows the frequency in the description: 125 kHz, or none stated, maps to
-            // Low_Frequency, and 13,56 MHz maps to High_Frequency. A new entry must keep the two
+            // R125K, and 13,56 MHz maps to R1356M. A new entry must keep the two
             // consistent.
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.eDirect, RadioType = RadioType.Low_Frequency, Description = "E-Direct" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.hidDirect, RadioType = RadioType.Low_Frequency, Description = "HID-Direct" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.eDirect_13_56MHz, RadioType = RadioType.High_Frequency, Description = "E-Direct 13,56 MHz" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.ELINE_TCPIP_125, RadioType = RadioType.R125K, Description = "E-Direct" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.ELINE_TCPIP_125_NEC_CPU, RadioType = RadioType.R125K, Description = "HID-Direct" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.ELINE_TCPIP_1356MHz, RadioType = RadioType.R1356M, Description = "E-Direct 13,56 MHz" });
 
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.e485, RadioType = RadioType.Low_Frequency, Description = "E-485" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.HID485, RadioType = RadioType.Low_Frequency, Description = "HID-485" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.e485_13_56MHz, RadioType = RadioType.High_Frequency, Description = "E-485 13,56 MHz" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.ELINE_485_125, RadioType = RadioType.R125K, Description = "E-485" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.ELINE_485_125_NEC_CPU, RadioType = RadioType.R125K, Description = "HID-485" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.ELINE_485_1356MHz, RadioType = RadioType.R1356M, Description = "E-485 13,56 MHz" });
 
-            // Gateways carry no reader, so their band is NOT_DEFINED instead of a frequency.
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLRGateway_TCPIP, RadioType = RadioType.NOT_DEFINED, Description = "Gateway TCP/IP - RS485" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_GATEWAY, RadioType = RadioType.NOT_DEFINED, Description = "MLR Gateway" });
-            // Uses Undefined rather than NOT_DEFINED, which the gateways use. Code that compares
+            // Gateways carry no reader, so their band is NONE instead of a frequency.
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.GATEWAY_IP_485, RadioType = RadioType.NONE, Description = "Gateway TCP/IP - RS485" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.GATEWAY_MLR4000, RadioType = RadioType.NONE, Description = "MLR Gateway" });
+            // Uses UNKNOWN rather than NONE, which the gateways use. Code that compares
             // against one of these values will not match the other.
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.BOOTLOADER, RadioType = RadioType.Undefined, Description = "Device in bootloader mode!" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.IP_Reader, RadioType = RadioType.Low_Frequency, Description = "IP-Reader (125kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader, RadioType = RadioType.Low_Frequency, Description = "RS485-Reader (125kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.IP_Reader_13_56MHz, RadioType = RadioType.High_Frequency, Description = "IP-Reader (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_13_56MHz, RadioType = RadioType.High_Frequency, Description = "RS485-Reader (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad, RadioType = RadioType.Low_Frequency, Description = "MLR-Reader TCP/IP - KEYPAD (125kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_Keypad, RadioType = RadioType.Low_Frequency, Description = "MLR-Reader RS485 - KEYPAD (125kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad_13_56MHz, RadioType = RadioType.High_Frequency, Description = "MLR-Reader TCP/IP - KEYPAD (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_Keypad_13_56MHz, RadioType = RadioType.High_Frequency, Description = "MLR-Reader RS485 - KEYPAD (13,56 MHz)" });
-            // These SE entries are High_Frequency even though their enum names have no 13_56MHz
-            // suffix. Do not infer the band from the name alone.
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_13_56MHz_SE, RadioType = RadioType.High_Frequency, Description = "MLR5000 - TCP/IP (13,56 MHz) SE" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_SE, RadioType = RadioType.High_Frequency, Description = "MLR5000 - RS485 (13,56 MHz) SE" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad_SE, RadioType = RadioType.High_Frequency, Description = "MLR5000 - KEYPAD - TCP/IP (13,56 MHz) SE" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_Keypad_SE, RadioType = RadioType.High_Frequency, Description = "MLR3000 - KEYPAD - RS485 (13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLx_IP_485_BOOTLOADER, RadioType = RadioType.UNKNOWN, Description = "Device in bootloader mode!" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_TCPIP_125, RadioType = RadioType.R125K, Description = "IP-Reader (125kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_RS485_125, RadioType = RadioType.R125K, Description = "RS485-Reader (125kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_TCPIP_1356, RadioType = RadioType.R1356M, Description = "IP-Reader (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_RS485_1356, RadioType = RadioType.R1356M, Description = "RS485-Reader (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_TCPIP_125_KEYPAD, RadioType = RadioType.R125K, Description = "MLR-Reader TCP/IP - KEYPAD (125kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_RS485_125_KEYPAD, RadioType = RadioType.R125K, Description = "MLR-Reader RS485 - KEYPAD (125kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_TCPIP_1356_KEYPAD, RadioType = RadioType.R1356M, Description = "MLR-Reader TCP/IP - KEYPAD (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_RS485_1356_KEYPAD, RadioType = RadioType.R1356M, Description = "MLR-Reader RS485 - KEYPAD (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_TCPIP_1356_SE, RadioType = RadioType.R1356M, Description = "MLR5000 - TCP/IP (13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_RS485_1356_SE, RadioType = RadioType.R1356M, Description = "MLR5000 - RS485 (13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_TCPIP_1356_KEYPAD_SE, RadioType = RadioType.R1356M, Description = "MLR5000 - KEYPAD - TCP/IP (13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR_RS485_1356_KEYPAD_SE, RadioType = RadioType.R1356M, Description = "MLR3000 - KEYPAD - RS485 (13,56 MHz) SE" });
 
 
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad_MLE5000, RadioType = RadioType.Low_Frequency, Description = "MLE5000 - KEYPAD - TCP/IP (125 kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_Keypad_MLE3000, RadioType = RadioType.Low_Frequency, Description = "MLE3000 - KEYPAD - RS485 (125 kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.IP_Reader_MLU5000, RadioType = RadioType.Low_Frequency, Description = "MLU5000 - IP-Reader (125 kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_MLU3000, RadioType = RadioType.Low_Frequency, Description = "MLU3000 - RS485-Reader (125 kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.IP_Reader_13_56MHz_MLU5000, RadioType = RadioType.High_Frequency, Description = "MLU5000 - IP-Reader (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_13_56MHz_MLU3000, RadioType = RadioType.High_Frequency, Description = "MLU300 - RS485-Reader (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad_MLU5000, RadioType = RadioType.Low_Frequency, Description = "MLU5000 - KEYPAD - TCP/IP (125 kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_Keypad_MLU3000, RadioType = RadioType.Low_Frequency, Description = "MLU3000 - KEYPAD - RS485 (125 kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_13_56MHz_Keypad_MLU5000, RadioType = RadioType.High_Frequency, Description = "MLU5000 - KEYPAD - TCP/IP (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_13_56MHz_Keypad_MLU3000, RadioType = RadioType.High_Frequency, Description = "MLU3000  KEYPAD - RS485 (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad_MLE5000_nonSE, RadioType = RadioType.Low_Frequency, Description = "MLE5000 - TCP/IP (125 kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad_MLE5000_13_56MHz_nonSE, RadioType = RadioType.High_Frequency, Description = "MLE5000 - TCP/IP (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.IP_Reader_MLU5000_13_56MHz_SE, RadioType = RadioType.High_Frequency, Description = "MLU5000 - TCP/IP (13,56 MHz) SE" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_MLU3000_13_56MHz_SE, RadioType = RadioType.High_Frequency, Description = "MLU3000 - RS485 (13,56 MHz) SE" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad_MLU5000_13_56MHz_SE, RadioType = RadioType.High_Frequency, Description = "MLU5000 - KEYPAD - TCP/IP (13,56 MHz) SE" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_Keypad_MLU3000_13_56MHz, RadioType = RadioType.High_Frequency, Description = "MLU3000 - KEYPAD - RS485 (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLE_TCPIP_125_KEYPAD, RadioType = RadioType.R125K, Description = "MLE5000 - KEYPAD - TCP/IP (125 kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLE_RS485_125_KEYPAD, RadioType = RadioType.R125K, Description = "MLE3000 - KEYPAD - RS485 (125 kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_TCPIP_125, RadioType = RadioType.R125K, Description = "MLU5000 - IP-Reader (125 kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_RS485_125, RadioType = RadioType.R125K, Description = "MLU3000 - RS485-Reader (125 kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_TCPIP_1356, RadioType = RadioType.R1356M, Description = "MLU5000 - IP-Reader (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_RS485_1356, RadioType = RadioType.R1356M, Description = "MLU300 - RS485-Reader (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_TCPIP_125_KEYPAD, RadioType = RadioType.R125K, Description = "MLU5000 - KEYPAD - TCP/IP (125 kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_RS485_125_KEYPAD, RadioType = RadioType.R125K, Description = "MLU3000 - KEYPAD - RS485 (125 kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_TCPIP_1356_KEYPAD, RadioType = RadioType.R1356M, Description = "MLU5000 - KEYPAD - TCP/IP (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_RS485_1356_KEYPAD, RadioType = RadioType.R1356M, Description = "MLU3000  KEYPAD - RS485 (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLE_TCPIP_125_OUTDOOR, RadioType = RadioType.R125K, Description = "MLE5000 - TCP/IP (125 kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLE_TCPIP_1356_OUTDOOR, RadioType = RadioType.R1356M, Description = "MLE5000 - TCP/IP (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_TCPIP_1356_SE, RadioType = RadioType.R1356M, Description = "MLU5000 - TCP/IP (13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_RS485_1356_SE, RadioType = RadioType.R1356M, Description = "MLU3000 - RS485 (13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_TCPIP_1356_KEYPAD_SE, RadioType = RadioType.R1356M, Description = "MLU5000 - KEYPAD - TCP/IP (13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLU_RS485_1356_KEYPAD_SE, RadioType = RadioType.R1356M, Description = "MLU3000 - KEYPAD - RS485 (13,56 MHz)" });
 
 
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_MLE3000, RadioType = RadioType.Low_Frequency, Description = "MLE3000 - RS485 (125 kHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_MLE3000_13_56MHz, RadioType = RadioType.High_Frequency, Description = "MLE3000 - RS485 (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.TCPIP_Reader_Keypad_MLE5000_13_56MHz, RadioType = RadioType.High_Frequency, Description = "MLE5000 - KEYPAD - TCP/IP (13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.RS485_Reader_Keypad_MLE3000_13_56MHz, RadioType = RadioType.High_Frequency, Description = "MLE3000 - KEYPAD - RS485 (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLE_RS485_125_OUTDOOR, RadioType = RadioType.R125K, Description = "MLE3000 - RS485 (125 kHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLE_RS485_1356_OUTDOOR, RadioType = RadioType.R1356M, Description = "MLE3000 - RS485 (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLE_TCPIP_1356_KEYPAD, RadioType = RadioType.R1356M, Description = "MLE5000 - KEYPAD - TCP/IP (13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLE_RS485_1356_KEYPAD, RadioType = RadioType.R1356M, Description = "MLE3000 - KEYPAD - RS485 (13,56 MHz)" });
 
-            // Readers listed with both 125 kHz and 13,56 MHz are Dual_Frequency. This is the only
+            // Readers listed with both 125 kHz and 13,56 MHz are HYBRID. This is the only
             // place that value appears in the catalogue.
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_RS485_125_13_56, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - RS485 (125 kHz / 13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_RS485_125_13_56_SE, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - RS485 (125 kHz / 13,56 MHz) SE" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_Keypad_RS485_125_13_56, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - KEYPAD - RS485 (125 kHz / 13,56 MHz)" });
-            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_Keypad_RS485_125_13_56_SE, RadioType = RadioType.Dual_Frequency, Description = "MLR4000 - KEYPAD - RS485 (125 kHz / 13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_RS485_HYBRID, RadioType = RadioType.HYBRID, Description = "MLR4000 - RS485 (125 kHz / 13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_RS485_SE_HYBRID, RadioType = RadioType.HYBRID, Description = "MLR4000 - RS485 (125 kHz / 13,56 MHz) SE" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_RS485_KEYPAD_HYBRID, RadioType = RadioType.HYBRID, Description = "MLR4000 - KEYPAD - RS485 (125 kHz / 13,56 MHz)" });
+            _listOfMirivexDeviceTypes.Add(new MirivexDeviceAttributesBLO() { Type = MirivexDeviceType.MLR4000_RS485_SE_KEYPAD_HYBRID, RadioType = RadioType.HYBRID, Description = "MLR4000 - KEYPAD - RS485 (125 kHz / 13,56 MHz) SE" });
         }
 
         public MirivexDeviceTypes()
@@ -93,7 +91,7 @@ namespace TeldeDor.BL
         }
         /// <summary>
         /// Looks up a device model by its type. A match returns the stored entry, and a miss
-        /// returns a fresh entry with Type and RadioType both set to Undefined.
+        /// returns a fresh entry with Type UNKONWN_DEVICE and RadioType UNKNOWN.
         /// </summary>
         public MirivexDeviceAttributesBLO GetDeviceAttributes(MirivexDeviceType DeviceType)
         {
@@ -113,10 +111,10 @@ namespace TeldeDor.BL
                 // A new object is built on every miss, so unknown lookups never share state with
                 // each other or with the catalogue. The result is never null.
                 deviceAttributes = new MirivexDeviceAttributesBLO();
-                deviceAttributes.Type = MirivexDeviceType.Undefined;
-                // Undefined is also the band of the bootloader entry, so a caller must check Type,
+                deviceAttributes.Type = MirivexDeviceType.UNKONWN_DEVICE;
+                // UNKNOWN is also the band of the bootloader entry, so a caller must check Type,
                 // not RadioType, to tell a bootloader device from an unknown one.
-                deviceAttributes.RadioType = RadioType.Undefined;
+                deviceAttributes.RadioType = RadioType.UNKNOWN;
                 deviceAttributes.Description = "Unknown Device Type";
             }
 

@@ -14,13 +14,7 @@ namespace TeldeDor.BL.Contracts.Interfaces
         HYBRID = 3,
         UNKNOWN = 4,
         RF_GATE = 5,
-        RF_masterGATE = 6,
-
-        NOT_DEFINED = NONE,
-        Low_Frequency = R125K,
-        High_Frequency = R1356M,
-        Dual_Frequency = HYBRID,
-        Undefined = UNKNOWN
+        RF_masterGATE = 6
     }
 
     /// <summary>
