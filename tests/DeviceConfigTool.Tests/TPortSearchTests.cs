@@ -72,7 +72,7 @@ namespace DeviceConfigTool.Tests
             Assert.Equal(3, saved.Count);
 
             Assert.Contains(focused.MacAddress, new[] { "40:D8:55:00:00:31", "40:D8:55:00:00:32", "40:D8:55:00:00:34" });
-            Assert.Equal(TPortStatus.New, focused.Status);
+            Assert.Equal(TPortStatus.NEW, focused.Status);
             Assert.StartsWith("fe80::42d8:55ff:fe00:3", focused.LinkLocalAddress);
             Assert.Null(afterClear);
         }
@@ -93,7 +93,7 @@ namespace DeviceConfigTool.Tests
         {
             var notifier = new Form1NotifierUIO();
             var messages = new List<string>();
-            TPortStatus status = TPortStatus.New;
+            TPortStatus status = TPortStatus.NEW;
             bool preConfig = false, deviceButtons = false;
             IPAddress moved = null;
             RunListView(_xmlPath, notifier, true, list =>
@@ -144,7 +144,7 @@ namespace DeviceConfigTool.Tests
                     Application.DoEvents();
             });
 
-            Assert.Equal(TPortStatus.NotReachable, status);
+            Assert.Equal(TPortStatus.NOTREACHABLE, status);
             Assert.True(preConfig);
             Assert.Equal(IPAddress.Parse("127.0.0.35"), moved);
             Assert.True(deviceButtons);

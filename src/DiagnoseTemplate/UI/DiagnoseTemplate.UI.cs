@@ -64,7 +64,7 @@ namespace DiagnoseTemplate.UI
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Warning);
                     break;
 
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Information);
                     break;
             }
@@ -99,7 +99,7 @@ namespace DiagnoseTemplate.UI
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Warning);
                     break;
 
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Information);
                     break;
             }
@@ -148,7 +148,7 @@ namespace DiagnoseTemplate.UI
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Warning);
                     break;
 
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Information);
                     break;
             }

@@ -12,11 +12,7 @@ namespace Notify.Contracts
         /// </summary>
         Error = 1,
         Warning = 2,
-        Info = 3,
-        Information = Info,
-        INFORMATIONAL = Info,
-        ERROR = Error,
-        WARNING = Warning
+        Info = 3
     }
     public interface INotify
     {

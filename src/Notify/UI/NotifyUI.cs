@@ -43,7 +43,7 @@ namespace Notify.UI
                 case NotifyLevel.Warning:
                     xmbArgs.Icon = StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     xmbArgs.Icon = StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
             }
@@ -79,7 +79,7 @@ namespace Notify.UI
                 case NotifyLevel.Warning:
                     xmbArgs.Icon = StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     xmbArgs.Icon = StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
             }
@@ -123,7 +123,7 @@ namespace Notify.UI
                 case NotifyLevel.Warning:
                     xmbArgs.Icon = StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     xmbArgs.Icon = StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
             }

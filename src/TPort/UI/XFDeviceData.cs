@@ -426,13 +426,13 @@ namespace TPort.UI
             xtraMsgArg.Owner = this;
             switch (notifyLev)
             {
-                case NotifyLevel.ERROR:
+                case NotifyLevel.Error:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Error);
                     break;
-                case NotifyLevel.WARNING:
+                case NotifyLevel.Warning:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Warning);
                     break;
-                case NotifyLevel.INFORMATIONAL:
+                case NotifyLevel.Info:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Information);
                     break;
             }
@@ -454,13 +454,13 @@ namespace TPort.UI
             xtraMsgArg.Owner = this;
             switch (notifyLev)
             {
-                case NotifyLevel.ERROR:
+                case NotifyLevel.Error:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Error);
                     break;
-                case NotifyLevel.WARNING:
+                case NotifyLevel.Warning:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Warning);
                     break;
-                case NotifyLevel.INFORMATIONAL:
+                case NotifyLevel.Info:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Information);
                     break;
             }
@@ -492,13 +492,13 @@ namespace TPort.UI
             xtraMsgArg.Owner = this;
             switch (notifyLev)
             {
-                case NotifyLevel.ERROR:
+                case NotifyLevel.Error:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Error);
                     break;
-                case NotifyLevel.WARNING:
+                case NotifyLevel.Warning:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Warning);
                     break;
-                case NotifyLevel.INFORMATIONAL:
+                case NotifyLevel.Info:
                     xtraMsgArg.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(SystemIcons.Information);
                     break;
             }

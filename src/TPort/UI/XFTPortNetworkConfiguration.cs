@@ -321,7 +321,7 @@ namespace TPort.UI
                 case NotifyLevel.Warning:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
                 default:
@@ -355,7 +355,7 @@ namespace TPort.UI
                 case NotifyLevel.Warning:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
                 default:
@@ -398,7 +398,7 @@ namespace TPort.UI
                 case NotifyLevel.Warning:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
                 default:

@@ -53,7 +53,7 @@ namespace TPortRecords.UI
                 case NotifyLevel.Warning:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
             }
@@ -81,7 +81,7 @@ namespace TPortRecords.UI
                 case NotifyLevel.Warning:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
             }
@@ -123,7 +123,7 @@ namespace TPortRecords.UI
                 case NotifyLevel.Warning:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Warning);
                     break;
-                case NotifyLevel.Information:
+                case NotifyLevel.Info:
                     args.Icon = DevExpress.Utils.Drawing.Helpers.StockIconHelper.GetWindows8AssociatedIcon(System.Drawing.SystemIcons.Information);
                     break;
             }

@@ -203,7 +203,7 @@ namespace TPort.UI.Controller
                             this._form1Notifier.Message = string.Format(Resources.GetString("S00377", "Lese TPort-Einstellungen (TPort: {0})"), broadcastData.MacAddress);
 
                             // Port 6000 over IPv4; a null result means unreachable or a failed
-                            // read and marks the TPort NotReachable.
+                            // read and marks the TPort NOTREACHABLE.
                             TPortInfoUIO tpParams = await this.readTPortParameters(broadcastData.IPv4Address, 6000, false, swVersion);
 
                             if (tpParams != null)
@@ -212,7 +212,7 @@ namespace TPort.UI.Controller
                             }
                             else
                             {
-                                this.refreshTPortStatus(broadcastData.MacAddress, UI.Contracts.Interfaces.TPortStatus.NotReachable);
+                                this.refreshTPortStatus(broadcastData.MacAddress, UI.Contracts.Interfaces.TPortStatus.NOTREACHABLE);
                             }
 
                             this._form1Notifier.Message = string.Format(Resources.GetString("S00378", "Lese Geräte-Einstellungen (TPort: {0})"), broadcastData.MacAddress);
@@ -363,7 +363,7 @@ namespace TPort.UI.Controller
         {
             if (!this._searchFlag)
             {
-                if (generalDeviceInfos.Status == TPortStatus.NotReachable)
+                if (generalDeviceInfos.Status == TPortStatus.NOTREACHABLE)
                 {
                     this._uiTPortList.EnableTPortAndDeviceSettingsButtons(false);
                     this._uiTPortList.EnableTPortAndDeviceSettingsButtons(false);
@@ -1088,7 +1088,7 @@ namespace TPort.UI.Controller
         #region Async-Methods
         /// <summary>
         /// Runs on a worker task. Returns null when the TPort is unreachable, the records cannot be
-        /// read or anything throws; callers treat null as NotReachable.
+        /// read or anything throws; callers treat null as NOTREACHABLE.
         /// </summary>
         private Task<TPortInfoUIO> readTPortParameters(string ipAddress, int port, bool useIPv6, double swVersion)
         {
@@ -1536,7 +1536,7 @@ namespace TPort.UI.Controller
                     gdi.IPAddress = bcData.IPv4Address;
                     gdi.MacAddress = bcData.MacAddress;
                     gdi.LastOnlineTime = DateTime.Now.ToString();
-                    gdi.Status = UI.Contracts.Interfaces.TPortStatus.New;
+                    gdi.Status = UI.Contracts.Interfaces.TPortStatus.NEW;
                     gdi.TPortSoftwareVersion = bcData.SWVersion;
                     gdi.SubnetMask = bcData.Subnetmask;
                     gdi.GatewayAddress = bcData.GatewayAddress;

@@ -19,9 +19,6 @@ namespace TPort.UI.Contracts.Interfaces
         Connected,
         ServerConnected,
         Connecting,
-        Error,
-
-        New = NEW,
-        NotReachable = NOTREACHABLE
+        Error
     }
 }
