@@ -18,11 +18,11 @@ namespace RemoteOpen.BL
         /// </summary>
         public void RemoteOpen(USBDeviceService UsbDeviceSVC, string Password)
         {
-            if (UsbDeviceSVC.ReadDeviceUID(out TransmitData response, out byte[] deviceSignature, out int deviceIdentifier, out byte[] deviceId) != DataReceivedStatus.DataReceived)
+            if (UsbDeviceSVC.ReadDeviceUID(out TransmitData response, out byte[] deviceSignature, out int deviceIdentifier, out byte[] deviceId) != DataReceivedStatus.Completed)
                 throw new ZylinderIdRequestException();
             byte[] authentication = GetRemoteOpenAuthentication(Password);
             UsbDeviceSVC.GetRemoteOpenSignature(deviceSignature, out byte[] remoteOpenSignature);
-            if (remoteOpenSignature == null || UsbDeviceSVC.RemoteOpen(0x01, remoteOpenSignature, authentication, authentication, deviceSignature, out bool handleIsOpen) != DataReceivedStatus.DataReceived || !handleIsOpen)
+            if (remoteOpenSignature == null || UsbDeviceSVC.RemoteOpen(0x01, remoteOpenSignature, authentication, authentication, deviceSignature, out bool handleIsOpen) != DataReceivedStatus.Completed || !handleIsOpen)
                 throw new RemoteOpenAuthException();
         }
 

@@ -91,7 +91,7 @@ namespace VelnoVo.DeviceConfigTool
 			loading = true;
 			try
 			{
-				if (usbDeviceService.ReadDeviceUID(out TransmitData response, out deviceSignature, out int deviceIdentifier, out deviceId) != DataReceivedStatus.DataReceived)
+				if (usbDeviceService.ReadDeviceUID(out TransmitData response, out deviceSignature, out int deviceIdentifier, out deviceId) != DataReceivedStatus.Completed)
 					throw new Exception(NoDeviceText);
 				usbDeviceService.GetHandleSoftwareVersion(deviceSignature, out string softwareVersion);
 				ucDeviceParameter1.ShowValues(deviceId, deviceIdentifier, deviceSignature, softwareVersion);
@@ -361,7 +361,7 @@ namespace VelnoVo.DeviceConfigTool
 
 		private static void Check(DataReceivedStatus status, bool success)
 		{
-			if (status != DataReceivedStatus.DataReceived)
+			if (status != DataReceivedStatus.Completed)
 				throw new Exception(NoDeviceText);
 			if (!success)
 				throw new Exception(NotAcceptedText);

@@ -22,7 +22,6 @@ namespace Velnovo.CommunicationComponents
         /// <summary> Buffer too small </summary>
         BufferTooSmall = 6, 
         /// <summary> unknown </summary>
-        Unknown = 7,
-        DataReceived = Completed
+        Unknown = 7
     };
 }

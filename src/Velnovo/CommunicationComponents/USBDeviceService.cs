@@ -62,7 +62,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa6, telegramm, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     // The plain 0xa6 reply holds 16 response bytes, followed by the 2-byte device
                     // signature at offsets 16 and 17.
@@ -103,7 +103,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.Open() == 0) {
                 results = _usbDeviceCommunication.Send(0xa6, telegramm, 500, 1, out readDeviceUid_Response);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     Buffer.BlockCopy(readDeviceUid_Response.Data, 0, response, 0, 16);
                     Buffer.BlockCopy(readDeviceUid_Response.Data, 16, deviceSignature, 0, 2);
@@ -137,7 +137,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.Open() == 0) {
                 results = _usbDeviceCommunication.Send(0xa6, telegramm, 500, 1, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     Response = _data.Data;
                 }
             }
@@ -170,7 +170,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] zylinder_response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -213,7 +213,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -250,7 +250,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     // Same 2-byte offset and 16-byte cipher block as the Buffer.BlockCopy form
                     // used elsewhere.
                     byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
@@ -282,7 +282,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
 
                     if (response[1] == 0x01) {
@@ -314,7 +314,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -349,7 +349,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -383,7 +383,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -419,7 +419,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -452,7 +452,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
 
                     if (response[1] < 128) {
@@ -484,7 +484,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = _skService.DecryptWithSystemKey(_data.Data.Skip(2).Take(16).ToArray());
 
                     if (response[1] < 128) {
@@ -516,7 +516,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -555,7 +555,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -592,7 +592,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -625,7 +625,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -659,7 +659,7 @@ namespace Velnovo.CommunicationComponents
             {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived)
+                if (results == DataReceivedStatus.Completed)
                 {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
@@ -696,7 +696,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -727,7 +727,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -764,7 +764,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -802,7 +802,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -841,7 +841,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -878,7 +878,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -909,7 +909,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -940,7 +940,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -976,7 +976,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);                    
@@ -1008,7 +1008,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -1044,7 +1044,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -1082,7 +1082,7 @@ namespace Velnovo.CommunicationComponents
 
             do {
                 results = DeleteMasterCardMemory(DeviceSignature, 0xd0, LSB_Adress, 0x1a, out success);
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     LSB_Adress += 10;
                     loop_control += 1;
                 }
@@ -1128,7 +1128,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -1165,7 +1165,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -1201,7 +1201,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -1233,7 +1233,7 @@ namespace Velnovo.CommunicationComponents
 
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -1271,7 +1271,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -1304,7 +1304,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
@@ -1345,7 +1345,7 @@ namespace Velnovo.CommunicationComponents
             if (_usbDeviceCommunication.IsOpen) {
                 results = _usbDeviceCommunication.Send(0xa8, encryptedTelegram, 500, 3, out _data);
 
-                if (results == DataReceivedStatus.DataReceived) {
+                if (results == DataReceivedStatus.Completed) {
                     byte[] response = new byte[16];
                     byte[] encoded_response = new byte[16];
                     Buffer.BlockCopy(_data.Data, 2, encoded_response, 0, 16);
