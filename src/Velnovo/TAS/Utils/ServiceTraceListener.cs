@@ -86,23 +86,23 @@ namespace Velnovo.TAS.Utils
                 {
                     case 0:
                         traceSwitch.Level = TraceLevel.Off;
-                        _logger.LogLevel = LogLevel.None;
+                        _logger.LogLevel = LogLevel.NONE;
                         break;
                     case 1:
                         traceSwitch.Level = TraceLevel.Error;
-                        _logger.LogLevel = LogLevel.Error;
+                        _logger.LogLevel = LogLevel.ERROR;
                         break;
                     case 2:
                         traceSwitch.Level = TraceLevel.Warning;
-                        _logger.LogLevel = LogLevel.Warning;
+                        _logger.LogLevel = LogLevel.WARNING;
                         break;
                     case 3:
                         traceSwitch.Level = TraceLevel.Info;
-                        _logger.LogLevel = LogLevel.Info;
+                        _logger.LogLevel = LogLevel.INFO;
                         break;
                     case 4:
                         traceSwitch.Level = TraceLevel.Verbose;
-                        _logger.LogLevel = LogLevel.Verbose;
+                        _logger.LogLevel = LogLevel.VERBOSE;
                         break;
                 }
             }
