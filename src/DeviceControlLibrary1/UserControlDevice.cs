@@ -259,11 +259,11 @@ namespace DeviceControlLibrary1
                     {
                         newRow[dgcXportDeviceName] = "";
                     }
-                    // This column shows the address held in Xportdevice.DHCP, which
+                    // This column shows the address held in Xportdevice.XportIPAdr, which
                     // tsbAssignIPAdr_Click overwrites with the newly assigned address.
-                    if (device.Xportdevice.DHCP != null)
+                    if (device.Xportdevice.XportIPAdr != null)
                     {
-                        newRow[dgcXportIPAdr] = device.Xportdevice.DHCP.ToString();
+                        newRow[dgcXportIPAdr] = device.Xportdevice.XportIPAdr.ToString();
                     }
                     else
                     {
@@ -384,7 +384,7 @@ namespace DeviceControlLibrary1
                 }
                 // The current address is used for both route and unroute, so it must be read before
                 // any step changes it.
-                string deviceIpAdr = tmpDevice.Xportdevice.DHCP.ToString();
+                string deviceIpAdr = tmpDevice.Xportdevice.XportIPAdr.ToString();
                 // Result codes: 0 means written, -2 means route or unroute failed, -4 means the
                 // config write failed.
                 if (!XPortData.RouteIPAdr(deviceIpAdr, Globals.IpAdressAsString))
@@ -554,15 +554,15 @@ namespace DeviceControlLibrary1
                 if (Devices.ChoosedDevice.Reachable == false)
                 {
                     result = XPortData.ARP_ADD(fAssignIpAdr.AssignIpAdr, Devices.ChoosedDevice.MacAdresse);
-                    // The old ARP entry, if the device has an address yet, is removed using DHCP
+                    // The old ARP entry, if the device has an address yet, is removed using XportIPAdr
                     // before the next lines overwrite it with the new address.
-                    XPortData.ARP_Delete(Devices.ChoosedDevice.Xportdevice.DHCP?.ToString()); //alte 
+                    XPortData.ARP_Delete(Devices.ChoosedDevice.Xportdevice.XportIPAdr?.ToString()); //alte 
                     XPortData.connect_telnet(fAssignIpAdr.AssignIpAdr);
                     // Marked reachable before any confirmation. EndAssignXport later corrects this
                     // with a ping.
                     Devices.ChoosedDevice.Reachable = true;
                     // IPAddress.Parse throws on text that is not an address.
-                    Devices.ChoosedDevice.Xportdevice.DHCP = System.Net.IPAddress.Parse(fAssignIpAdr.AssignIpAdr);
+                    Devices.ChoosedDevice.Xportdevice.XportIPAdr = System.Net.IPAddress.Parse(fAssignIpAdr.AssignIpAdr);
                 }//device nicht erreichbar
                 else
                 {

@@ -62,7 +62,7 @@ namespace DeviceConfigTool.Tests
         {
             Devices xport = Devices.GetConnectedDevices(new byte[18]);
             IPAddress.Parse(address).GetAddressBytes().CopyTo(xport.Xportdevice.XportRecord0.XPortIPAddress, 0);
-            xport.Xportdevice.DHCP = IPAddress.Parse(address);
+            xport.Xportdevice.XportIPAdr = IPAddress.Parse(address);
             return xport;
         }
 

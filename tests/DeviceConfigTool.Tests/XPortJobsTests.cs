@@ -197,7 +197,7 @@ namespace DeviceConfigTool.Tests
                 Assert.Equal("True", window.Cell(second, "dgcXportReachable"));
 
                 // A module that does not answer the ping: its "Reachable" cell turns red.
-                ProjectData.AllDevices.Cast<Devices>().Single(d => d.Xportdevice.DHCP.Equals(Loopback(2))).Reachable = false;
+                ProjectData.AllDevices.Cast<Devices>().Single(d => d.Xportdevice.XportIPAdr.Equals(Loopback(2))).Reachable = false;
                 UserControlDevice.UcDevices1.UserControlDevice_Refresh();
                 Assert.Equal(Color.Red, window.CellBackColor(second, "dgcXportReachable"));
                 Assert.NotEqual(Color.Red, window.CellBackColor(first, "dgcXportReachable"));

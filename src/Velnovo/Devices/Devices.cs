@@ -527,9 +527,9 @@ namespace Velnovo.Devices
         {
             bool success = false;
             bool readSuccess = false;
-            // The device address is taken from the DHCP field of the found adapter, so it must
+            // The device address is taken from the XportIPAdr field of the found adapter, so it must
             // already be filled in by discovery before this is called.
-            string deviceIpAdr = entry.xportdevice.DHCP.ToString();  //Geräte-IP
+            string deviceIpAdr = entry.xportdevice.XportIPAdr.ToString();  //Geräte-IP
             // If the device reports the same address as the local adapter, no connection is tried,
             // a dialog is shown and false is returned.
             if (deviceIpAdr.Equals(IpAdresse))
@@ -585,7 +585,7 @@ namespace Velnovo.Devices
                 int len;
                 byte[] command = new byte[] { 0, 1, 0, 0xe0 };
                  //Get XPort Configuration 0
-                string configIp = data.Xportdevice.DHCP.ToString();
+                string configIp = data.Xportdevice.XportIPAdr.ToString();
                 IPEndPoint sender = new IPEndPoint(IPAddress.Parse(configIp), 30718);
                 EndPoint tmpRemote = new IPEndPoint(IPAddress.Parse(configIp), 30718);
                 // The short pauses give the device time before connecting and between request and

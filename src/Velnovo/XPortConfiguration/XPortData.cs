@@ -301,12 +301,12 @@ namespace Velnovo.XPortConfiguration
         }
         [Category("IPAdr"),
         Description("Adresse des XPorts")]
-        private IPAddress dHCP;
+        private IPAddress xportIPAdr;
 
-        public IPAddress DHCP
+        public IPAddress XportIPAdr
         {
-            get { return dHCP; }
-            set { dHCP = value; }
+            get { return xportIPAdr; }
+            set { xportIPAdr = value; }
         }
         private XPortSetupRecord_0 xportRecord0;
 
@@ -361,7 +361,7 @@ namespace Velnovo.XPortConfiguration
             Macadresse = Toolbox.Tools.ByteArrayToHexString(firmware.macadr, '-');
             Swv = Toolbox.Tools.ByteArrayToHexString(firmware.SwVersion, '.', true);
             MXport = firmware;
-            DHCP = IP;
+            XportIPAdr = IP;
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace Velnovo.XPortConfiguration
             try
             {
                 _tcpSock.Bind(_localEndPoint);
-                string deviceIpAdresse = data.DHCP.ToString();
+                string deviceIpAdresse = data.XportIPAdr.ToString();
                 // 30718 is the configuration port used for all records and the reset message.
                 IPEndPoint device = new IPEndPoint(IPAddress.Parse(deviceIpAdresse), 30718);
                 EndPoint remote = new IPEndPoint(IPAddress.Parse(deviceIpAdresse), 30718);
@@ -724,13 +724,13 @@ namespace Velnovo.XPortConfiguration
                                             // before it reports success.
                                             Thread.Sleep(6000);
                                             // Only bytes 0, 1 and 3 are tested. If any of them is
-                                            // non-zero, DHCP is replaced by the address just
+                                            // non-zero, XportIPAdr is replaced by the address just
                                             // written, so later calls reach the device at its new
                                             // address.
                                             if ((data.XportRecord0.XPortIPAddress[0] != 0) || (data.XportRecord0.XPortIPAddress[1] != 0) || (data.XportRecord0.XPortIPAddress[3] != 0))
                                             {
                                                 string IPAdr = Toolbox.Tools.ByteArrayToIPStringShort(data.XportRecord0.XPortIPAddress);
-                                                data.DHCP = IPAddress.Parse(IPAdr);
+                                                data.XportIPAdr = IPAddress.Parse(IPAdr);
                                             }
                                                 // Success is reported once record 0 is acknowledged.
                                                 // The reset datagram itself gets no acknowledgement
