@@ -35,9 +35,9 @@ namespace Velnovo.CommunicationComponents
         /// works while _usbDeviceCommunication is a DeviceCommunicationUSB; any other
         /// implementation makes the cast throw.
         /// </summary>
-        public void Enqueue(byte[] obj)
+        public void Enqueue(byte[] telegram)
         {
-            ((DeviceCommunicationUSB)_usbDeviceCommunication).QuReceivedTelegrams.Enqueue(obj);
+            ((DeviceCommunicationUSB)_usbDeviceCommunication).QuReceivedTelegrams.Enqueue(telegram);
         }
 
         /// <summary>
