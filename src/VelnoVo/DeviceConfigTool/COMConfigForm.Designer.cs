@@ -910,21 +910,21 @@ namespace VelnoVo.DeviceConfigTool
             resources.ApplyResources(this.bDatenReset, "bDatenReset");
             this.bDatenReset.Name = "bDatenReset";
             this.bDatenReset.UseVisualStyleBackColor = true;
-            this.bDatenReset.Click += new System.EventHandler(this.bDatenReset_Click_1);
+            this.bDatenReset.Click += new System.EventHandler(this.bDatenReset_Click);
             // 
             // bNewDeviceIdOK
             // 
             resources.ApplyResources(this.bNewDeviceIdOK, "bNewDeviceIdOK");
             this.bNewDeviceIdOK.Name = "bNewDeviceIdOK";
             this.bNewDeviceIdOK.UseVisualStyleBackColor = true;
-            this.bNewDeviceIdOK.Click += new System.EventHandler(this.bNewDeviceIdOK_Click_1);
+            this.bNewDeviceIdOK.Click += new System.EventHandler(this.bNewDeviceIdOK_Click);
             // 
             // bNewDeviceIdCancel
             // 
             resources.ApplyResources(this.bNewDeviceIdCancel, "bNewDeviceIdCancel");
             this.bNewDeviceIdCancel.Name = "bNewDeviceIdCancel";
             this.bNewDeviceIdCancel.UseVisualStyleBackColor = true;
-            this.bNewDeviceIdCancel.Click += new System.EventHandler(this.bNewDeviceIdCancel_Click_1);
+            this.bNewDeviceIdCancel.Click += new System.EventHandler(this.bNewDeviceIdCancel_Click);
             // 
             // COMConfigForm
             // 

@@ -265,7 +265,7 @@ namespace VelnoVo.DeviceConfigTool
 			Run(() => Check(usbDeviceService.SetOsdpOperationMode(deviceSignature, (byte)cbOsdpOperationMode.SelectedIndex, out bool success), success));
 		}
 
-		private void bDatenReset_Click_1(object sender, EventArgs e)
+		private void bDatenReset_Click(object sender, EventArgs e)
 		{
 			Run(() => Check(usbDeviceService.DatenReset(deviceSignature, out bool success), success));
 		}
@@ -275,7 +275,7 @@ namespace VelnoVo.DeviceConfigTool
 		/// its repeat differs), writes the settings that have no handler of their own, then the new
 		/// device ID, and closes.
 		/// </summary>
-		private void bNewDeviceIdOK_Click_1(object sender, EventArgs e)
+		private void bNewDeviceIdOK_Click(object sender, EventArgs e)
 		{
 			if (Run(() =>
 			{
@@ -316,7 +316,7 @@ namespace VelnoVo.DeviceConfigTool
 				Close();
 		}
 
-		private void bNewDeviceIdCancel_Click_1(object sender, EventArgs e)
+		private void bNewDeviceIdCancel_Click(object sender, EventArgs e)
 		{
 			Close();
 		}
