@@ -191,7 +191,7 @@ namespace TPort
         {
             bool setOk = false;
             byte[] arrCmdLogin = Encoding.ASCII.GetBytes("\u0002" + LoginPassword + "\u0003");
-            byte[] arrCmdPutf = { 0x02, 0x50, 0x55, 0x54, 0x03 };
+            byte[] arrCmdPut = { 0x02, 0x50, 0x55, 0x54, 0x03 };
             // Only three bytes are read, which is the length of the ACK frame.
             byte[] arrRecvData = new byte[3];
             byte[] arrSendData = new byte[49];
@@ -213,7 +213,7 @@ namespace TPort
                 if (bytes == 3 && arrRecvData[0] == arrAck[0] && arrRecvData[1] == arrAck[1] && arrRecvData[2] == arrAck[2])
                 {
                     ServiceTraceListener.doLog(String.Format("Receive ACK from TPort server ({0})", ipAddress), System.Diagnostics.TraceLevel.Info);
-                    tcpStream.Write(arrCmdPutf, 0, arrCmdPutf.Length);
+                    tcpStream.Write(arrCmdPut, 0, arrCmdPut.Length);
                     ServiceTraceListener.doLog(String.Format("Send PUT message to TPort server ({0})", ipAddress), System.Diagnostics.TraceLevel.Info);
                     bytes = tcpStream.Read(arrRecvData, 0, arrRecvData.Length);
                     if (bytes == 3 && arrRecvData[0] == arrAck[0] && arrRecvData[1] == arrAck[1] && arrRecvData[2] == arrAck[2])
@@ -246,7 +246,7 @@ namespace TPort
         {
             bool setOk = false;
             byte[] arrCmdLogin = Encoding.ASCII.GetBytes("\u0002" + LoginPassword + "\u0003");
-            byte[] arrCmdPutf = { 0x02, 0x50, 0x55, 0x54, 0x03 };
+            byte[] arrCmdPut = { 0x02, 0x50, 0x55, 0x54, 0x03 };
             byte[] arrRecvData = new byte[3];
             byte[] arrSendData = new byte[49];
             byte[] arrAck = { 0x02, 0x06, 0x03 };
@@ -265,7 +265,7 @@ namespace TPort
                 if (bytes == 3 && arrRecvData[0] == arrAck[0] && arrRecvData[1] == arrAck[1] && arrRecvData[2] == arrAck[2])
                 {
                     ServiceTraceListener.doLog(String.Format("Receive ACK from TPort server ({0})", tpData.curIPAddress), System.Diagnostics.TraceLevel.Info);
-                    tcpStream.Write(arrCmdPutf, 0, arrCmdPutf.Length);
+                    tcpStream.Write(arrCmdPut, 0, arrCmdPut.Length);
                     ServiceTraceListener.doLog(String.Format("Send PUT message to TPort server ({0})", tpData.curIPAddress), System.Diagnostics.TraceLevel.Info);
                     bytes = tcpStream.Read(arrRecvData, 0, arrRecvData.Length);
                     if (bytes == 3 && arrRecvData[0] == arrAck[0] && arrRecvData[1] == arrAck[1] && arrRecvData[2] == arrAck[2])
