@@ -240,10 +240,10 @@ namespace TPort.BL
             int type = DeviceParams.DeviceType;
             return new DeviceFunctionsBLO
             {
-                GatewayFunctionality = type == 0x50 || type == 0x51,
-                MluFunctionality = (type >= 0x82 && type <= 0x89) || (type >= 0x8C && type <= 0x8F),
-                MleFunctionality = type == 0x80 || type == 0x81 || type == 0x8A || type == 0x8B || (type >= 0x90 && type <= 0x93),
-                RelayFunctionality = (type >= 0x47 && type <= 0x4E) || (type >= 0x70 && type <= 0x7B) || isMLR4000Device(type)
+                GatewayFunctionality = type == (int)MirivexDeviceType.GATEWAY_IP_485 || type == (int)MirivexDeviceType.GATEWAY_MLR4000,
+                MluFunctionality = (type >= (int)MirivexDeviceType.MLU_TCPIP_125 && type <= (int)MirivexDeviceType.MLU_RS485_1356_KEYPAD) || (type >= (int)MirivexDeviceType.MLU_TCPIP_1356_SE && type <= (int)MirivexDeviceType.MLU_RS485_1356_KEYPAD_SE),
+                MleFunctionality = type == (int)MirivexDeviceType.MLE_TCPIP_125_KEYPAD || type == (int)MirivexDeviceType.MLE_RS485_125_KEYPAD || type == (int)MirivexDeviceType.MLE_TCPIP_125_OUTDOOR || type == (int)MirivexDeviceType.MLE_TCPIP_1356_OUTDOOR || (type >= (int)MirivexDeviceType.MLE_RS485_125_OUTDOOR && type <= (int)MirivexDeviceType.MLE_RS485_1356_KEYPAD),
+                RelayFunctionality = (type >= (int)MirivexDeviceType.ELINE_TCPIP_125 && type <= (int)MirivexDeviceType.ELINE_485_1356MHz) || (type >= (int)MirivexDeviceType.MLR_TCPIP_125 && type <= (int)MirivexDeviceType.MLR_RS485_1356_KEYPAD_SE) || isMLR4000Device(type)
             };
         }
 
@@ -307,7 +307,7 @@ namespace TPort.BL
 
         public bool isMLR4000Device(int deviceType)
         {
-            return deviceType == 0xAA || deviceType == 0xAC || deviceType == 0xAE || deviceType == 0xB0;
+            return deviceType == (int)MirivexDeviceType.MLR4000_RS485_HYBRID || deviceType == (int)MirivexDeviceType.MLR4000_RS485_SE_HYBRID || deviceType == (int)MirivexDeviceType.MLR4000_RS485_KEYPAD_HYBRID || deviceType == (int)MirivexDeviceType.MLR4000_RS485_SE_KEYPAD_HYBRID;
         }
 
         /// <summary>
