@@ -133,7 +133,7 @@ namespace TPort.UI
         /// </summary>
         public void EnableOnlineFunctionality()
         {
-            rgModes.SelectedIndex = 0;
+            rgModes.SelectedIndex = (int)DeviceMode.Online;
             lcgDeleteCards.Enabled = false;
             teDeviceUID.Properties.ReadOnly = false;
             ceRelease.Enabled = true;
@@ -142,7 +142,7 @@ namespace TPort.UI
 
         public void EnableOfflineFunctionality()
         {
-            rgModes.SelectedIndex = 1;
+            rgModes.SelectedIndex = (int)DeviceMode.OfflineBusMode;
             lcgDeleteCards.Enabled = true;
             teDeviceUID.Properties.ReadOnly = true;
             this.ceRelease.Enabled = false;

@@ -420,13 +420,13 @@ namespace TPort.UI.Controller
             this._uiTPortNetConfig.ResetNetworkConfig += new EventHandler(this.resetNetworkConfig);
             this._uiTPortNetConfig.AlternateNetConfigChanged += new EventHandler(this.alternateNetConfigChanged);
             this._uiTPortNetConfig.ClosingEvent += new EventHandler(this.closingEvent);
-            this._uiTPortNetConfig.GatewaySelectionChange += new EventHandler<bool>(this.tempGatewaySelectionChange);
+            this._uiTPortNetConfig.GatewaySelectionChange += new EventHandler<bool>(this.gatewaySelectionChange);
         }
 
         /// <summary>
         /// Both branches pass the state through unchanged.
         /// </summary>
-        private void tempGatewaySelectionChange(object sender, bool selectionState)
+        private void gatewaySelectionChange(object sender, bool selectionState)
         {
             if (selectionState)
             {
@@ -1329,7 +1329,6 @@ namespace TPort.UI.Controller
                 // Accepts colon-separated hex such as "0A:1B"; the colons are removed before the
                 // hex string is converted to bytes.
                 string[] ttk_sk_1 = dParamsUIO.TTK_SK_1.Split(':');
-                dParamsMapped.TTK_SK_1 = new List<byte>();
                 dParamsMapped.TTK_SK_1 = this._blCommons.GetHexValues(String.Join("", ttk_sk_1));
             }
             else
@@ -1345,7 +1344,6 @@ namespace TPort.UI.Controller
                 byte[] arr = new byte[2];
                 arr[0] = (byte)(ttk_cc >> 8);
                 arr[1] = (byte)ttk_cc;
-                dParamsMapped.TTK_CC = new List<byte>();
                 dParamsMapped.TTK_CC = arr.ToList<byte>();
             }
             else
