@@ -96,7 +96,7 @@ namespace DiagnoseTemplate.UI
             catch (Exception ex)
             {
                 _logger.Error(ex);
-                ((INotify)_uiDiagnoseTemplate).Notify(ex.Message, Application.ProductName, NotifyLevel.Error);
+                _uiDiagnoseTemplate.Notify(ex.Message, Application.ProductName, NotifyLevel.Error);
             }
             finally
             {
@@ -140,22 +140,22 @@ namespace DiagnoseTemplate.UI
                         // state, so the change flags are reset before the table is redrawn.
                         _uiDiagnoseTemplate.GetTemplateItems().ForEach(x => x.IsValueChanged = false);
                         _uiDiagnoseTemplate.ReloadParameterTable();
-                        ((INotify)_uiDiagnoseTemplate).Notify(Resources.GetString("S00562", "Parameter erfolgreich übernommen"), Application.ProductName, NotifyLevel.Info);
+                        _uiDiagnoseTemplate.Notify(Resources.GetString("S00562", "Parameter erfolgreich übernommen"), Application.ProductName, NotifyLevel.Info);
                     }
                     else
                     {
-                        ((INotify)_uiDiagnoseTemplate).Notify(Resources.GetString("S00563", "Bitte laden Sie eine .tttemp-Datei"), Application.ProductName, NotifyLevel.Error);
+                        _uiDiagnoseTemplate.Notify(Resources.GetString("S00563", "Bitte laden Sie eine .tttemp-Datei"), Application.ProductName, NotifyLevel.Error);
                     }
                 }
                 else
                 {
-                    ((INotify)_uiDiagnoseTemplate).Notify(Resources.GetString("S00564", "Bitte wählen Sie ein TPort"), Application.ProductName, NotifyLevel.Error);
+                    _uiDiagnoseTemplate.Notify(Resources.GetString("S00564", "Bitte wählen Sie ein TPort"), Application.ProductName, NotifyLevel.Error);
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
-                ((INotify)_uiDiagnoseTemplate).Notify(ex.Message, Application.ProductName, NotifyLevel.Error);
+                _uiDiagnoseTemplate.Notify(ex.Message, Application.ProductName, NotifyLevel.Error);
             }
             finally
             {
@@ -196,18 +196,18 @@ namespace DiagnoseTemplate.UI
                     }
                     else
                     {
-                        ((INotify)_uiDiagnoseTemplate).Notify(Resources.GetString("S00563", "Bitte laden Sie eine .tttemp-Datei"), Application.ProductName, NotifyLevel.Error);
+                        _uiDiagnoseTemplate.Notify(Resources.GetString("S00563", "Bitte laden Sie eine .tttemp-Datei"), Application.ProductName, NotifyLevel.Error);
                     }
                 }
                 else
                 {
-                    ((INotify)_uiDiagnoseTemplate).Notify(Resources.GetString("S00564", "Bitte wählen Sie ein TPort"), Application.ProductName, NotifyLevel.Error);
+                    _uiDiagnoseTemplate.Notify(Resources.GetString("S00564", "Bitte wählen Sie ein TPort"), Application.ProductName, NotifyLevel.Error);
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
-                ((INotify)_uiDiagnoseTemplate).Notify(ex.Message, Application.ProductName, NotifyLevel.Error);
+                _uiDiagnoseTemplate.Notify(ex.Message, Application.ProductName, NotifyLevel.Error);
             }
             finally
             {
@@ -257,19 +257,19 @@ namespace DiagnoseTemplate.UI
                         }
                         else
                         {
-                            ((INotify)_uiDiagnoseTemplate).Notify(Resources.GetString("S00563", "Bitte laden Sie eine .tttemp-Datei"), Application.ProductName, NotifyLevel.Error);
+                            _uiDiagnoseTemplate.Notify(Resources.GetString("S00563", "Bitte laden Sie eine .tttemp-Datei"), Application.ProductName, NotifyLevel.Error);
                         }
                     }
                 }
                 else
                 {
-                    ((INotify)_uiDiagnoseTemplate).Notify(Resources.GetString("S00565", "Es konnte kein Template gefunden werden. Bitte laden Sie ein gültiges Template"), Application.ProductName, NotifyLevel.Warning);
+                    _uiDiagnoseTemplate.Notify(Resources.GetString("S00565", "Es konnte kein Template gefunden werden. Bitte laden Sie ein gültiges Template"), Application.ProductName, NotifyLevel.Warning);
                 }
             }
             catch(Exception ex)
             {
                 _logger.Error(ex);
-                ((INotify)_uiDiagnoseTemplate).Notify(ex.Message, Application.ProductName, NotifyLevel.Error);
+                _uiDiagnoseTemplate.Notify(ex.Message, Application.ProductName, NotifyLevel.Error);
             }
             finally
             {
@@ -343,10 +343,9 @@ namespace DiagnoseTemplate.UI
                     {
                         saLevel = 0;
                     }
-                    List<RWItemBLO> RWItems = null;
                     // Filtering happens before reading so that only identifiers valid for this
                     // firmware and allowed without unlock are requested from the device.
-                    RWItems = itemRWRFilter(_rwTemplate.RWItems, fwv, saLevel);
+                    List<RWItemBLO> RWItems = itemRWRFilter(_rwTemplate.RWItems, fwv, saLevel);
                     RWItems = readDeviceParameters(ipAddr, port, useIPv6, RWItems, saLevel, saKey);
                     // The read values are copied back into the full template list by Id, so items
                     // not read keep their previous values.
@@ -497,7 +496,7 @@ namespace DiagnoseTemplate.UI
                 rawSWV = _udsClient.ReadDataByIdentifier(this._rwTemplate.SWVIdentifier);
                 // The firmware identifier is formatted as a 4-byte standard value and parsed with
                 // invariant culture, so "3.03" parses the same on any locale.
-                formattedSWV = _serviceFormatter.FormatTo(FormatterService.Contracts.Interfaces.FormatType.STANDARD, rawSWV, 4, "", 0);
+                formattedSWV = _serviceFormatter.FormatTo(FormatType.STANDARD, rawSWV, 4, "", 0);
                 // An empty formatted version leaves the version at 0, which is below 3.03 and
                 // therefore disables security access.
                 if (!string.IsNullOrEmpty(formattedSWV))
@@ -921,7 +920,6 @@ namespace DiagnoseTemplate.UI
         {
             List<TemplateItemUIO> tmp = new List<TemplateItemUIO>();
             IEnumerable<TemplateItemUIO> returnValue = null;
-            returnValue = items;
             foreach (TemplateItemUIO entry in items.Where(x => x.SoftwareVersion <= swv))
             {
                 if (!tmp.Exists(x => x.Id == entry.Id))

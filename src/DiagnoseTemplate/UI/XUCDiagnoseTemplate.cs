@@ -470,7 +470,7 @@ namespace DiagnoseTemplate.UI
             {
                 // Editable is a single view-wide flag, so it is recomputed on every column or row
                 // focus change. Only the formatted value cell of a row whose Access is not exactly
-                // "R" may be edited. Any other access string, such as "RW" or "W", counts as
+                // "R" may be edited. Any other access string, such as "R/W" or "W", counts as
                 // writable.
                 if (e.FocusedColumn.FieldName.Equals(this.gColValueFormatted.FieldName))
                 {
