@@ -77,14 +77,12 @@ namespace Velnovo.TAS.Logger.Implementation
         private void customizeLoggingFile(string path)
         {
             FileInfo f = null;
-            string text = string.Empty;
             string fileContent = string.Empty;
             string result = string.Empty;
 
             try
             {
                 f = new FileInfo(path);
-                text = text.Replace("\\", "\\\\");
 
                 var reader = new StreamReader(f.FullName);
                 fileContent = reader.ReadToEnd();
