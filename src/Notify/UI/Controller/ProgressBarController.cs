@@ -163,9 +163,9 @@ namespace Notify.UI.Controller
             }
         }
 
-        private ProgressInfoUIO mappeProgressInfo(Contracts.POCOS.ProgressInfoBLO progressInfoBLO)
+        private ProgressInfoUIO mappeProgressInfo(ProgressInfoBLO progressInfoBLO)
         {
-            Model.ProgressInfoUIO progressInfoUIO = new Model.ProgressInfoUIO();
+            ProgressInfoUIO progressInfoUIO = new ProgressInfoUIO();
             progressInfoUIO.Caption = progressInfoBLO.Caption;
             progressInfoUIO.Description = progressInfoBLO.Description;
             progressInfoUIO.Info = progressInfoBLO.Info;
