@@ -344,17 +344,17 @@ namespace TPortRecords.UI
             // TPortRecordsUIO; in either case no mask is applied.
             if (view.FocusedColumn.FieldName.Equals(gColValueFormatted.FieldName))
             {
-                DevExpress.XtraEditors.TextEdit cb = view.ActiveEditor as TextEdit;
+                DevExpress.XtraEditors.TextEdit editor = view.ActiveEditor as TextEdit;
 
                 if (view.GetRow(view.FocusedRowHandle) is TPortRecordsUIO record &&
-                    cb != null)
+                    editor != null)
                 {
-                    cb.Properties.Mask.MaskType = MaskType.RegEx;
+                    editor.Properties.Mask.MaskType = MaskType.RegEx;
                     // The regex mask comes from the record's Format and Size, so each row gets its
                     // own input rule. The mask is set on the editor that is already shown, because
                     // the grid reuses one editor across rows and a mask set earlier would still
                     // hold the previous row's rule.
-                    cb.Properties.Mask.EditMask = _formatterService.GetFormatMask(record.Format, record.Size);
+                    editor.Properties.Mask.EditMask = _formatterService.GetFormatMask(record.Format, record.Size);
                 }
             }
         }
