@@ -196,7 +196,7 @@ namespace DeviceControlLibrary1
 
                     if (device.Devicename != null)
                     {
-                        newRow[dgcDevicename] = device.Devicename.ToString();
+                        newRow[dgcDevicename] = device.Devicename;
                     }
                     else
                     {
@@ -204,7 +204,7 @@ namespace DeviceControlLibrary1
                     }
                     if (device.DeviceSWV != null)
                     {
-                        newRow[dgcDeviceSWV] = device.DeviceSWV.ToString();
+                        newRow[dgcDeviceSWV] = device.DeviceSWV;
                     }
                     else
                     {
@@ -213,7 +213,7 @@ namespace DeviceControlLibrary1
 
                     if (device.Devicezylid != null)
                     {
-                        newRow[dgcDevicezylid] = device.Devicezylid.ToString();
+                        newRow[dgcDevicezylid] = device.Devicezylid;
                     }
                     else
                     {
@@ -221,7 +221,7 @@ namespace DeviceControlLibrary1
                     }
                     if (device.Manufacturer != null)
                     {
-                        newRow[dgcManufacturer] = device.Manufacturer.ToString();
+                        newRow[dgcManufacturer] = device.Manufacturer;
                     }
                     else
                     {
@@ -229,7 +229,7 @@ namespace DeviceControlLibrary1
                     }
                     if (device.SerielNumber != null)
                     {
-                        newRow[dgcSerialnumber] = device.SerielNumber.ToString();
+                        newRow[dgcSerialnumber] = device.SerielNumber;
                     }
                     else
                     {
@@ -237,7 +237,7 @@ namespace DeviceControlLibrary1
                     }
                     if (device.MacAdresse != null)
                     {
-                        newRow[dgcMacAdresse] = device.MacAdresse.ToString();
+                        newRow[dgcMacAdresse] = device.MacAdresse;
                     }
                     else
                     {
@@ -245,7 +245,7 @@ namespace DeviceControlLibrary1
                     }
                     if (device.XportSoftwareVersion != null)
                     {
-                        newRow[dgcXportSoftwareVersion] = device.XportSoftwareVersion.ToString();
+                        newRow[dgcXportSoftwareVersion] = device.XportSoftwareVersion;
                     }
                     else
                     {
@@ -253,7 +253,7 @@ namespace DeviceControlLibrary1
                     }
                     if (device.XportDeviceName1 != null)
                     {
-                        newRow[dgcXportDeviceName] = device.XportDeviceName1.ToString();
+                        newRow[dgcXportDeviceName] = device.XportDeviceName1;
                     }
                     else
                     {
@@ -463,7 +463,7 @@ namespace DeviceControlLibrary1
                         device.SerielNumber = Tools.UL(serial).ToString();
                         byte[] swv = new byte[2];
                         Buffer.BlockCopy(telegramm, 6, swv, 0, 2);
-                        device.DeviceSWV = Tools.ByteArrayToHexString(swv, '.', true).ToString();
+                        device.DeviceSWV = Tools.ByteArrayToHexString(swv, '.', true);
                         try
                         {
                             // Each matching device triggers a full grid rebuild, and Invoke blocks

@@ -158,26 +158,26 @@ namespace Velnovo.TAS.DeviceConfiguration
             // Device and server addresses must differ, compared byte by byte. On a match only the
             // EqualIPAdress text is shown and nothing is written. Otherwise the write runs through
             // ThreadWorking, with DoAfterWorkMethode passed along as the follow-up.
-            byte[] aadr = new byte[4];
-            byte[] badr = new byte[4];
+            byte[] xportAdr = new byte[4];
+            byte[] pcAdr = new byte[4];
 
             try
             {
-                aadr = Tools.IpToByteArray(XportIpAdr);
+                xportAdr = Tools.IpToByteArray(XportIpAdr);
             }
             catch
             {
-                Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.XPortIPAddress.CopyTo(aadr, 0);
+                Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.XPortIPAddress.CopyTo(xportAdr, 0);
             }
             try
             {
-                badr = Tools.IpToByteArray(PcIpAdr);
+                pcAdr = Tools.IpToByteArray(PcIpAdr);
             }
             catch
             {
-                Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteIPAddress.CopyTo(badr, 0);
+                Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteIPAddress.CopyTo(pcAdr, 0);
             }
-            if ((aadr[0] == badr[0]) && (aadr[1] == badr[1]) && (aadr[2] == badr[2]) && (aadr[3] == badr[3]))
+            if ((xportAdr[0] == pcAdr[0]) && (xportAdr[1] == pcAdr[1]) && (xportAdr[2] == pcAdr[2]) && (xportAdr[3] == pcAdr[3]))
             {
                 MessageBox.Show(equalIPAdress);
                 return;
@@ -200,7 +200,7 @@ namespace Velnovo.TAS.DeviceConfiguration
 
         private void bXportDefaultValues_Click(object sender, EventArgs e)
         {
-            int iDefType = 65535;
+            int changeValues = 65535;
             string s_b = "B&B_Electronics";
             string s_f = "Melvolor";
             string s_g = "Dorbelia";
@@ -250,7 +250,7 @@ namespace Velnovo.TAS.DeviceConfiguration
 
             // Daten hinein laden
             if (!xdv.defaultXportCfgData(Velnovo.Devices.Devices.ChoosedDevice.Xportdevice,
-                iDefType, ucServerAdresse1.mtbServerPort.Text, false))
+                changeValues, ucServerAdresse1.mtbServerPort.Text, false))
             {
                 ServiceTraceListener.doLog("Could not read XPORT ini-file!", System.Diagnostics.TraceLevel.Error);
                 MessageBox.Show(Velnovo.TAS.Language.Resources.GetString("S00145", "Fehler beim Schreiben der XPort-Daten!"), Velnovo.TAS.Language.Resources.GetString("S00137", "Fehler"), MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -30,8 +30,7 @@ namespace Velnovo.TAS.DeviceConfiguration
                 mtbDAIPAdr.Text = Tools.ByteArrayToIPString(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.XPortIPAddress); // DA
                 // BitConverter uses the machine's byte order, little-endian on Windows: bytes
                 // {0x10, 0x27} give port 10000.
-                mtbDAPort.Text = Convert.ToUInt16(
-                    BitConverter.ToUInt16(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.XPortTCPPort, 0)).ToString();
+                mtbDAPort.Text = BitConverter.ToUInt16(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.XPortTCPPort, 0).ToString();
                 mtbDAStandGw.Text = Tools.ByteArrayToIPString(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.GatewayIPAddress);
                 // The record keeps the mask as a bit count in NumberOfHostsBits[0], converted here
                 // to dotted form.

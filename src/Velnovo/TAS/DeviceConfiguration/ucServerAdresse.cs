@@ -36,8 +36,7 @@ namespace Velnovo.TAS.DeviceConfiguration
                 {
                     mtbServerAdr.Text = ProjectData.ProjectData.IpAdresse;
                 }
-                mtbServerPort.Text = Convert.ToUInt16(
-                    BitConverter.ToUInt16(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteTCPPort, 0)).ToString();
+                mtbServerPort.Text = BitConverter.ToUInt16(Devices.Devices.ChoosedDevice.Xportdevice.XportRecord0.SetupChannel1.RemoteTCPPort, 0).ToString();
                 lSAIPAdr.ForeColor = Color.Black; // Status ok
                 lSAPort.ForeColor = Color.Black; // Status ok
             }
