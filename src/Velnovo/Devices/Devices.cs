@@ -216,7 +216,7 @@ namespace Velnovo.Devices
             this.Deviceinterface = Deviceinterface;
             byte[] dummy = new byte[2];
             System.Buffer.BlockCopy(DeviceDaten, 7, dummy, 0, 2);
-            DeviceSWV = Tools.ByteArrayToHexString(dummy, '.', true).ToString();
+            DeviceSWV = Tools.ByteArrayToHexString(dummy, '.', true);
             Devicezylid = Tools.UI01(DeviceDaten).ToString();
             Manufacturer = SetManufactorText(DeviceDaten[2]);
             byte[] dummy1 = new byte[4];
@@ -247,19 +247,18 @@ namespace Velnovo.Devices
         public static ArrayList GetAllConnectedXports(ref string marqueeText)
         {
             Velnovo.TAS.Language.Resources.SetCulture();
-            ArrayList xPorts = new ArrayList();
-            xPorts = GetConnectedXport(ref marqueeText);
+            ArrayList xPorts = GetConnectedXport(ref marqueeText);
             ServiceTraceListener.doLog("Number of found xPorts: " + xPorts.Count, TraceLevel.Info);
             Devices[] geladeneXports = new Devices[xPorts.Count];
             xPorts.CopyTo(geladeneXports);
             // The address of the selected adapter is compared with each device's address so a
             // device using the same IP is not read.
-            string hostName = Globals.IpAdressAsString;
+            string localIpAdr = Globals.IpAdressAsString;
             foreach (Devices entry in geladeneXports)
             {
                 try
                 {
-                    ReadXPortConfig(entry, hostName);
+                    ReadXPortConfig(entry, localIpAdr);
                 }
                 catch (Exception ex)
                 {
@@ -303,9 +302,8 @@ namespace Velnovo.Devices
                     byte[] data = new byte[4] { 0, 1, 0, 0xf6 };
 
                     IPEndPoint testVerbindungseinrichtung = new IPEndPoint(IPAddress.Parse(ConfigurationManager.AppSettings["XPortBroadcastAddress"]), 30718);
-                    IPEndPoint empfangsQuelle = new IPEndPoint(IPAddress.Any, 0);
                     IPEndPoint empfangsKopie = new IPEndPoint(IPAddress.Any, 0);
-                    EndPoint tmpRemote = (EndPoint)empfangsQuelle;
+                    EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
 
                     try
                     {
@@ -363,8 +361,7 @@ namespace Velnovo.Devices
                                     // real records over TCP.
                                     SetDefaultXPortData(xDirekt);
                                     xDirekt.XportDeviceName1 = "???";
-                                    byte[] ip4byte = new byte[4];
-                                    ip4byte = Tools.IpToByteArray(empfangsKopie.Address.ToString());
+                                    byte[] ip4byte = Tools.IpToByteArray(empfangsKopie.Address.ToString());
                                     xDirekt.XportRecord0.XPortIPAddress[0] = ip4byte[0];
                                     xDirekt.XportRecord0.XPortIPAddress[1] = ip4byte[1];
                                     xDirekt.XportRecord0.XPortIPAddress[2] = ip4byte[2];
@@ -430,9 +427,8 @@ namespace Velnovo.Devices
                     byte[] data = new byte[4] { 0, 1, 0, 0xf6 };
 
                     IPEndPoint testVerbindungseinrichtung = new IPEndPoint(IPAddress.Parse(ipOfXport), 30718);
-                    IPEndPoint empfangsQuelle = new IPEndPoint(IPAddress.Any, 0);
                     IPEndPoint empfangsKopie = new IPEndPoint(IPAddress.Any, 0);
-                    EndPoint tmpRemote = (EndPoint)empfangsQuelle;
+                    EndPoint tmpRemote = new IPEndPoint(IPAddress.Any, 0);
 
                     try
                     {
@@ -480,8 +476,7 @@ namespace Velnovo.Devices
                                     XPortData xDirekt = new XPortData(tmpResult, empfangsKopie.Address);
                                     SetDefaultXPortData(xDirekt);
                                     xDirekt.XportDeviceName1 = "???";
-                                    byte[] ip4byte = new byte[4];
-                                    ip4byte = Tools.IpToByteArray(empfangsKopie.Address.ToString());
+                                    byte[] ip4byte = Tools.IpToByteArray(empfangsKopie.Address.ToString());
                                     xDirekt.XportRecord0.XPortIPAddress[0] = ip4byte[0];
                                     xDirekt.XportRecord0.XPortIPAddress[1] = ip4byte[1];
                                     xDirekt.XportRecord0.XPortIPAddress[2] = ip4byte[2];
@@ -681,18 +676,16 @@ namespace Velnovo.Devices
                 Marshal.Copy(tmpArray, 0, p1, tmpArray.Length);
                 XPortData.XportFirmware tmpImage = (XPortData.XportFirmware)Marshal.PtrToStructure(p1, typeof(XPortData.XportFirmware));
                 System.Buffer.BlockCopy(tmpData.ZylAntwort.Device, 0, tmpImage.image, 0, 1);
-                IPEndPoint receiveSender = new IPEndPoint(IPAddress.Any, 0);
                 byte[] dummy = new byte[10];
                 System.Buffer.BlockCopy(data, 1, dummy, 0, 10);
                 // No real address exists for a serial device, so IPAddress.Any is stored and the
                 // ping result is passed as true.
-                XPortData xDirekt = new XPortData(tmpImage, receiveSender.Address);
+                XPortData xDirekt = new XPortData(tmpImage, IPAddress.Any);
                 // This name is replaced straight away by SetDefaultXPortData, which sets the name
                 // from the device type code.
                 xDirekt.XportDeviceName1 = "Serielles Device";
                 SetDefaultXPortData(xDirekt);
-                Devices devices = new Devices(ProjectData.ProjectData.AllDevices.Count, 0, dummy, xDirekt, true);
-                return devices;
+                return new Devices(ProjectData.ProjectData.AllDevices.Count, 0, dummy, xDirekt, true);
             }
             finally
             {
