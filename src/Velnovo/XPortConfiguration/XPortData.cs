@@ -729,8 +729,7 @@ namespace Velnovo.XPortConfiguration
                                             // address.
                                             if ((data.XportRecord0.XPortIPAddress[0] != 0) || (data.XportRecord0.XPortIPAddress[1] != 0) || (data.XportRecord0.XPortIPAddress[3] != 0))
                                             {
-                                                string IPAdr = Toolbox.Tools.ByteArrayToIPStringShort(data.XportRecord0.XPortIPAddress);
-                                                data.XportIPAdr = IPAddress.Parse(IPAdr);
+                                                data.XportIPAdr = IPAddress.Parse(Toolbox.Tools.ByteArrayToIPStringShort(data.XportRecord0.XPortIPAddress));
                                             }
                                                 // Success is reported once record 0 is acknowledged.
                                                 // The reset datagram itself gets no acknowledgement
@@ -800,14 +799,14 @@ namespace Velnovo.XPortConfiguration
                 string[] farray = NetMask.Split('.');
                 if (farray.Length == 4)
                 {
-                    foreach (string xx in farray)
+                    foreach (string octet in farray)
                     {
                         try
                         {
                             // If an octet fails to convert, ret becomes false and the loop
                             // continues with the previous octet's value. The result is discarded
                             // anyway, because invalid masks report 0.
-                            converter = Convert.ToByte(xx);
+                            converter = Convert.ToByte(octet);
                         }
                         catch 
                         { ret = false; }
