@@ -77,12 +77,12 @@ namespace Velnovo.Xport_default
                     txt2byteData = false;
                 }
 
-                ipadress = LocalIniFile.ReadValue("XPORT", "DefaultTelnetConfigPassword", 4);
-                if (!(ipadress.Equals("DefaultTelnetConfigPassword")))
+                bytestring = LocalIniFile.ReadValue("XPORT", "DefaultTelnetConfigPassword", 4);
+                if (!(bytestring.Equals("DefaultTelnetConfigPassword")))
                 {
                     // The four password characters are stored as ASCII and then converted in place
                     // before being copied into the record.
-                    Tools.StringToAsciiByte(ipadress, DefaultTelnetConfigPassword, 0);
+                    Tools.StringToAsciiByte(bytestring, DefaultTelnetConfigPassword, 0);
                     Tools.AsciiByteArrayToByteArray(ref DefaultTelnetConfigPassword);
                     if ((ChangeValues & 0x0004) == 0x0004)
                     {
