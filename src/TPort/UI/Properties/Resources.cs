@@ -1,4 +1,4 @@
-// The images this part's designers and views read. The original art is not in the tree, so each
+// The images the designers and views of this namespace read. The original art is not in the tree, so each
 // one is a blank 16x16 placeholder.
 using System.Drawing;
 
