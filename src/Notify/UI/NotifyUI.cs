@@ -1,6 +1,5 @@
 using Notify.Contracts;
 using System.Windows.Forms;
-using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Drawing.Helpers;
